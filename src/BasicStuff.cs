@@ -1,0 +1,9 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class BasicStuff : MonoBehaviour
+{
+
+    public static char[] trim_char_arry = { '"' };
+
+}

@@ -1,0 +1,285 @@
+using System;
+using UnityEngine;
+using UnityEngine.UI;
+using System.Collections.Generic;
+using static Casino_Config;
+public class Lucky16_GameInfo_Manager : MonoBehaviour
+{
+    public static Lucky16_GameInfo_Manager Inst;
+
+
+    [SerializeField] private Text TxtFrom_CAL;
+    [SerializeField] private Text Txt_To_CAL;
+    [SerializeField] private Image BG_GAMEHISTORY;
+    [SerializeField] private Image BG_GAMEREPORT;
+    [SerializeField] private Sprite Select_HISTORY_REPORT_IMG;
+    [SerializeField] private Sprite UN_Select_HISTORY_REPORT_IMG;
+    [SerializeField] private GameObject PFB_GAME_HIST;
+    [SerializeField] private GameObject PFB_GAME_REPORT;
+    public string SelectedRow_DATA_ID;
+    public string SelectedRow_TicketID;
+    private List<GameObject> JunkList = new List<GameObject>();
+    private bool OpenedHistory;
+
+    //-------------   FULL DETAILS --------------------------------
+    [SerializeField] Text Txt_TicketID_Details;
+    [SerializeField] Text Txt_GameID_Details;
+    [SerializeField] Text Txt_PlaayedAmount_Details;
+    [SerializeField] Text Txt_Won_Details;
+    [SerializeField] Image Full_IMG_CARD_NAME;
+    [SerializeField] Image Full_IMG_CARD_ICON;
+    [SerializeField] GameObject BTN_ALLCLAIM;
+    [SerializeField] GameObject BTN_DETAILS;
+    [SerializeField] GameObject BTN_CLAIM;
+    [SerializeField] GameObject BTN_CENCEL;
+
+
+    //-----------------REPRINT DATA ------------
+    private JSONObject RePrintData;
+    private JSONObject RePrint_ReportData;
+
+    //--------------Scroll data-------------
+
+    [SerializeField]
+    ScrollRect Scroll_HistAndReport;
+    [SerializeField]
+    RectTransform Scroll_Content;
+    // Use this for initialization
+    void Start()
+    {
+        Inst = this;
+
+        DateTime today = DateTime.Now;
+        string formatDate = today.ToString("d/M/yyyy");
+        TxtFrom_CAL.text = Txt_To_CAL.text = formatDate;
+    }
+
+    void BUTON_HIDE(bool action)
+    {
+        if (!action)
+        {
+            BTN_ALLCLAIM.transform.localScale = Vector3.zero;
+            BTN_DETAILS.transform.localScale = Vector3.one;
+            BTN_CLAIM.transform.localScale = Vector3.zero;
+            BTN_CENCEL.transform.localScale = Vector3.one;
+
+        }
+        else
+        {
+            BTN_ALLCLAIM.transform.localScale = Vector3.zero;
+            BTN_DETAILS.transform.localScale = Vector3.zero;
+            BTN_CLAIM.transform.localScale = Vector3.zero;
+            BTN_CENCEL.transform.localScale = Vector3.zero;
+        }
+    }
+
+
+    public void GAME_HISTORY_DATA_SET(JSONObject data)
+    {
+        Scroll_HistAndReport.enabled = false;
+        Destroyee_junk();
+        PreeLoader.Inst.Stop_Loader();
+        for (int i = 0; i < data.GetField("game_lists").Count; i++)
+        {
+            GameObject temData = Instantiate(PFB_GAME_HIST, GameObject.Find("Game_InfoContent").transform);
+            JunkList.Add(temData);
+            temData.GetComponent<PFB_16INFO_HISTORY>().SET_DATA(data.GetField("game_lists")[i]);
+            if (i.Equals(0))
+            {
+                temData.GetComponent<PFB_16INFO_HISTORY>().ON_ROW_Click();
+            }
+        }
+        Scroll_START();
+    }
+
+    public void GAME_REPORT_DATA_SET(JSONObject data)
+    {
+        Scroll_HistAndReport.enabled = false;
+        Destroyee_junk();
+        PreeLoader.Inst.Stop_Loader();
+        for (int i = 0; i < data.GetField("game_lists").Count; i++)
+        {
+            GameObject temData = Instantiate(PFB_GAME_REPORT, GameObject.Find("Game_InfoContent").transform);
+            JunkList.Add(temData);
+            temData.GetComponent<PFB_16ReportList>().SET_DATA(data.GetField("game_lists")[i]);
+            if (i.Equals(0))
+            {
+                RePrint_ReportData = data.GetField("game_lists")[i];
+            }
+        }
+        Scroll_START();
+    }
+    void Destroyee_junk()
+    {
+        Lucky16_EventSetup.Inst.EVENT_SYSTEM_CLEAR();
+        for (int i = 0; i < JunkList.Count; i++)
+        {
+            Destroy(JunkList[i]);
+        }
+
+        JunkList.Clear();
+    }
+    void Scroll_START()
+    {
+        Scroll_Content.anchoredPosition3D = new Vector3(0, 0, 0);
+        Scroll_HistAndReport.enabled = true;
+    }
+    public void CLOSE_INFO_SCREEN()
+    {
+        Lucky16_SoundManager.Inst.PlaySFX(0);
+        Destroyee_junk();
+        CalendarController.Inst._calendarPanel.SetActive(false);
+        GS.Inst.iTwin_Close(gameObject, 0.3f);
+    }
+
+    public void OPEN_INFO_SCREEN()
+    {
+
+        Lucky16_SoundManager.Inst.PlaySFX(0);
+        OpenedHistory = true;
+        SocketHandler.Inst.SendData(SocketEventManager.Inst.LUCKY_CARD_16_GAME_HISTORY(false, "", ""));
+        GS.Inst.iTwin_Open(gameObject);
+        SEE_GAME_HISTORY();
+    }
+
+    void SEE_GAME_HISTORY()
+    {
+        OpenedHistory = true;
+        BG_GAMEHISTORY.sprite = Select_HISTORY_REPORT_IMG;
+        BG_GAMEREPORT.sprite = UN_Select_HISTORY_REPORT_IMG;
+        GameObject.Find("DetailsHeader_History").transform.localScale = Vector3.one;
+        GameObject.Find("DetailsHeader_Report").transform.localScale = Vector3.zero;
+        BUTON_HIDE(false);
+    }
+
+    void SEE_GAME_REPORT()
+    {
+        OpenedHistory = false;
+        BG_GAMEREPORT.sprite = Select_HISTORY_REPORT_IMG;
+        BG_GAMEHISTORY.sprite = UN_Select_HISTORY_REPORT_IMG;
+        GameObject.Find("DetailsHeader_Report").transform.localScale = Vector3.one;
+        GameObject.Find("DetailsHeader_History").transform.localScale = Vector3.zero;
+        BUTON_HIDE(true);
+    }
+    public void CLICK_GAME_HISTORY()
+    {
+        Lucky16_SoundManager.Inst.PlaySFX(0);
+        PreeLoader.Inst.Show();
+        SocketHandler.Inst.SendData(SocketEventManager.Inst.LUCKY_CARD_16_GAME_HISTORY(false, "", ""));
+        SEE_GAME_HISTORY();
+
+    }
+
+    public void CLICK_GAME_REPORT()
+    {
+        Lucky16_SoundManager.Inst.PlaySFX(0);
+        PreeLoader.Inst.Show();
+        SocketHandler.Inst.SendData(SocketEventManager.Inst.LUCKY_CARD_16_REPORT(false, "", ""));
+        SEE_GAME_REPORT();
+    }
+
+    public void CLICK_FROM_CALANDR()
+    {
+        Lucky16_SoundManager.Inst.PlaySFX(0);
+        GameObject.Find("CalendarController").transform.localPosition = new Vector3(-150, GameObject.Find("CalendarController").transform.localPosition.y, 0);
+        CalendarController.Inst.ShowCalendar(TxtFrom_CAL);
+    }
+
+    public void CLICK_TO_CALANDER()
+    {
+        Lucky16_SoundManager.Inst.PlaySFX(0);
+        GameObject.Find("CalendarController").transform.localPosition = new Vector3(116, GameObject.Find("CalendarController").transform.localPosition.y, 0);
+        CalendarController.Inst.ShowCalendar(Txt_To_CAL);
+    }
+    public void CLICL_VIEW()
+    {
+        Lucky16_SoundManager.Inst.PlaySFX(0);
+        PreeLoader.Inst.Show();
+        if (!OpenedHistory)
+        {
+            SocketHandler.Inst.SendData(SocketEventManager.Inst.LUCKY_CARD_16_REPORT(true, TxtFrom_CAL.text, Txt_To_CAL.text));
+        }
+        else
+        {
+            SocketHandler.Inst.SendData(SocketEventManager.Inst.LUCKY_CARD_16_GAME_HISTORY(true, TxtFrom_CAL.text, Txt_To_CAL.text));
+        }
+    }
+
+    public void CLICL_SINGLE_CLAIM()
+    {
+        Lucky16_SoundManager.Inst.PlaySFX(0);
+        PreeLoader.Inst.Show();
+        SocketHandler.Inst.SendData(SocketEventManager.Inst.LUCKY_CARD_16_CLAIM(SelectedRow_TicketID));
+
+    }
+    public void CLICL_REPRINT()
+    {
+        Lucky16_SoundManager.Inst.PlaySFX(0);
+        PreeLoader.Inst.Show();
+        if (!OpenedHistory)
+        {
+            PrintingManager.Instance.GenerateFileForPrint_REPORT(RePrint_ReportData);
+        }
+        else
+        {
+            PrintingManager.Instance.GetTicketDataForPrint(RePrintData);
+        }
+    }
+
+    public void CLICK_ALL_CLAIM()
+    {
+        Lucky16_SoundManager.Inst.PlaySFX(0);
+        PreeLoader.Inst.Show();
+        SocketHandler.Inst.SendData(SocketEventManager.Inst.LUCKY_CARD_16_ALL_CLAIM());
+    }
+    public void CLICK_REFRESH()
+    {
+        Lucky16_SoundManager.Inst.PlaySFX(0);
+        PreeLoader.Inst.Show();
+        if (OpenedHistory)
+        {
+            SocketHandler.Inst.SendData(SocketEventManager.Inst.LUCKY_CARD_16_GAME_HISTORY(false, "", ""));
+        }
+        else
+        {
+            SocketHandler.Inst.SendData(SocketEventManager.Inst.LUCKY_CARD_16_REPORT(false, "", ""));
+
+        }
+        DateTime today = DateTime.Now;
+        string formatDate = today.ToString("d/M/yyyy");
+        TxtFrom_CAL.text = Txt_To_CAL.text = formatDate;
+    }
+
+    public void CLICK_CENCEL_BET()
+    {
+        Lucky16_SoundManager.Inst.PlaySFX(0);
+        PreeLoader.Inst.Show();
+        SocketHandler.Inst.SendData(SocketEventManager.Inst.LUCKY_CARD_16_CANCEL_BET());
+    }
+
+    //---------------- FULL DETAILS ---------------------------
+
+    public void OPEN_FULL_DETAILS()
+    {
+        Lucky16_SoundManager.Inst.PlaySFX(0);
+        GS.Inst.iTwin_Open(GameObject.Find("FullDetailsBox").gameObject);
+
+    }
+
+    public void SET_DetailsPAGE(string ticketid, string gameid, string totplayed, Sprite resultName, Sprite resultIcon, string mainWon, JSONObject Data)
+    {
+        Txt_TicketID_Details.text = ticketid;
+        Txt_GameID_Details.text = gameid;
+        Txt_PlaayedAmount_Details.text = "₹" + totplayed;
+        Full_IMG_CARD_NAME.sprite = resultName;
+        Full_IMG_CARD_ICON.sprite = resultIcon;
+        Txt_Won_Details.text = "₹" + mainWon;
+        RePrintData = Data;
+    }
+    public void CLOSE_DETAILS_POP()
+    {
+        Lucky16_SoundManager.Inst.PlaySFX(0);
+        GS.Inst.iTwin_Close(GameObject.Find("FullDetailsBox").gameObject, 0.3f);
+    }
+    //--------------------------------------------------
+}

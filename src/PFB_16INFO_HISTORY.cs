@@ -1,0 +1,134 @@
+using System;
+using UnityEngine;
+using UnityEngine.UI;
+
+public class PFB_16INFO_HISTORY : MonoBehaviour
+{
+    public static PFB_16INFO_HISTORY Inst;
+    [SerializeField] private Text TxtTick_ID, TxtGame_ID, Txt_Played, Txt_Won, Txt_End, Txt_Status,Txt_Drow_TIme,Txt_Ticket_Time;
+    public string _id;
+    [SerializeField] private Image IMG_CARD_NAME,IMG_CARD_TYPE;
+    private JSONObject DATA;
+    string c_name = "";
+    string c_type = "";
+    // Start is called before the first frame update
+    void Start()
+    {
+        Inst = this;
+    }
+
+    public void ON_ROW_Click()
+    {
+        Lucky16_GameInfo_Manager.Inst.SelectedRow_DATA_ID = _id;
+        Lucky16_GameInfo_Manager.Inst.SelectedRow_TicketID = TxtTick_ID.text;
+        Lucky16_EventSetup.SELECTED_HISTORY_ROW(TxtTick_ID.text);
+    }
+
+    void OnEnable()
+    {
+        Lucky16_EventSetup.Game_History_Row_Selected += IM_SELECTED;
+    }
+
+    public void OnDisable()
+    {
+        Lucky16_EventSetup.Game_History_Row_Selected -= IM_SELECTED;
+    }
+
+    private void IM_SELECTED(string TickID)
+    {
+        if (TickID.Equals(TxtTick_ID.text))
+        {
+            GetComponent<Image>().color = Color.green;
+            Lucky16_GameInfo_Manager.Inst.SET_DetailsPAGE(TxtTick_ID.text, TxtGame_ID.text, Txt_Played.text,IMG_CARD_NAME.sprite,IMG_CARD_TYPE.sprite, Txt_Won.text, DATA);
+        }
+        else
+        {
+            GetComponent<Image>().color = Color.white;
+        }
+    }
+    private void IM_NOT_SELECTED(string TxtName_data)
+    {
+        GetComponent<Image>().color = Color.white;
+    }
+    public void SET_DATA(JSONObject data)
+    {
+        DATA = data;
+        string resultcard = data.GetField("result_card").ToString().Trim(Casino_Config.Inst.trim_char_arry);
+        if (resultcard != "")
+        {
+            string[] str1 = resultcard.Split('-');
+            string cardtype = str1[0];
+            int iii = int.Parse(str1[1]);
+            if (iii.Equals(11))
+            {
+                c_name = "J";
+            }
+            else if (iii.Equals(12))
+            {
+                c_name = "Q";
+            }
+            else if (iii.Equals(13))
+            {
+                c_name = "K";
+            }
+            else if (iii.Equals(14))
+            {
+                c_name = "A";
+            }
+
+
+            if (cardtype.Equals("c"))
+            {
+                c_type = "C";
+            }
+            else if (cardtype.Equals("f"))
+            {
+                c_type = "F";
+            }
+            else if (cardtype.Equals("k"))
+            {
+                c_type = "B";
+            }
+            else if (cardtype.Equals("l"))
+            {
+                c_type = "L";
+            }
+        }
+        else
+        {
+            c_name = "";
+            c_type = "";
+        }
+        TxtTick_ID.text = data.GetField("ticket_id").ToString().Trim(Casino_Config.Inst.trim_char_arry);
+        TxtGame_ID.text = data.GetField("game_id").ToString().Trim(Casino_Config.Inst.trim_char_arry);
+        Txt_Played.text = data.GetField("total_bet_amount").ToString().Trim(Casino_Config.Inst.trim_char_arry);
+        Txt_Won.text = data.GetField("total_win_amount").ToString().Trim(Casino_Config.Inst.trim_char_arry);
+        Txt_End.text = (double.Parse(Txt_Played.text) - double.Parse(Txt_Won.text)).ToString();
+
+        int _status = int.Parse(data.GetField("status").ToString().Trim(Casino_Config.Inst.trim_char_arry));
+        Txt_Drow_TIme.text = data.GetField("draw_time").ToString().Trim(Casino_Config.Inst.trim_char_arry);
+        Txt_Ticket_Time.text = data.GetField("createdAt").ToString().Trim(Casino_Config.Inst.trim_char_arry);
+
+        _id = data.GetField("_id").ToString().Trim(Casino_Config.Inst.trim_char_arry);
+        switch (_status)
+        {
+            case 0:
+                Txt_Status.text ="";
+                break;
+            case 1:
+                Txt_Status.text = "Canceled";
+                break;
+            case 2:
+                Txt_Status.text = "Not claim";
+                break;
+            case 3:
+                Txt_Status.text = "Claim";
+                break;
+            case 4:
+                Txt_Status.text = "Loss";
+                break;
+        }
+        IMG_CARD_NAME.sprite = Resources.Load<Sprite>("Cards/card"+c_name);
+        IMG_CARD_TYPE.sprite = Resources.Load<Sprite>("Cards/icon" + c_type);
+    }
+}

@@ -1,0 +1,69 @@
+using UnityEngine;
+
+public class Roullate00_SoundManager : MonoBehaviour
+{
+    public static Roullate00_SoundManager Inst;
+    [SerializeField] public AudioClip[] BG;
+    [SerializeField] AudioClip[] SFX;
+    [SerializeField] AudioClip[] SFX_NO;//Used for SFX of Add-Max,Rebet,Clear,NO-win
+
+
+
+    [SerializeField] public AudioSource BGAudio;
+    [SerializeField] public AudioSource SFXAudio;
+    [SerializeField] public AudioSource SFXAdio_spin;
+    [SerializeField] public AudioSource SFXAudio_NO;//Used for SFX of Add-Max,Rebet,Clear,NO-win
+
+    private bool isStopBg = false;
+
+    void Awake()
+    {
+        if (Inst == null)
+        {
+            Inst = this;
+        }
+    }
+
+    //Bg Music//
+    public void PlayBG(int clipID)
+    {
+        BGAudio.clip = BG[clipID];
+        BGAudio.Play();
+    }
+
+    internal void StopBG()
+    {
+        BGAudio.Stop();
+    }
+
+    internal void StopSFX()
+    {
+        SFXAudio.Stop();
+        SFXAdio_spin.Stop();
+        SFXAudio_NO.Stop();
+    }
+
+    //SFX//
+    internal void PlaySFX(int clipID)
+    {
+        SFXAudio.clip = SFX[clipID];
+        SFXAudio.Play();
+    }
+    internal void PlaySFX_NO(int clipID)
+    {
+        SFXAudio_NO.clip = SFX_NO[clipID];
+        SFXAudio_NO.Play();
+    }
+    internal void PlaySFX_SPIN(int clipID)
+    {
+        SFXAdio_spin.clip = SFX[clipID];
+        SFXAdio_spin.Play();
+    }
+
+    internal void MuteUnmuteAudio(bool tag)
+    {
+        BGAudio.mute = tag;
+        SFXAudio.mute = tag;
+        SFXAudio_NO.mute = tag;
+    }
+}

@@ -1,0 +1,752 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+public class Roullate_Mini_Ball : MonoBehaviour
+{
+    public static Roullate_Mini_Ball Inst;
+    public List<GameObject> Ball_Path_List;
+
+    int entryIndex;
+    public bool Ball_Ratation;
+    float bollSpeed;
+    bool ballspeed_low;
+    public List<Roullate_Mini_LinkNumber> LinkNumber_List;
+
+    public string MyMoingLocation;
+
+    public List<string> lastList;
+    private void Awake()
+    {
+        Inst = this;
+        Ball_Ratation = false;
+        ballspeed_low = false;
+        entryIndex = 0;
+        bollSpeed = 20.0f;
+        MyMoingLocation = "";
+    }
+    private void Update()
+    {
+        if (Ball_Ratation)
+        {
+            Vector3 local_scale = Vector3.zero;
+            local_scale = Ball_Path_List[entryIndex].transform.localPosition;
+            if (entryIndex == 0)
+            {
+                transform.localPosition = Vector3.Lerp(transform.localPosition, new Vector3(local_scale.x, local_scale.y, -4), (Time.fixedDeltaTime * 100));
+            }
+            else
+            {
+                transform.localPosition = Vector3.Lerp(transform.localPosition, new Vector3(local_scale.x, local_scale.y, -4), (Time.fixedDeltaTime * bollSpeed));
+            }
+            if (Vector3.Distance(transform.localPosition, new Vector3(local_scale.x, local_scale.y, -4)) < 10)
+            {
+                if (MyMoingLocation.Equals(Ball_Path_List[entryIndex].name))
+                {
+                    //Winner
+                    Debug.Log("NO :" + Roullate_Mini_Manager.Inst.Win_wheel_Number);
+                    Debug.Log("<Color=green>Number reched :</color>" + Ball_Path_List[entryIndex].name);
+                }
+                else
+                {
+                    if (Ball_Path_List[entryIndex].name.Equals("0"))
+                    {
+                        ballspeed_low = true;
+                    }
+                    if(ballspeed_low)
+                    {
+                        bollSpeed -= 0.5f;
+                    }
+                    Debug.Log("bollSpeed :" + bollSpeed);
+                    entryIndex++;
+                    if (entryIndex >= 150)
+                        entryIndex = 113;
+                }
+            }
+        }
+    }
+    public void BALL_START()
+    {
+        Reset_Ball();
+        Defin_Ball_Speed();
+        MyMoingLocation = Ball_Stop_Location();
+        Debug.Log("MY LOCATION :"+ MyMoingLocation);
+        Ball_Ratation = true;
+      
+    }
+
+    void Defin_Ball_Speed()
+    {
+        var Ball_Last_No = Roullate_Mini_Manager.Inst.Win_wheel_Number;
+        switch (Ball_Last_No)
+        {
+            case ("0"):
+                switch (Roullate_Mini_Spinner.Inst.itemNumber)
+                {
+                    case (0):
+                        bollSpeed = 9.5f;
+                        break;
+                    case (10):
+                        bollSpeed = 14.5f;
+                        break;
+                    case (20):
+                        bollSpeed = 11.5f;
+                        break;
+                    case (35):
+                        bollSpeed = 9.5f;
+                        break;
+                }
+                break;
+            case ("1"):
+                switch (Roullate_Mini_Spinner.Inst.itemNumber)
+                {
+                    case (0):
+                        bollSpeed = 13f;
+                        break;
+                    case (10):
+                        bollSpeed = 11f;
+                        break;
+                    case (20):
+                        bollSpeed = 10f;
+                        break;
+                    case (35):
+                        bollSpeed = 13.5f;
+                        break;
+                }
+                break;
+            case ("2"):
+                switch (Roullate_Mini_Spinner.Inst.itemNumber)
+                {
+                    case (0):
+                        bollSpeed = 11f;
+                        break;
+                    case (10):
+                        bollSpeed = 18f;
+                        break;
+                    case (20):
+                        bollSpeed = 13.5f;
+                        break;
+                    case (35):
+                        bollSpeed = 10.5f;
+                        break;
+                }
+                break;
+            case ("3"):
+                switch (Roullate_Mini_Spinner.Inst.itemNumber)
+                {
+                    case (0):
+                        bollSpeed = 18.5f;
+                        break;
+                    case (10):
+                        bollSpeed = 14f;
+                        break;
+                    case (20):
+                        bollSpeed = 11.5f;
+                        break;
+                    case (35):
+                        bollSpeed = 10f;
+                        break;
+                }
+                break;
+            case ("4"):
+                switch (Roullate_Mini_Spinner.Inst.itemNumber)
+                {
+                    case (0):
+                        bollSpeed = 10.5f;
+                        break;
+                    case (10):
+                        bollSpeed = 18f;
+                        break;
+                    case (20):
+                        bollSpeed = 13.5f;
+                        break;
+                    case (35):
+                        bollSpeed = 10.5f;
+                        break;
+                }
+                break;
+            case ("5"):
+                switch (Roullate_Mini_Spinner.Inst.itemNumber)
+                {
+                    case (0):
+                        bollSpeed = 12.5f;
+                        break;
+                    case (10):
+                        bollSpeed = 11f;
+                        break;
+                    case (20):
+                        bollSpeed = 19f;
+                        break;
+                    case (35):
+                        bollSpeed = 12.5f;
+                        break;
+                }
+                break;
+            case ("6"):
+                switch (Roullate_Mini_Spinner.Inst.itemNumber)
+                {
+                    case (0):
+                        bollSpeed = 11f;
+                        break;
+                    case (10):
+                        bollSpeed = 10f;
+                        break;
+                    case (20):
+                        bollSpeed = 14.5f;
+                        break;
+                    case (35):
+                        bollSpeed = 11.5f;
+                        break;
+                }
+                break;
+            case ("7"):
+                switch (Roullate_Mini_Spinner.Inst.itemNumber)
+                {
+                    case (0):
+                        bollSpeed = 17.5f;
+                        break;
+                    case (10):
+                        bollSpeed = 12.5f;
+                        break;
+                    case (20):
+                        bollSpeed = 11f;
+                        break;
+                    case (35):
+                        bollSpeed = 17.5f;
+                        break;
+                }
+                break;
+            case ("8"):
+                switch (Roullate_Mini_Spinner.Inst.itemNumber)
+                {
+                    case (0):
+                        bollSpeed = 11.5f;
+                        break;
+                    case (10):
+                        bollSpeed = 10.5f;
+                        break;
+                    case (20):
+                        bollSpeed = 18f;
+                        break;
+                    case (35):
+                        bollSpeed = 11.5f;
+                        break;
+                }
+                break;
+            case ("9"):
+                switch (Roullate_Mini_Spinner.Inst.itemNumber)
+                {
+                    case (0):
+                        bollSpeed = 15.5f;
+                        break;
+                    case (10):
+                        bollSpeed = 12f;
+                        break;
+                    case (20):
+                        bollSpeed = 10f;
+                        break;
+                    case (35):
+                        bollSpeed = 16f;
+                        break;
+                }
+                break;
+            case ("10"):
+                switch (Roullate_Mini_Spinner.Inst.itemNumber)
+                {
+                    case (0):
+                        bollSpeed = 12.5f;
+                        break;
+                    case (10):
+                        bollSpeed = 10.5f;
+                        break;
+                    case (20):
+                        bollSpeed = 18.3f;
+                        break;
+                    case (35):
+                        bollSpeed = 12.5f;
+                        break;
+                }
+                break;
+            case ("11"):
+                switch (Roullate_Mini_Spinner.Inst.itemNumber)
+                {
+                    case (0):
+                        bollSpeed = 12f;
+                        break;
+                    case (10):
+                        bollSpeed = 10.5f;
+                        break;
+                    case (20):
+                        bollSpeed = 12.5f;
+                        break;
+                    case (35):
+                        bollSpeed = 14f;
+                        break;
+                }
+                break;
+            case ("12"):
+                switch (Roullate_Mini_Spinner.Inst.itemNumber)
+                {
+                    case (0):
+                        bollSpeed = 17.5f;
+                        break;
+                    case (10):
+                        bollSpeed = 13.5f;
+                        break;
+                    case (20):
+                        bollSpeed = 11f;
+                        break;
+                    case (35):
+                        bollSpeed = 18.5f;
+                        break;
+                }
+                break;
+            case ("13"):
+                switch (Roullate_Mini_Spinner.Inst.itemNumber)
+                {
+                    case (0):
+                        bollSpeed = 11.5f;
+                        break;
+                    case (10):
+                        bollSpeed = 10f;
+                        break;
+                    case (20):
+                        bollSpeed = 16.5f;
+                        break;
+                    case (35):
+                        bollSpeed = 11.5f;
+                        break;
+                }
+                break;
+            case ("14"):
+                switch (Roullate_Mini_Spinner.Inst.itemNumber)
+                {
+                    case (0):
+                        bollSpeed = 15f;
+                        break;
+                    case (10):
+                        bollSpeed = 11.5f;
+                        break;
+                    case (20):
+                        bollSpeed = 11f;
+                        break;
+                    case (35):
+                        bollSpeed = 15f;
+                        break;
+                }
+                break;
+            case ("15"):
+                switch (Roullate_Mini_Spinner.Inst.itemNumber)
+                {
+                    case (0):
+                        bollSpeed = 10.5f;
+                        break;
+                    case (10):
+                        bollSpeed = 16f;
+                        break;
+                    case (20):
+                        bollSpeed = 12.5f;
+                        break;
+                    case (35):
+                        bollSpeed = 10f;
+                        break;
+                }
+                break;
+            case ("16"):
+                switch (Roullate_Mini_Spinner.Inst.itemNumber)
+                {
+                    case (0):
+                        bollSpeed = 12.5f;
+                        break;
+                    case (10):
+                        bollSpeed = 11f;
+                        break;
+                    case (20):
+                        bollSpeed = 10f;
+                        break;
+                    case (35):
+                        bollSpeed = 14f;
+                        break;
+                }
+                break;
+            case ("17"):
+                switch (Roullate_Mini_Spinner.Inst.itemNumber)
+                {
+                    case (0):
+                        bollSpeed = 11f;
+                        break;
+                    case (10):
+                        bollSpeed = 19f;
+                        break;
+                    case (20):
+                        bollSpeed = 14.5f;
+                        break;
+                    case (35):
+                        bollSpeed = 11f;
+                        break;
+                }
+                break;
+            case ("18"):
+                switch (Roullate_Mini_Spinner.Inst.itemNumber)
+                {
+                    case (0):
+                        bollSpeed = 16f;
+                        break;
+                    case (10):
+                        bollSpeed = 12.5f;
+                        break;
+                    case (20):
+                        bollSpeed = 11f;
+                        break;
+                    case (35):
+                        bollSpeed = 17f;
+                        break;
+                }
+                break;
+            case ("19"):
+                switch (Roullate_Mini_Spinner.Inst.itemNumber)
+                {
+                    case (0):
+                        bollSpeed = 10f;
+                        break;
+                    case (10):
+                        bollSpeed = 17f;
+                        break;
+                    case (20):
+                        bollSpeed = 12.5f;
+                        break;
+                    case (35):
+                        bollSpeed = 10.5f;
+                        break;
+                }
+                break;
+            case ("20"):
+                switch (Roullate_Mini_Spinner.Inst.itemNumber)
+                {
+                    case (0):
+                        bollSpeed = 14f;
+                        break;
+                    case (10):
+                        bollSpeed = 11.5f;
+                        break;
+                    case (20):
+                        bollSpeed = 10f;
+                        break;
+                    case (35):
+                        bollSpeed = 15f;
+                        break;
+                }
+                break;
+            case ("21"):
+                switch (Roullate_Mini_Spinner.Inst.itemNumber)
+                {
+                    case (0):
+                        bollSpeed = 10f;
+                        break;
+                    case (10):
+                        bollSpeed = 17.5f;
+                        break;
+                    case (20):
+                        bollSpeed = 12.5f;
+                        break;
+                    case (35):
+                        bollSpeed = 10.5f;
+                        break;
+                }
+                break;
+            case ("22"):
+                switch (Roullate_Mini_Spinner.Inst.itemNumber)
+                {
+                    case (0):
+                        bollSpeed = 15.5f;
+                        break;
+                    case (10):
+                        bollSpeed = 12f;
+                        break;
+                    case (20):
+                        bollSpeed = 10.5f;
+                        break;
+                    case (35):
+                        bollSpeed = 16.5f;
+                        break;
+                }
+                break;
+            case ("23"):
+                switch (Roullate_Mini_Spinner.Inst.itemNumber)
+                {
+                    case (0):
+                        bollSpeed = 12f;
+                        break;
+                    case (10):
+                        bollSpeed = 11f;
+                        break;
+                    case (20):
+                        bollSpeed = 18f;
+                        break;
+                    case (35):
+                        bollSpeed = 12.5f;
+                        break;
+                }
+                break;
+            case ("24"):
+                switch (Roullate_Mini_Spinner.Inst.itemNumber)
+                {
+                    case (0):
+                        bollSpeed = 12.5f;
+                        break;
+                    case (10):
+                        bollSpeed = 11f;
+                        break;
+                    case (20):
+                        bollSpeed = 10f;
+                        break;
+                    case (35):
+                        bollSpeed = 13f;
+                        break;
+                }
+                break;
+            case ("25"):
+                switch (Roullate_Mini_Spinner.Inst.itemNumber)
+                {
+                    case (0):
+                        bollSpeed = 10.5f;
+                        break;
+                    case (10):
+                        bollSpeed = 18f;
+                        break;
+                    case (20):
+                        bollSpeed = 14f;
+                        break;
+                    case (35):
+                        bollSpeed = 11f;
+                        break;
+                }
+                break;
+            case ("26"):
+                switch (Roullate_Mini_Spinner.Inst.itemNumber)
+                {
+                    case (0):
+                        bollSpeed = 19f;
+                        break;
+                    case (10):
+                        bollSpeed = 14.5f;
+                        break;
+                    case (20):
+                        bollSpeed = 11.7f;
+                        break;
+                    case (35):
+                        bollSpeed = 13.5f;
+                        break;
+                }
+                break;
+            case ("27"):
+                switch (Roullate_Mini_Spinner.Inst.itemNumber)
+                {
+                    case (0):
+                        bollSpeed = 11.5f;
+                        break;
+                    case (10):
+                        bollSpeed = 10f;
+                        break;
+                    case (20):
+                        bollSpeed = 15.5f;
+                        break;
+                    case (35):
+                        bollSpeed = 11.5f;
+                        break;
+                }
+                break;
+            case ("28"):
+                switch (Roullate_Mini_Spinner.Inst.itemNumber)
+                {
+                    case (0):
+                        bollSpeed = 18f;
+                        break;
+                    case (10):
+                        bollSpeed = 12.7f;
+                        break;
+                    case (20):
+                        bollSpeed = 11f;
+                        break;
+                    case (35):
+                        bollSpeed = 18.3f;
+                        break;
+                }
+                break;
+            case ("29"):
+                switch (Roullate_Mini_Spinner.Inst.itemNumber)
+                {
+                    case (0):
+                        bollSpeed = 16.5f;
+                        break;
+                    case (10):
+                        bollSpeed = 12.5f;
+                        break;
+                    case (20):
+                        bollSpeed = 11f;
+                        break;
+                    case (35):
+                        bollSpeed = 17.3f;
+                        break;
+                }
+                break;
+            case ("30"):
+                switch (Roullate_Mini_Spinner.Inst.itemNumber)
+                {
+                    case (0):
+                        bollSpeed = 11f;
+                        break;
+                    case (10):
+                        bollSpeed = 10.5f;
+                        break;
+                    case (20):
+                        bollSpeed = 17.5f;
+                        break;
+                    case (35):
+                        bollSpeed = 12f;
+                        break;
+                }
+                break;
+            case ("31"):
+                switch (Roullate_Mini_Spinner.Inst.itemNumber)
+                {
+                    case (0):
+                        bollSpeed = 15f;
+                        break;
+                    case (10):
+                        bollSpeed = 11.5f;
+                        break;
+                    case (20):
+                        bollSpeed = 10.5f;
+                        break;
+                    case (35):
+                        bollSpeed = 15.5f;
+                        break;
+                }
+                break;
+            case ("32"):
+                switch (Roullate_Mini_Spinner.Inst.itemNumber)
+                {
+                    case (0):
+                        bollSpeed = 10.3f;
+                        break;
+                    case (10):
+                        bollSpeed = 15.5f;
+                        break;
+                    case (20):
+                        bollSpeed = 12f;
+                        break;
+                    case (35):
+                        bollSpeed = 10f;
+                        break;
+                }
+                break;
+            case ("33"):
+                switch (Roullate_Mini_Spinner.Inst.itemNumber)
+                {
+                    case (0):
+                        bollSpeed = 13.5f;
+                        break;
+                    case (10):
+                        bollSpeed = 11f;
+                        break;
+                    case (20):
+                        bollSpeed = 10f;
+                        break;
+                    case (35):
+                        bollSpeed = 14f;
+                        break;
+                }
+                break;
+            case ("34"):
+                switch (Roullate_Mini_Spinner.Inst.itemNumber)
+                {
+                    case (0):
+                        bollSpeed = 11f;
+                        break;
+                    case (10):
+                        bollSpeed = 19f;
+                        break;
+                    case (20):
+                        bollSpeed = 14.5f;
+                        break;
+                    case (35):
+                        bollSpeed = 11f;
+                        break;
+                }
+                break;
+            case ("35"):
+                switch (Roullate_Mini_Spinner.Inst.itemNumber)
+                {
+                    case (0):
+                        bollSpeed = 18f;
+                        break;
+                    case (10):
+                        bollSpeed = 14.5f;
+                        break;
+                    case (20):
+                        bollSpeed = 11.5f;
+                        break;
+                    case (35):
+                        bollSpeed = 18.7f;
+                        break;
+                }
+                break;
+            case ("36"):
+                switch (Roullate_Mini_Spinner.Inst.itemNumber)
+                {
+                    case (0):
+                        bollSpeed = 11.5f;
+                        break;
+                    case (10):
+                        bollSpeed = 10.5f;
+                        break;
+                    case (20):
+                        bollSpeed = 16.5f;
+                        break;
+                    case (35):
+                        bollSpeed = 11.5f;
+                        break;
+                }
+                break;
+            default:
+                bollSpeed = 20;
+                break;
+        }
+    }
+
+    public void Reset_Ball()
+    {
+        Ball_Ratation = false;
+        ballspeed_low = false;
+
+        entryIndex = 0;
+        bollSpeed = 20.0f;
+        MyMoingLocation = "";
+    }
+
+    public void SET_BALL_ON_START(string ballNo)
+    {
+        for (int i = 0; i < Ball_Path_List.Count; i++)
+        {
+            if (ballNo.Equals(Ball_Path_List[i].name))
+            {
+                transform.localPosition = new Vector3(Ball_Path_List[i].transform.localPosition.x, Ball_Path_List[i].transform.localPosition.y, transform.localPosition.z);
+            }
+        }
+    }
+
+    public string Ball_Stop_Location()
+    {
+        Debug.Log("WheelNumber :::" + Roullate_Mini_Manager.Inst.Win_wheel_Number);
+        string Return_value = "";
+        for (int i =0;i< LinkNumber_List.Count; i++)
+        {
+            if(LinkNumber_List[i].MyName.Equals(Roullate_Mini_Manager.Inst.Win_wheel_Number))
+            {
+                Return_value = LinkNumber_List[i].Link_Json_Data();
+            }
+        }
+        return Return_value;
+    }
+
+}

@@ -1,0 +1,892 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using TMPro;
+using UnityEngine;
+using UnityEngine.UI;
+public class Roullate_Mini_Manager : MonoBehaviour
+{
+    public static Roullate_Mini_Manager Inst;
+    public string GameID = "";
+    public int Selected_Bet_Amount;
+    [SerializeField]
+    public Text TxtGameID, TxtTotalBalance, TxtWinChips, TxtPlayChips,
+        Txt_DROW_TIME;
+    [SerializeField]
+    private InputField InputTicket_Text;
+    private string AdminMessage = "";
+    [SerializeField]
+    private List<Roullate_Mini_BetHightlight> AllBox_LIST;
+    public Text TxtAdminText;
+    [SerializeField]
+    private Toggle Toggle_AC;
+    [Header("---------MININUM MAXIMUM----------")]
+    [SerializeField]
+    private Text TxtMin_IN, TxtMin_OUT, TxtMax_IN, TxtMax_OUT;
+    [Header("---------Raw calumn hightlight----------")]
+    public List<GameObject> _1st12, _2st12, _3st12, _1to18, _19to36,
+        _2to1_1, _2to1_2, _2to1_3, _Even, _ODD, _BlackChokadi, _RedChokadi;
+
+    public List<Sprite> Selecetd_BET_Background_List;
+    [SerializeField]
+    private List<Roullate_Mini_BetHightlight> Last_BETBOX_LIST;
+    public string Win_wheel_Number;
+    public bool GameType_isBET, CLICK_ACTION;
+    internal int GameMainTimer, GameSpinTimer, RoundStartTimer;
+    public float holdTime = 0.4f;
+    public Button BTN_INFO, BTN_CLEAR, BTN_REPET, BTN_DOUBLE, BTN_BET, BTN_TAKE;
+    public Animator TakeAnimator;
+    public bool Take, Play_Plus, BetPlaced;
+    public GameObject WinHendle;
+    public string X_Value;
+    public double TotalWin_Chips, TotalPlay_Chips;
+    #region UNITY_CLICK_METHOD
+    private void Awake()
+    {
+        Inst = this;
+        GameType_isBET = true;
+        CLICK_ACTION = true;
+        Play_Plus = true;
+        BetPlaced = false;
+        RoundStartTimer = 0;
+        GameMainTimer = 0;
+        GameSpinTimer = 0;
+        GameID = "";
+        X_Value = "0";
+        Take = false;
+    }
+    private bool held = true;
+    private float startTime;
+    private float timer;
+    private bool Box_Blank;
+    private void Start()
+    {
+        SocketHandler.Inst.SendData(SocketEventManager.Inst.ROULETTE_MINI_GAME_INFO(GameType_isBET));
+        AC(Toggle_AC.isOn);
+    }
+    private void Update()
+    {
+        if (CLICK_ACTION)
+        {
+            if (!Take && Roullate_Mini_GameInfo_Manager.Inst.transform.localScale.x <= 0f)
+            {
+                if (Input.GetMouseButtonDown(0) && held) // If left mouse button is pressed
+                {
+                    startTime = Time.time;
+                    timer = startTime;
+                    held = false;
+                    RaycastHit2D hit = Physics2D.Raycast(Camera.main.ScreenToWorldPoint(Input.mousePosition), Vector2.zero); 
+                    if (hit.collider != null)
+                    {
+                        Roullate_Mini_SoundManager.Inst.PlaySFX(0);
+                        hit.collider.gameObject.GetComponent<Roullate_Mini_BetHightlight>().ON_CLICK_LEFT_MOUSE_BUTTON();
+                        if(BTN_REPET.interactable==true)BTN_REPET.interactable = false;
+                    }
+                }
+                if (Input.GetMouseButtonDown(1))
+                {
+                    Box_Blank = true;
+                    RaycastHit2D hit = Physics2D.Raycast(Camera.main.ScreenToWorldPoint(Input.mousePosition), Vector2.zero);
+                    if (hit.collider != null)
+                    {
+                        Roullate_Mini_SoundManager.Inst.PlaySFX(0);
+                        hit.collider.gameObject.GetComponent<Roullate_Mini_BetHightlight>().On_Click_Right_Mouse();
+                        for (int i = 0; i < AllBox_LIST.Count; i++)
+                        {
+                            if (AllBox_LIST[i].Txt_MyBet.text != "") Box_Blank = false;
+                        }
+                        if (Box_Blank)
+                        {
+                            BTN_REPET.interactable = true;
+                        }
+                        else
+                        {
+                            BTN_REPET.interactable = false;
+                        }
+                    }
+                }
+
+                if (Input.GetKey(KeyCode.Mouse0)) //Hold mouse bytton
+                {
+                    if (!held)
+                    {
+                        timer += Time.deltaTime;
+                        if (timer > startTime + holdTime) // If the button is held longer than the hold time
+                        {
+                            RaycastHit2D hit = Physics2D.Raycast(Camera.main.ScreenToWorldPoint(Input.mousePosition), Vector2.zero);
+                            if (hit.collider != null)
+                            {
+                                Roullate_Mini_SoundManager.Inst.PlaySFX(0);
+                                hit.collider.gameObject.GetComponent<Roullate_Mini_BetHightlight>().ON_CLICK_LEFT_MOUSE_BUTTON();
+                                if (BTN_REPET.interactable == true) BTN_REPET.interactable = false;
+                            }
+                        }
+                    }
+                }
+                if (Input.GetMouseButtonUp(0))
+                {
+                    held = true;
+                }
+            }
+        }
+    }
+    #endregion
+    public void AC(bool ac)
+    {
+        SocketHandler.Inst.SendData(SocketEventManager.Inst.ROULETTE_MINI_AUTO_ON_OFF(Toggle_AC.isOn));
+    }
+    public void POINTER_ENTER_HIGHTLIGHT(string buttonName)
+    {
+        switch (buttonName)
+        {
+            case "_1st12":
+                for (int i = 0; i < _1st12.Count; i++)
+                {
+                    _1st12[i].GetComponent<Image>().enabled = true;
+                }
+                break;
+            case "_2st12":
+                for (int i = 0; i < _2st12.Count; i++)
+                {
+                    _2st12[i].GetComponent<Image>().enabled = true;
+                }
+                break;
+            case "_3st12":
+                for (int i = 0; i < _3st12.Count; i++)
+                {
+                    _3st12[i].GetComponent<Image>().enabled = true;
+                }
+                break;
+            case "_1to18":
+                for (int i = 0; i < _1to18.Count; i++)
+                {
+                    _1to18[i].GetComponent<Image>().enabled = true;
+                }
+                break;
+            case "_19to36":
+                for (int i = 0; i < _19to36.Count; i++)
+                {
+                    _19to36[i].GetComponent<Image>().enabled = true;
+                }
+                break;
+            case "_2to1_1":
+                for (int i = 0; i < _2to1_1.Count; i++)
+                {
+                    _2to1_1[i].GetComponent<Image>().enabled = true;
+                }
+                break;
+            case "_2to1_2":
+                for (int i = 0; i < _2to1_2.Count; i++)
+                {
+                    _2to1_2[i].GetComponent<Image>().enabled = true;
+                }
+                break;
+            case "_2to1_3":
+                for (int i = 0; i < _2to1_3.Count; i++)
+                {
+                    _2to1_3[i].GetComponent<Image>().enabled = true;
+                }
+                break;
+            case "Even":
+                for (int i = 0; i < _Even.Count; i++)
+                {
+                    _Even[i].GetComponent<Image>().enabled = true;
+                }
+                break;
+            case "Odd":
+                for (int i = 0; i < _ODD.Count; i++)
+                {
+                    _ODD[i].GetComponent<Image>().enabled = true;
+                }
+                break;
+            case "Black_c":
+                for (int i = 0; i < _BlackChokadi.Count; i++)
+                {
+                    _BlackChokadi[i].GetComponent<Image>().enabled = true;
+                }
+                break;
+            case "Red_c":
+                for (int i = 0; i < _RedChokadi.Count; i++)
+                {
+                    _RedChokadi[i].GetComponent<Image>().enabled = true;
+                }
+                break;
+            default:
+                break;
+        }
+    }
+    public void POINTER_EXIT_HIGHTLIGHT(string buttonName)
+    {
+        switch (buttonName)
+        {
+            case "_1st12":
+                for (int i = 0; i < _1st12.Count; i++)
+                {
+                    _1st12[i].GetComponent<Image>().enabled = false;
+                }
+                break;
+            case "_2st12":
+                for (int i = 0; i < _2st12.Count; i++)
+                {
+                    _2st12[i].GetComponent<Image>().enabled = false;
+                }
+                break;
+            case "_3st12":
+                for (int i = 0; i < _3st12.Count; i++)
+                {
+                    _3st12[i].GetComponent<Image>().enabled = false;
+                }
+                break;
+            case "_1to18":
+                for (int i = 0; i < _1to18.Count; i++)
+                {
+                    _1to18[i].GetComponent<Image>().enabled = false;
+                }
+                break;
+            case "_19to36":
+                for (int i = 0; i < _19to36.Count; i++)
+                {
+                    _19to36[i].GetComponent<Image>().enabled = false;
+                }
+                break;
+            case "_2to1_1":
+                for (int i = 0; i < _2to1_1.Count; i++)
+                {
+                    _2to1_1[i].GetComponent<Image>().enabled = false;
+                }
+                break;
+            case "_2to1_2":
+                for (int i = 0; i < _2to1_2.Count; i++)
+                {
+                    _2to1_2[i].GetComponent<Image>().enabled = false;
+                }
+                break;
+            case "_2to1_3":
+                for (int i = 0; i < _2to1_3.Count; i++)
+                {
+                    _2to1_3[i].GetComponent<Image>().enabled = false;
+                }
+                break;
+            case "Even":
+                for (int i = 0; i < _Even.Count; i++)
+                {
+                    _Even[i].GetComponent<Image>().enabled = false;
+                }
+                break;
+            case "Odd":
+                for (int i = 0; i < _ODD.Count; i++)
+                {
+                    _ODD[i].GetComponent<Image>().enabled = false;
+                }
+                break;
+            case "Black_c":
+                for (int i = 0; i < _BlackChokadi.Count; i++)
+                {
+                    _BlackChokadi[i].GetComponent<Image>().enabled = false;
+                }
+                break;
+            case "Red_c":
+                for (int i = 0; i < _RedChokadi.Count; i++)
+                {
+                    _RedChokadi[i].GetComponent<Image>().enabled = false;
+                }
+                break;
+            default:
+                break;
+        }
+    }
+    public void Set_WinHendle(bool fl)
+    {
+        if (fl)
+        {
+            WinHendle.transform.localScale = Vector3.one;
+            for (int i = 0; i < AllBox_LIST.Count; i++)
+            {
+                if (Win_wheel_Number.Equals(AllBox_LIST[i].gameObject.name))
+                {
+                    WinHendle.transform.position = AllBox_LIST[i].gameObject.transform.position;
+                    
+                }
+            }
+        }
+        else
+        {
+            WinHendle.transform.localScale = Vector3.zero;
+        }
+    }
+    public void JOIN_OLD_GAME(JSONObject data)
+    {
+        PreeLoader.Inst.Stop_Loader();
+        Take = false;
+        string STATE = data.GetField("game_state").ToString().Trim(Casino_Config.Inst.trim_char_arry);
+        GameID = data.GetField("game_id").ToString().Trim(Casino_Config.Inst.trim_char_arry);
+        if (!Take)
+        {
+            Win_wheel_Number = data.GetField("win_card").ToString().Trim(Casino_Config.Inst.trim_char_arry);
+        }
+        else
+        {
+            if (PlayerPrefs.HasKey("lastWiningMini_Number"))
+            {
+                Win_wheel_Number = PlayerPrefs.GetString("lastWiningMini_Number");
+            }
+            else
+            {
+                Win_wheel_Number = data.GetField("win_card").ToString().Trim(Casino_Config.Inst.trim_char_arry);
+            }
+               
+        }
+
+        GS.Inst._userData.TotalChips = double.Parse(data.GetField("total_wallet").ToString().Trim(Casino_Config.Inst.trim_char_arry));
+        TotalPlay_Chips = double.Parse(data.GetField("user_total_bet_amount").ToString().Trim(Casino_Config.Inst.trim_char_arry));
+        TotalWin_Chips = double.Parse(data.GetField("win").ToString().Trim(Casino_Config.Inst.trim_char_arry));
+        GameType_isBET = true;
+        Txt_DROW_TIME.text = data.GetField("next_deal_time").ToString().Trim(Casino_Config.Inst.trim_char_arry);
+        if (TotalPlay_Chips > 0 && !GS.Inst.Print_V)
+        {
+            TxtAdminText.text = "Bet successfully placed";
+            BetPlaced = true;
+        }
+        if (!Take)
+        {
+            Roullate_Mini_10CardHiistory.Inst.SET_HISTO(data);
+            string[] arry2 = data.GetField("last_win_cards")[9].ToString().Trim(Casino_Config.Inst.trim_char_arry).Split('|');
+            Win_wheel_Number = arry2[0];
+            if (STATE.Equals("start_spin"))
+            {
+                Set_WinHendle(true);
+            }
+            else
+            {
+                Set_WinHendle(false);
+            }
+            Roullate_Mini_Ball.Inst.SET_BALL_ON_START(arry2[0]);
+            Roullate_Mini_ResultSpinner.Inst.ResultBallSwap(arry2[0]);
+        }
+        else
+        {
+            JSONObject JSON_data;
+            if (PlayerPrefs.HasKey("LastHistMini_Data") && PlayerPrefs.GetString("LastHistMini_Data") != "null")
+            {
+                JSON_data = new JSONObject(PlayerPrefs.GetString("LastHistMini_Data"));
+            }
+            else
+            {
+                JSON_data = data;
+            }
+            string[] arry2 = JSON_data.GetField("last_win_cards")[9].ToString().Trim(Casino_Config.Inst.trim_char_arry).Split('|');
+            Win_wheel_Number = arry2[0];
+            if (STATE.Equals("start_spin"))
+            {
+                Set_WinHendle(true);
+            }
+            else
+            {
+                Set_WinHendle(false);
+            }
+            Roullate_Mini_Ball.Inst.SET_BALL_ON_START(arry2[0]);
+            Roullate_Mini_ResultSpinner.Inst.ResultBallSwap(arry2[0]);
+            Roullate_Mini_10CardHiistory.Inst.SET_HISTO(JSON_data);
+        }
+
+        SET_MIN_MAX(data.GetField("bet_config").GetField("min").GetField("in").ToString().Trim(Casino_Config.Inst.trim_char_arry),
+            data.GetField("bet_config").GetField("min").GetField("out").ToString().Trim(Casino_Config.Inst.trim_char_arry),
+            data.GetField("bet_config").GetField("max").GetField("in").ToString().Trim(Casino_Config.Inst.trim_char_arry),
+            data.GetField("bet_config").GetField("max").GetField("out").ToString().Trim(Casino_Config.Inst.trim_char_arry));
+        Debug.Log("DASHBOARD>>>>>>>>>>>>>");
+        Board_TEXT_DATA_SET();
+        switch (STATE)
+        {
+            case "game_timer_start":
+                GameMainTimer = int.Parse(data.GetField("timer").ToString().Trim(Casino_Config.Inst.trim_char_arry));
+                if (GameMainTimer > 1)
+                {
+                    TxtPlayChips.text = "0";
+                    TxtAdminText.text = "Place your chips";
+                    if (GameMainTimer <= 10)
+                    {
+                        DISABLE_BUTTON_AFTER_10SEC(false);
+                    }
+                    else
+                    {
+                        DISABLE_BUTTON_AFTER_10SEC(true);
+                    }
+                    Roullate_Mini_TimerHendler.Inst.StartTimerAnim(GameMainTimer, 60, true);
+                    BTN_REPET.interactable = false;
+                }
+                break;
+            case "start_spin":
+                DISABLE_BUTTON_AFTER_10SEC(false);
+                GameSpinTimer = int.Parse(data.GetField("timer").ToString().Trim(Casino_Config.Inst.trim_char_arry));
+                if (GameSpinTimer >= 5)
+                {
+                    Roullate_Mini_Spinner.Inst.AutomaticStartSpinner(GameSpinTimer);
+                }
+                else
+                {
+                    Roullate_Mini_Ball.Inst.SET_BALL_ON_START(Win_wheel_Number);
+                }
+                break;
+            default:
+                break;
+
+        }
+        if (Take)
+        {
+            TakeAnimator.enabled = true;
+            BTN_TAKE.interactable = true;
+            if (PlayerPrefs.HasKey("lastChipsMini_data"))
+            {
+                JSONObject JsonData = new JSONObject(PlayerPrefs.GetString("lastChipsMini_data"));
+                JSONObject JsonBetData = new JSONObject(PlayerPrefs.GetString("lastBetMini_data"));
+                for (int i = 0; i < JsonData.Count; i++)
+                {
+                    Last_BETBOX_LIST.Add(AllBox_LIST[int.Parse(JsonData[i].ToString())]);
+                    Last_BETBOX_LIST[i].My_Last_BetValue = JsonBetData[i].ToString().Trim(Casino_Config.Inst.trim_char_arry);
+                }
+                TxtPlayChips.text = "0";
+                /*-------------Repet bet method-----------------*/
+                for (int i = 0; i < Last_BETBOX_LIST.Count; i++)
+                { Last_BETBOX_LIST[i].REPET_LAST_BET_Start(); }
+                BTN_REPET.interactable = false;
+            }
+        }
+        else
+        {
+            TakeAnimator.enabled = false;
+            if (TotalPlay_Chips > 0 && !GS.Inst.Print_V)
+            {
+                if (PlayerPrefs.HasKey("lastChipsMini_data"))
+                {
+                    JSONObject JsonData = new JSONObject(PlayerPrefs.GetString("lastChipsMini_data"));
+                    JSONObject JsonBetData = new JSONObject(PlayerPrefs.GetString("lastBetMini_data"));
+                    for (int i = 0; i < JsonData.Count; i++)
+                    {
+                        Last_BETBOX_LIST.Add(AllBox_LIST[int.Parse(JsonData[i].ToString())]);
+                        Last_BETBOX_LIST[i].My_Last_BetValue = JsonBetData[i].ToString().Trim(Casino_Config.Inst.trim_char_arry);
+                    }
+                    TxtPlayChips.text = "0";
+                    /*-------------Repet bet method-----------------*/
+                    for (int i = 0; i < Last_BETBOX_LIST.Count; i++)
+                    { Last_BETBOX_LIST[i].REPET_LAST_BET_Start(); }
+                    DISABLE_BUTTON_AFTER_10SEC(false);
+                    BTN_REPET.interactable = true;
+                }
+            }
+        }
+    }
+    public void Board_DATA_SET()
+    {
+        TxtGameID.text = "GAME ID : " + GameID;
+        TxtTotalBalance.text = GS.Inst._userData.TotalChips.ToString();
+    }
+    public void Board_TEXT_DATA_SET()
+    {
+        TxtGameID.text = "GAME ID : " + GameID;
+        TxtTotalBalance.text = GS.Inst._userData.TotalChips.ToString();
+        TxtWinChips.text = TotalWin_Chips.ToString();
+    }
+    public void SET_MIN_MAX(string min_IN, string min_OUT, string max_IN, string max_OUT)
+    {
+        TxtMin_IN.text = "IN :" + min_IN;
+        TxtMin_OUT.text = "OUT :" + min_OUT;
+        TxtMax_IN.text = "IN :" + max_IN;
+        TxtMax_OUT.text = "OUT :" + max_OUT;
+    }
+    internal void DISABLE_BUTTON_AFTER_10SEC(bool Enable_Disable)
+    {
+        CLICK_ACTION = Enable_Disable;
+        BTN_CLEAR.interactable = Enable_Disable;
+        BTN_REPET.interactable = Enable_Disable;
+        BTN_DOUBLE.interactable = Enable_Disable;
+        BTN_BET.interactable = Enable_Disable;
+    }
+    public void CLICK_DOUBLE()
+    {
+        Roullate_Mini_SoundManager.Inst.PlaySFX(0);
+        if (!Take)
+            if (float.Parse(TxtTotalBalance.text) > 0)
+                if (float.Parse(TxtTotalBalance.text) >= Selected_Bet_Amount)
+                {
+                    for (int i = 0; i < AllBox_LIST.Count; i++)
+                    {
+                        AllBox_LIST[i].IM_DOUBLE();
+                    }
+                }
+    }
+    public void CLICK_CLEAR()
+    {
+        Roullate_Mini_SoundManager.Inst.PlaySFX(0);
+        if (!Take)
+        {
+            TxtPlayChips.text = "0";
+            for (int i = 0; i < AllBox_LIST.Count; i++)
+            {
+                AllBox_LIST[i].IM_CLEAR();
+            }
+            BTN_REPET.interactable = true;
+            Board_TEXT_DATA_SET();
+        }
+    }
+    private void CLEAR_FOR_NEW_ROUND()
+    {
+        for (int i = 0; i < AllBox_LIST.Count; i++)
+        {
+            AllBox_LIST[i].IM_CLEAR();
+        }
+    }
+    public void CLICK_REPET()
+    {
+        Roullate_Mini_SoundManager.Inst.PlaySFX(0);
+        if (!Take)
+            if (float.Parse(TxtTotalBalance.text) > 0)
+                if (float.Parse(TxtTotalBalance.text) >= Selected_Bet_Amount)
+                {
+                    TxtPlayChips.text = "0";
+                    for (int i = 0; i < Last_BETBOX_LIST.Count; i++)
+                    {
+                        Last_BETBOX_LIST[i].REPET_LAST_BET();
+                    }
+                    BTN_REPET.interactable = false;
+                    BetPlaced = false;
+                }
+    }
+    public void TAKE()
+    {
+        if (Take)
+        {
+            SocketHandler.Inst.SendData(SocketEventManager.Inst.ROULETTE_MINI_CLAIM());
+            CLEAR_FOR_NEW_ROUND();
+            TakeAnimator.enabled = false;
+            BTN_REPET.interactable = true;
+            BTN_TAKE.gameObject.GetComponent<Image>().color = Color.white;
+            BTN_TAKE.transform.localScale = Vector3.one;
+        }
+    }
+
+    public void BET_SEND()
+    {
+        Roullate_Mini_SoundManager.Inst.PlaySFX(0);
+        if (!Take)
+        {
+            JSONObject SEND_BET_DATA = new JSONObject();
+            JSONObject JData = new JSONObject();
+            JSONObject JData2 = new JSONObject();
+            JSONObject JData3 = new JSONObject();
+            JSONObject JData4 = new JSONObject();
+            Last_BETBOX_LIST.Clear();
+            JData3.Clear();
+            JData4.Clear();
+            for (int i = 0; i < AllBox_LIST.Count; i++)
+            {
+                if (AllBox_LIST[i].Txt_MyBet.text != "")
+                {
+                    JData2.AddField(AllBox_LIST[i].name, int.Parse(AllBox_LIST[i].Txt_MyBet.text));
+                    AllBox_LIST[i].My_Last_BetValue = AllBox_LIST[i].Txt_MyBet.text;
+                    Last_BETBOX_LIST.Add(AllBox_LIST[i]);
+                    JData3.Add(i);
+                    JData4.Add(AllBox_LIST[i].Txt_MyBet.text);
+                }
+
+            }
+
+            if (JData2.ToString() != "null")
+            {
+                SEND_BET_DATA.AddField("en", "ROULETTE_ZERO_3D_PLACE_BET");
+                SEND_BET_DATA.AddField("_id", GS.Inst._userData.Id);
+
+                JData.AddField("card_details", JData2);
+                SEND_BET_DATA.AddField("data", JData);
+                SEND_BET_DATA.AddField("AC", CHECK_AC());
+                SocketHandler.Inst.SendData(SEND_BET_DATA);
+                PlayerPrefs.SetString("lastChipsMini_data", JData3.ToString());
+                PlayerPrefs.SetString("lastBetMini_data", JData4.ToString());
+                PlayerPrefs.SetString("lastWiningMini_Number", Win_wheel_Number);
+                if (GS.Inst.Print_V)
+                {
+                    Clear_Old_Bet_List();
+                }
+                else
+                {
+                    BetPlaced = true;
+                    DISABLE_BUTTON_AFTER_10SEC(false);
+                }
+                BTN_REPET.interactable = true;
+                Play_Plus = false;
+            }
+        }
+    }
+    private void Clear_Old_Bet_List()
+    {
+        for (int i = 0; i < AllBox_LIST.Count; i++)
+        {
+            AllBox_LIST[i].IM_CLEAR();
+        }
+    }
+    private bool CHECK_AC()
+    {
+        Roullate_Mini_SoundManager.Inst.PlaySFX(0);
+        bool agin = false;
+        if (Toggle_AC.isOn)
+        {
+            agin = true;
+        }
+        else
+        {
+            agin = false;
+        }
+        return agin;
+    }
+    internal void START_MAIN_TIMER(JSONObject data)
+    {
+        BetPlaced = false;
+        STOP_ROUND_TIMER();
+        Roullate_Mini_Congratulations.Inst.CLOSE_CONGRATS();
+        GameMainTimer = int.Parse(data.GetField("timer").ToString().Trim(Casino_Config.Inst.trim_char_arry));
+        Roullate_Mini_TimerHendler.Inst.StartTimerAnim(0, GameMainTimer, false);
+        if (!Take)
+        {
+            CLEAR_FOR_NEW_ROUND();
+            TxtPlayChips.text = "0";
+            BetPlaced = false;
+        }
+        BetPlaced = false;
+        DISABLE_BUTTON_AFTER_10SEC(true);
+        Set_WinHendle(false);
+    }
+
+    internal void START_NEW_ROUND(JSONObject data)
+    {
+        STOP_ROUND_TIMER();
+        RoundStartTimer = int.Parse(data.GetField("time").ToString().Trim(Casino_Config.Inst.trim_char_arry));
+        AdminMessage = data.GetField("msg").ToString().Trim(Casino_Config.Inst.trim_char_arry);
+        InvokeRepeating("start_roundtimer", 1, 1);
+    }
+    private void start_roundtimer()
+    {
+        RoundStartTimer--;
+        if (RoundStartTimer <= 0)
+        {
+            RoundStartTimer = 0;
+            AdminMessage = "";
+            CancelInvoke("start_roundtimer");
+            TxtAdminText.text = "Place your chips";
+        }
+    }
+    private void STOP_ROUND_TIMER()
+    {
+        RoundStartTimer = 0;
+        AdminMessage = "";
+        CancelInvoke("start_roundtimer");
+    }
+    internal void START_SPIN(JSONObject data)
+    {
+        GameSpinTimer = int.Parse(data.GetField("timer").ToString().Trim(Casino_Config.Inst.trim_char_arry));
+        Win_wheel_Number = data.GetField("win_card").ToString().Trim(Casino_Config.Inst.trim_char_arry);
+        X_Value = data.GetField("reward").ToString().Trim(Casino_Config.Inst.trim_char_arry);
+        Roullate_Mini_Spinner.Inst.AutomaticStartSpinner(GameSpinTimer);
+    }
+    internal void CONGO_WINNING(JSONObject data)
+    {
+        if (!Take)
+        {
+            Take = false;
+            TotalWin_Chips = double.Parse(data.GetField("win_amount").ToString().Trim(Casino_Config.Inst.trim_char_arry));
+            Roullate_Mini_Congratulations.Inst.OPEN_CONGRATS(TotalWin_Chips.ToString());
+            TxtWinChips.text = TotalWin_Chips.ToString();
+            PlayerPrefs.SetString("lastWiningMini_Number", Win_wheel_Number);
+            if (Take)
+            {
+                BTN_TAKE.interactable = true;
+                TakeAnimator.enabled = true;
+            }
+        }
+    }
+    internal void WINNING_SCREEN(JSONObject data)
+    {
+        Txt_DROW_TIME.text = (data.GetField("next_deal_time").ToString().Trim(Casino_Config.Inst.trim_char_arry));
+        if (!Take)
+        {
+            PlayerPrefs.SetString("lastWiningMini_Number", Win_wheel_Number);
+            Roullate_Mini_10CardHiistory.Inst.SET_HISTO(data);
+
+            switch (Win_wheel_Number)
+            {
+                case "0":
+                    Roullate_Mini_SoundManager.Inst.PlaySFX_NO(0);
+                    StartCoroutine(Play_Color_Voice('g'));
+                    break;
+                case "1":
+                    Roullate_Mini_SoundManager.Inst.PlaySFX_NO(1);
+                    StartCoroutine(Play_Color_Voice('r'));
+                    break;
+                case "2":
+                    Roullate_Mini_SoundManager.Inst.PlaySFX_NO(2);
+                    StartCoroutine(Play_Color_Voice('b'));
+                    break;
+                case "3":
+                    Roullate_Mini_SoundManager.Inst.PlaySFX_NO(3);
+                    StartCoroutine(Play_Color_Voice('r'));
+                    break;
+                case "4":
+                    Roullate_Mini_SoundManager.Inst.PlaySFX_NO(4);
+                    StartCoroutine(Play_Color_Voice('b'));
+                    break;
+                case "5":
+                    Roullate_Mini_SoundManager.Inst.PlaySFX_NO(5);
+                    StartCoroutine(Play_Color_Voice('r'));
+                    break;
+                case "6":
+                    Roullate_Mini_SoundManager.Inst.PlaySFX_NO(6);
+                    StartCoroutine(Play_Color_Voice('b'));
+                    break;
+                case "7":
+                    Roullate_Mini_SoundManager.Inst.PlaySFX_NO(7);
+                    StartCoroutine(Play_Color_Voice('r'));
+                    break;
+                case "8":
+                    Roullate_Mini_SoundManager.Inst.PlaySFX_NO(8);
+                    StartCoroutine(Play_Color_Voice('b'));
+                    break;
+                case "9":
+                    Roullate_Mini_SoundManager.Inst.PlaySFX_NO(9);
+                    StartCoroutine(Play_Color_Voice('r'));
+                    break;
+                case "10":
+                    Roullate_Mini_SoundManager.Inst.PlaySFX_NO(10);
+                    StartCoroutine(Play_Color_Voice('b'));
+                    break;
+                case "11":
+                    Roullate_Mini_SoundManager.Inst.PlaySFX_NO(11);
+                    StartCoroutine(Play_Color_Voice('b'));
+                    break;
+                case "12":
+                    Roullate_Mini_SoundManager.Inst.PlaySFX_NO(12);
+                    StartCoroutine(Play_Color_Voice('r'));
+                    break;
+                case "13":
+                    Roullate_Mini_SoundManager.Inst.PlaySFX_NO(13);
+                    StartCoroutine(Play_Color_Voice('b'));
+                    break;
+                case "14":
+                    Roullate_Mini_SoundManager.Inst.PlaySFX_NO(14);
+                    StartCoroutine(Play_Color_Voice('r'));
+                    break;
+                case "15":
+                    Roullate_Mini_SoundManager.Inst.PlaySFX_NO(15);
+                    StartCoroutine(Play_Color_Voice('b'));
+                    break;
+                case "16":
+                    Roullate_Mini_SoundManager.Inst.PlaySFX_NO(16);
+                    StartCoroutine(Play_Color_Voice('r'));
+                    break;
+                case "17":
+                    Roullate_Mini_SoundManager.Inst.PlaySFX_NO(17);
+                    StartCoroutine(Play_Color_Voice('b'));
+                    break;
+                case "18":
+                    Roullate_Mini_SoundManager.Inst.PlaySFX_NO(18);
+                    StartCoroutine(Play_Color_Voice('r'));
+                    break;
+                case "19":
+                    Roullate_Mini_SoundManager.Inst.PlaySFX_NO(19);
+                    StartCoroutine(Play_Color_Voice('r'));
+                    break;
+                case "20":
+                    Roullate_Mini_SoundManager.Inst.PlaySFX_NO(20);
+                    StartCoroutine(Play_Color_Voice('b'));
+                    break;
+                case "21":
+                    Roullate_Mini_SoundManager.Inst.PlaySFX_NO(21);
+                    StartCoroutine(Play_Color_Voice('r'));
+                    break;
+                case "22":
+                    Roullate_Mini_SoundManager.Inst.PlaySFX_NO(22);
+                    StartCoroutine(Play_Color_Voice('b'));
+                    break;
+                case "23":
+                    Roullate_Mini_SoundManager.Inst.PlaySFX_NO(23);
+                    StartCoroutine(Play_Color_Voice('r'));
+                    break;
+                case "24":
+                    Roullate_Mini_SoundManager.Inst.PlaySFX_NO(24);
+                    StartCoroutine(Play_Color_Voice('b'));
+                    break;
+                case "25":
+                    Roullate_Mini_SoundManager.Inst.PlaySFX_NO(25);
+                    StartCoroutine(Play_Color_Voice('r'));
+                    break;
+                case "26":
+                    Roullate_Mini_SoundManager.Inst.PlaySFX_NO(26);
+                    StartCoroutine(Play_Color_Voice('b'));
+                    break;
+                case "27":
+                    Roullate_Mini_SoundManager.Inst.PlaySFX_NO(27);
+                    StartCoroutine(Play_Color_Voice('r'));
+                    break;
+                case "28":
+                    Roullate_Mini_SoundManager.Inst.PlaySFX_NO(28);
+                    StartCoroutine(Play_Color_Voice('b'));
+                    break;
+                case "29":
+                    Roullate_Mini_SoundManager.Inst.PlaySFX_NO(29);
+                    StartCoroutine(Play_Color_Voice('b'));
+                    break;
+                case "30":
+                    Roullate_Mini_SoundManager.Inst.PlaySFX_NO(30);
+                    StartCoroutine(Play_Color_Voice('r'));
+                    break;
+                case "31":
+                    Roullate_Mini_SoundManager.Inst.PlaySFX_NO(31);
+                    StartCoroutine(Play_Color_Voice('b'));
+                    break;
+                case "32":
+                    Roullate_Mini_SoundManager.Inst.PlaySFX_NO(32);
+                    StartCoroutine(Play_Color_Voice('r'));
+                    break;
+                case "33":
+                    Roullate_Mini_SoundManager.Inst.PlaySFX_NO(33);
+                    StartCoroutine(Play_Color_Voice('b'));
+                    break;
+                case "34":
+                    Roullate_Mini_SoundManager.Inst.PlaySFX_NO(34);
+                    StartCoroutine(Play_Color_Voice('r'));
+                    break;
+                case "35":
+                    Roullate_Mini_SoundManager.Inst.PlaySFX_NO(35);
+                    StartCoroutine(Play_Color_Voice('b'));
+                    break;
+                case "36":
+                    Roullate_Mini_SoundManager.Inst.PlaySFX_NO(36);
+                    StartCoroutine(Play_Color_Voice('r'));
+                    break;
+            }
+            Set_WinHendle(true);
+        }
+    }
+
+
+    private IEnumerator Play_Color_Voice(char v)
+    {
+        yield return new WaitForSeconds(1);
+        if (v.Equals('g'))
+        {
+            Roullate_Mini_SoundManager.Inst.PlaySFX(4);
+        }
+        else if (v.Equals('r'))
+        {
+            Roullate_Mini_SoundManager.Inst.PlaySFX(3);
+        }
+        else
+        {
+            Roullate_Mini_SoundManager.Inst.PlaySFX(2);
+        }
+    }
+    public void CLOSE_GAME()
+    {
+        Roullate_Mini_SoundManager.Inst.PlaySFX(0);
+        Roullate_Mini_EventSystem.Inst.BET_SYSTEM_CLEAR();
+        PreeLoader.Inst.Show();
+        SocketHandler.Inst.SendData(SocketEventManager.Inst.ROULETTE_MINI_CLOSE_GAME());
+    }
+}

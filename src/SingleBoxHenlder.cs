@@ -1,0 +1,27 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+public class SingleBoxHenlder : MonoBehaviour
+{
+    public static SingleBoxHenlder Inst;
+    public List<GameObject> _SingleBoxList;
+    void Start()
+    {
+        Inst = this;
+    }
+
+    public void RESET_ALL_BOX()
+    {
+        for (int i = 0; i < _SingleBoxList.Count; i++)
+        {
+            _SingleBoxList[i].GetComponent<NumberBox_Hendler>().RESET_DATA();
+        }
+    }
+    public void Double()
+    {
+        for (int i = 0; i < _SingleBoxList.Count; i++)
+        {
+            _SingleBoxList[i].GetComponent<NumberBox_Hendler>().IM_Double();
+        }
+    }
+}

@@ -1,0 +1,79 @@
+using UnityEngine;
+
+public class Sorat_SoundManager : MonoBehaviour
+{
+	#region SINGLTON
+	public static Sorat_SoundManager Inst;
+	#endregion
+
+	#region AUDIO VARIABLE
+	[SerializeField]
+	public AudioClip[] BG;
+
+	[SerializeField]
+	private AudioClip[] SFX;
+
+	[SerializeField]
+	private AudioClip[] SFX_NO;
+
+	[SerializeField]
+	public AudioSource BGAudio;
+
+	[SerializeField]
+	public AudioSource SFXAudio;
+
+	[SerializeField]
+	public AudioSource SFXAdio_spin;
+	[SerializeField]
+	public AudioSource SFXAudio_NO;
+	private bool isStopBg = false;
+	#endregion
+
+	void Awake()
+	{
+		if (Inst == null)
+		{
+			Inst = this;
+		}
+	}
+
+	public void PlayBG(int clipID)
+	{
+		BGAudio.clip = BG[clipID];
+		BGAudio.Play();
+	}
+   internal void StopBG()
+	{
+		BGAudio.Stop();
+	}
+   internal void StopSFX()
+	{
+		SFXAudio.Stop();
+		SFXAdio_spin.Stop();
+        SFXAudio_NO.Stop();
+	}
+
+	internal void PlaySFX(int clipID)
+	{
+		SFXAudio.clip = SFX[clipID];
+		SFXAudio.Play();
+	}
+	internal void PlaySFX_NO(int clipID)
+	{
+		SFXAudio_NO.clip = SFX_NO[clipID];
+		SFXAudio_NO.Play();
+	}
+
+	internal void PlaySFX_SPIN(int clipID)
+	{
+		SFXAdio_spin.clip = SFX[clipID];
+		SFXAdio_spin.Play();
+	}
+
+	internal void MuteUnmuteAudio(bool tag)
+	{
+		BGAudio.mute = tag;
+		SFXAudio.mute = tag;
+		SFXAudio_NO.mute =tag;
+	}
+}

@@ -1,0 +1,77 @@
+using System;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+
+public class Spintowin_Betselection_Coupen : MonoBehaviour, IPointerEnterHandler, IPointerExitHandler
+{
+    #region SINGLTON
+    public static Spintowin_Betselection_Coupen Inst;
+    #endregion
+
+    public string MyBetSelected;
+
+     public bool Selected;
+
+    [SerializeField]
+
+    private int MyValue;
+
+
+    void Start()
+    {
+        Inst = this;
+         GetComponent<Button>().onClick.AddListener(ON_Box_Click);
+        MyBetSelected = this.name;
+        if (MyBetSelected.Equals("10"))
+        {
+            Selected = true;
+            Spintowin_Manager_Coupen.Inst.Selected_Bet_Amount = MyValue;
+            this.transform.localScale = new Vector3(1.2f, 1.2f, 1f);
+        }
+
+    }
+
+    public void ON_Box_Click()
+    {
+        Spintowin_EventSystem_Coupen.SelectedBET_Card(MyBetSelected);
+    }
+
+    void OnEnable()
+    {
+        Spintowin_EventSystem_Coupen.BetSelect_Card += IM_SELECTED;
+    }
+    void OnDisable()
+    {
+        Spintowin_EventSystem_Coupen.BetSelect_Card -= IM_SELECTED;
+    }
+
+    public void IM_SELECTED(string name)
+    {
+        if (name.Equals(MyBetSelected))
+        {
+            SpinToWin_SounManager_Coupen.Inst.PlaySFX(0);
+             Selected =true;
+            Spintowin_Manager_Coupen.Inst.Selected_Bet_Amount = MyValue;
+             this.transform.localScale = new Vector3(1.2f, 1.2f, 1f);
+        }else{
+              Selected = false;
+               this.transform.localScale = new Vector3(1f, 1f, 1f);
+        }
+    }
+    public void IM_NOT_SELECTED(string action)
+    {
+        Selected = false;
+         this.transform.localScale = new Vector3(1f, 1f, 1f);
+    }
+    public void OnPointerEnter(PointerEventData eventData)
+    {
+        iTween.ScaleTo(this.gameObject, iTween.Hash("x", 1.2f, "y", 1.2f, "z", 1, "time", 0.2f, "easetype", iTween.EaseType.easeOutExpo));
+    }
+     public void OnPointerExit(PointerEventData eventData)
+    {
+        if(!Selected){
+        iTween.ScaleTo(this.gameObject, iTween.Hash("x", 1, "y", 1, "z", 1, "time", 1f, "easetype", iTween.EaseType.easeOutExpo));
+        }
+    }
+}

@@ -1,0 +1,99 @@
+using System.Collections.Generic;
+using TMPro;
+using UnityEngine;
+using UnityEngine.UI;
+
+public class Spintowin_PFB_Hist : MonoBehaviour
+{
+    public static Spintowin_PFB_Hist Inst;
+    [SerializeField] Text TxtTick_ID;
+    [SerializeField] Text TxtGame_ID;
+    [SerializeField] Text Txt_Played;
+    [SerializeField] Text Txt_Won;
+    [SerializeField] Text Txt_End;
+    [SerializeField] Text Txt_Status;
+    [SerializeField] Text Txt_Drow_TIme;
+    [SerializeField] Text Txt_Ticket_Time;
+    [SerializeField] Text TxtResult;
+    public string _id;
+    JSONObject DATA;
+    // Start is called before the first frame update
+    void Start()
+    {
+        Inst = this;
+    }
+
+    public void ON_ROW_Click()
+    {
+        Spintowin_GameInfo.Inst.SelectedRow_DATA_ID = _id;
+        Spintowin_GameInfo.Inst.SeletcedRow_TicketID = TxtTick_ID.text;
+        Spintowin_GameInfo.Inst.SelectedRow_Hist_Status = Txt_Status.text;
+        Spintowin_EventSystem.SELECTED_HISTORY_ROW(TxtTick_ID.text);
+    }
+    private void OnEnable()
+    {
+        Spintowin_EventSystem.Game_History_Row_Selected += IM_SELECTED;
+    }
+    public void OnDisable() { Spintowin_EventSystem.Game_History_Row_Selected -= IM_NOT_SELECTED; }
+    private void IM_SELECTED(string TickID)
+    {
+        if (TickID.Equals(TxtTick_ID.text))
+        {
+            GetComponent<Image>().color = Color.green;
+            Spintowin_GameInfo.Inst.SET_DetailsPAGE(TxtTick_ID.text, TxtGame_ID.text, Txt_Played.text, TxtResult.text, Txt_Won.text, this.DATA);
+        }
+        else
+        {
+            GetComponent<Image>().color = Color.white;
+        }
+    }
+    private void IM_NOT_SELECTED(string TxtName_data)
+    {
+        GetComponent<Image>().color = Color.white;
+    }
+    public void SET_DATA(JSONObject data)
+    {
+        DATA = data;
+        TxtTick_ID.text = data.GetField("ticket_id").ToString().Trim(Casino_Config.Inst.trim_char_arry);
+        TxtGame_ID.text = data.GetField("game_id").ToString().Trim(Casino_Config.Inst.trim_char_arry);
+        Txt_Played.text = data.GetField("total_bet_amount").ToString().Trim(Casino_Config.Inst.trim_char_arry);
+        Txt_Won.text = data.GetField("total_win_amount").ToString().Trim(Casino_Config.Inst.trim_char_arry);
+        Txt_End.text = ((double.Parse(Txt_Played.text) - (double.Parse(Txt_Won.text)))).ToString();
+
+        int status = int.Parse(data.GetField("status").ToString().Trim(Casino_Config.Inst.trim_char_arry));
+
+        TxtResult.text = data.GetField("result_card").ToString().Trim(Casino_Config.Inst.trim_char_arry);
+
+        if (data.GetField("draw_time").ToString().Trim(Casino_Config.Inst.trim_char_arry) != "")
+        {
+            Txt_Drow_TIme.text = data.GetField("draw_time").ToString().Trim(Casino_Config.Inst.trim_char_arry).Remove(data.GetField("draw_time").ToString().Trim(Casino_Config.Inst.trim_char_arry).Length - 6);
+        }
+        if (data.HasField("time_stamp"))
+        {
+            if (data.GetField("time_stamp").ToString().Trim(Casino_Config.Inst.trim_char_arry) != "")
+            {
+                Txt_Ticket_Time.text = data.GetField("time_stamp").ToString().Trim(Casino_Config.Inst.trim_char_arry).Remove(data.GetField("time_stamp").ToString().Trim(Casino_Config.Inst.trim_char_arry).Length - 6);
+            }
+        }
+
+        _id = data.GetField("_id").ToString().Trim(Casino_Config.Inst.trim_char_arry);
+        switch (status)
+        {
+            case 0:
+                Txt_Status.text = "";
+                break;
+            case 1:
+                Txt_Status.text = "Canceled";
+                break;
+            case 2:
+                Txt_Status.text = "Not claim";
+                break;
+            case 3:
+                Txt_Status.text = "Claim";
+                break;
+            case 4:
+                Txt_Status.text = "Loss";
+                break;
+        }
+    }
+}
