@@ -1,4 +1,3 @@
-using FacebookAccountKit.MiniJSON;
 using System;
 using System.Collections.Generic;
 using TMPro;

@@ -170,7 +170,7 @@ public class EU_GameInfo : MonoBehaviour
     {
         Roullate_0_SoundManager.Inst.PlaySFX(0);
         PreeLoader.Inst.Show();
-        SocketHandler.Inst.SendData(SocketEventManager.Inst.ROULETTE_EUROPEAN_CLAIM());
+        SocketHandler.Inst.SendData(SocketEventManager.Inst.ROULETTE_EUROPEAN_CLAIM_TICKET(SelectedRow_TicketID));
     }
     public void CLICL_REPRINT()
     {

@@ -241,7 +241,7 @@ public class EU_Manager : MonoBehaviour
 
     public void AC(bool ac)
     {
-        SocketHandler.Inst.SendData(SocketEventManager.Inst.ROULETTE_MINI_AUTO_ON_OFF(Toggle_AC.isOn));
+        SocketHandler.Inst.SendData(SocketEventManager.Inst.ROULETTE_EUROPEAN_AUTO_ON_OFF(Toggle_AC.isOn));
     }
 
     #region  SELECET TABLE BET AREA AND HOW TO BET HIGHTLIGHT ..........................

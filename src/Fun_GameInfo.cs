@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using Casino_MonoSingletone;
-using Carrom_GamePlay;
 
 public class Fun_GameInfo : MonoBehaviour
 {

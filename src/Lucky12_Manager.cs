@@ -1,4 +1,3 @@
-using EasyUI.Helpers;
 using System.Collections.Generic;
 using TMPro;
 using UnityEngine;
@@ -265,7 +264,7 @@ public class Lucky12_Manager : MonoBehaviour
             case "start_spin":
                 DISABLE_BUTTON_AFTER_10SEC(false);
                 GameSpinTimer = int.Parse(data.GetField("timer").ToString().Trim(Casino_Config.Inst.trim_char_arry));
-                Lucky16_SoundManager.Inst.PlaySFX_SPIN(1); XANIM.SetActive(true);
+                Lucky12_SoundManager.Inst.PlaySFX_SPIN(1); XANIM.SetActive(true);
                 Spinner_CardName.SPIN_PRESS(WinCardName, WinCardType, GameSpinTimer);
                 Spinner_CardType.SPIN_PRESS(WinCardName, WinCardType, GameSpinTimer);
 

@@ -3,6 +3,7 @@ using UnityEngine;
 public class Lucky12_SoundManager : MonoBehaviour
 {
     public static Lucky12_SoundManager Inst;
+    internal enum SoundName { btnClick }
     [SerializeField]
     public AudioClip[] BG;
     [SerializeField]
@@ -41,6 +42,16 @@ public class Lucky12_SoundManager : MonoBehaviour
     {
         SFXAudio.clip = SFX[clipID];
         SFXAudio.Play();
+    }
+
+    internal void PlaySFX(SoundName sound)
+    {
+        PlaySFX(0);
+    }
+
+    internal void PlaySFX(Enum_Sound sound)
+    {
+        PlaySFX(0);
     }
 
     internal void PlaySFX_SPIN(int clipID)

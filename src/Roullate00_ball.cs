@@ -2,28 +2,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using TMPro;
-[System.Serializable]
-public class Roullate00_Linker_Number
-{
-    public string MyName;
-    public List<string> link_number = new List<string>();
-
-    public string Link_Json_Data()
-    {
-        var jsonObj = new JSONObject();
-        jsonObj.AddField("name", MyName);
-
-        var nums = new JSONObject(JSONObject.Type.ARRAY);
-        for (int i = 0; i < link_number.Count; i++)
-        {
-            nums.Add(link_number[i]);
-        }
-        jsonObj.AddField("links", nums);
-
-        return jsonObj.ToString();
-    }
-}
-
 
 public class Roullate00_ball : MonoBehaviour
 {

@@ -202,7 +202,7 @@ public class Roullate_Mini_GameInfo_Manager : MonoBehaviour
         Roullate_Mini_SoundManager.Inst.PlaySFX(0);
         PreeLoader.Inst.Show();
 
-        SocketHandler.Inst.SendData(SocketEventManager.Inst.ROULETTE_MINI_CLAIM());
+        SocketHandler.Inst.SendData(SocketEventManager.Inst.ROULETTE_MINI_CLAIM(SelectedRow_TicketID));
     }
 
     public void CLICL_REPRINT()

@@ -89,7 +89,10 @@ public class SocketEventReceiver : MonoBehaviour
             
             case "ResetPassword":
                 
-                     HomeHendler.Inst.Close_Changepass_SC();
+                     if (SceneManager.GetActiveScene().name == "SpinToWin")
+                         Spintowin_Manager.Inst.Close_Changepass_SC();
+                     else
+                         HomeHendler.Inst.Close_Changepass_SC();
                      PreeLoader.Inst.Stop_Loader();
                     CommenMSG.Inst.MSG("PASSWORD RESET", data.GetField("message").ToString().Trim(Casino_Config.Inst.trim_char_arry));
                 
@@ -576,6 +579,19 @@ public class SocketEventReceiver : MonoBehaviour
                 break;
             
             
+            case "TRIPLE_ALL_CLAIM":
+                    PreeLoader.Inst.Stop_Loader();
+                    if (bool.Parse(e.GetField("err").ToString().Trim(Casino_Config.Inst.trim_char_arry)))
+                    {
+                        CommenMSG.Inst.MSG("TICKET ALL CLAIM ERROR", e.GetField("msg").ToString().Trim(Casino_Config.Inst.trim_char_arry));
+                    }
+                    else
+                    {
+                        Tripple_GameInfoManager.Inst.CLICK_GAME_HISTORY();
+                    }
+                break;
+
+
             case "LUCKY_CARD_12_ONE_GAME_INFO":
                 
                     GS.Inst.LastScene_name = "12LuckyCards";
@@ -1556,6 +1572,10 @@ public class SocketEventReceiver : MonoBehaviour
                         {
                             SpinToWIn_CancelTicket.Inst.TICKET_HISTORY_DATA_SET(data);
                         }
+                        else if (Spintowin_GameInfo.Inst.transform.localScale.x > 0f)
+                        {
+                            Spintowin_GameInfo.Inst.GAME_HISTORY_DATA_SET(data);
+                        }
                         else
                         { 
                             SpinToWin_Account.Inst.GAME_HISTORY_DATA_SET(data);
@@ -1955,7 +1975,7 @@ public class SocketEventReceiver : MonoBehaviour
                         }
                     }
                 break;
-            case "ANDAR_BAHAR__REPORT":
+            case "ANDAR_BAHAR_REPORT":
 
                     if (bool.Parse(e.GetField("err").ToString().Trim(Casino_Config.Inst.trim_char_arry)))
                     {
@@ -2958,7 +2978,7 @@ public class SocketEventReceiver : MonoBehaviour
                 
                 break;
 
-                case "SINGLE_CHANCE_TWO_SPECIFIC_INFO":
+                case "SINGLE_CHANCE_TWO_GAME_SPECIFIC_INFO":
                 
                     PreeLoader.Inst.Stop_Loader();
                     

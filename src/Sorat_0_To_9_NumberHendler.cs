@@ -3,7 +3,6 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using TMPro;
-using DG.Tweening;
 using Random = UnityEngine.Random;
 public class Sorat_0_To_9_NumberHendler : MonoBehaviour
 {

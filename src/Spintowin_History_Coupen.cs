@@ -1,4 +1,3 @@
-using SmartLocalization;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;

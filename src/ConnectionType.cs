@@ -1,0 +1,5 @@
+public enum ConnectionType
+{
+    WebSocket,
+    ChooseServer
+}

@@ -1,0 +1,6 @@
+public enum ServerType
+{
+    Live,
+    Server_1,
+    Server_2
+}

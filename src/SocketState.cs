@@ -1,0 +1,7 @@
+public enum SocketState
+{
+    None,
+    Connecting,
+    Running,
+    Close
+}

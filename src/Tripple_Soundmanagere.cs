@@ -1,0 +1,38 @@
+using UnityEngine;
+
+public class Tripple_Soundmanagere : MonoBehaviour
+{
+    public static Tripple_Soundmanagere Inst;
+    [SerializeField] public AudioClip[] BG;
+    [SerializeField] AudioClip[] SFX;
+
+    [SerializeField] public AudioSource BGAudio;
+    [SerializeField] public AudioSource SFXAudio;
+    [SerializeField] public AudioSource SFXAdio_spin;
+
+    void Awake()
+    {
+        if (Inst == null)
+        {
+            Inst = this;
+        }
+    }
+
+    internal void StopSFX()
+    {
+        SFXAudio.Stop();
+        SFXAdio_spin.Stop();
+    }
+
+    internal void PlaySFX(int clipID)
+    {
+        SFXAudio.clip = SFX[clipID];
+        SFXAudio.Play();
+    }
+
+    internal void PlaySFX_SPIN(int clipID)
+    {
+        SFXAdio_spin.clip = SFX[clipID];
+        SFXAdio_spin.Play();
+    }
+}

@@ -1,0 +1,66 @@
+using System;
+using System.IO;
+using System.Threading.Tasks;
+using GameServer;
+using Player;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Games.Tests
+{
+    // One stand-in game server on 127.0.0.1 for all tests, with short rounds
+    public class ServerFixture : IAsyncLifetime
+    {
+        public ServerOptions Options = new ServerOptions { Port = 0, BetSeconds = 14, SpinSeconds = 2, ResultSeconds = 1, HeartbeatSeconds = 1 };
+        IAsyncDisposable server;
+        public async Task InitializeAsync() { server = await StandInServer.StartAsync(Options); }
+        public async Task DisposeAsync() { StandIn.Reset(); await server.DisposeAsync(); }
+        public string Url { get { return "http://127.0.0.1:" + Options.Port + "/"; } }
+    }
+
+    [CollectionDefinition("server")]
+    public class ServerCollection : ICollectionFixture<ServerFixture> { }
+
+    // The player as a person drives it: boot, act, wait for what the screen shows
+    public abstract class PlayerTest
+    {
+        protected readonly ServerFixture Server;
+        protected PlayerTest(ServerFixture server) { Server = server; }
+
+        protected void Boot(bool chooseServer = false)
+        {
+            StandIn.Reset();
+            string data = Path.Combine(Path.GetTempPath(), "games-tests", Guid.NewGuid().ToString("N"));
+            Player.Program.Boot(new PlayerSettings { Server = Server.Url, ChooseServer = chooseServer, DataPath = data });
+            Until(() => Scene == "Login");
+        }
+
+        protected void Login(string user, string password = "demo123")
+        {
+            Commands.Type("LoginHendler.Input_UserName", user);
+            Commands.Type("LoginHendler.Input_Password", password);
+            Commands.Click("LoginHendler.LOGIN", "");
+            Until(() => Scene == "Home");
+        }
+
+        protected void Open(int scene)
+        {
+            SceneManager.LoadScene(scene);
+            Until(() => SceneManager.GetActiveScene().buildIndex == scene);
+        }
+
+        protected static string Scene { get { return SceneManager.GetActiveScene().name; } }
+
+        protected static void Until(Func<bool> done, float seconds = 15)
+        {
+            Assert.True(StandIn.RunUntil(done, seconds), "timed out");
+        }
+
+        protected static string Show(string className) { return Commands.Show(className); }
+
+        protected static string Message { get { return Commands.Show("CommenMSG"); } }
+    }
+}
