@@ -1,5 +1,5 @@
 // The start: stands in for the Unity player. It sets what the scenes' Inspector would, registers
-// the build list from scenes.json, loads scene 0, runs frames and takes a person's actions.
+// the build list from scenes/*.json, loads scene 0, runs frames and takes a person's actions.
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -83,7 +83,7 @@ namespace Player
         {
             StandIn.DataPath = settings.DataPath;
             StandIn.Version = "1.0";
-            Scenes.Register(Path.Combine(AppContext.BaseDirectory, "scenes.json"), config =>
+            Scenes.Register(Path.Combine(AppContext.BaseDirectory, "scenes"), config =>
             {
                 var type = config.GetType();
                 var flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public;

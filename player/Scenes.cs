@@ -1,4 +1,4 @@
-// The build list: each scene's root objects and their components, read from scenes.json (the scenes themselves are absent).
+// The build list: each scene's root objects and their components, read from scenes/*.json (the scenes themselves are absent).
 using System;
 using System.Collections;
 using System.IO;
@@ -14,12 +14,11 @@ namespace Player
             return typeof(GS).Assembly.GetType(name) ?? throw new ArgumentException("no class " + name);
         }
 
-        public static void Register(string file, Action<Casino_Config> inspector)
+        public static void Register(string folder, Action<Casino_Config> inspector)
         {
-            var list = new JSONObject(File.ReadAllText(file)).GetField("scenes");
-            for (int i = 0; i < list.Count; i++)
+            foreach (var file in Directory.GetFiles(folder, "*.json"))
             {
-                var scene = list[i];
+                var scene = new JSONObject(File.ReadAllText(file));
                 var roots = scene.GetField("roots");
                 StandIn.RegisterScene(int.Parse(scene.GetField("index").ToString()), scene.GetField("name").ToString().Trim('"'), () =>
                 {
