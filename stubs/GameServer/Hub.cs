@@ -39,11 +39,13 @@ namespace GameServer
         private readonly Dictionary<string, (Family family, string action)> routes = new Dictionary<string, (Family, string)>();
         private readonly CancellationTokenSource stop = new CancellationTokenSource();
         private int lastTxn;
+        private DateTime usersWritten;
 
         public Hub(ServerOptions options)
         {
             Options = options;
             LoadUsers(options.DataFile);
+            usersWritten = File.GetLastWriteTimeUtc(options.DataFile);
             foreach (Family f in Family.All)
                 AddRoutes(f);
         }
@@ -159,7 +161,7 @@ namespace GameServer
 
         private void Dispatch(Connection c, string en, JsonObject data, JsonObject req)
         {
-            if (en == "hb") { c.Send(Message("hb", new JsonObject())); return; }
+            if (en == "hb") { HeartBeat(c); return; }
             if (en == "AppLunchDetails") { Login(c, en, data); return; }
             bool known = routes.TryGetValue(en, out var route) || Home.Contains(en);
             if (!known) { Fail(c, en, "Unknown event " + en); return; }
@@ -190,14 +192,6 @@ namespace GameServer
                 ["rejoin"] = false, ["_id"] = u.Id, ["user_name"] = u.Name,
                 ["chips"] = Num(u.Chips), ["game_winning"] = Num(u.GameWinning), ["table_id"] = ""
             };
-            if (u.Blocked)
-            {
-                Leave(c);
-                c.User = null;
-                Reply(c, en, reply);
-                c.Send(Message("USER_BLOCK", new JsonObject { ["is_block"] = true, ["message"] = "Your account is blocked. Please contact the admin." }));
-                return;
-            }
             foreach (Connection other in conns.Where(x => x != c && x.User == u).ToList())
             {
                 Leave(other);
@@ -206,6 +200,27 @@ namespace GameServer
             }
             c.User = u;
             Reply(c, en, reply);
+        }
+
+        // A user blocked in the data file (read again when it changes) is sent USER_BLOCK at the next hb
+        private void HeartBeat(Connection c)
+        {
+            DateTime written = File.GetLastWriteTimeUtc(Options.DataFile);
+            if (written != usersWritten)
+            {
+                usersWritten = written;
+                JsonArray list = JsonNode.Parse(File.ReadAllText(Options.DataFile), null, new JsonDocumentOptions { CommentHandling = JsonCommentHandling.Skip, AllowTrailingCommas = true }).AsArray();
+                foreach (JsonNode n in list)
+                    foreach (User u in users.Where(x => x.Name == Str(n["user_name"])))
+                        u.Blocked = Bool(n["blocked"]) ?? false;
+            }
+            c.Send(Message("hb", new JsonObject()));
+            if (c.User != null && c.User.Blocked)
+            {
+                Leave(c);
+                c.User = null;
+                c.Send(Message("USER_BLOCK", new JsonObject { ["is_block"] = true, ["message"] = "Your account is blocked. Please contact the admin." }));
+            }
         }
 
         // ---- home lobby ----
@@ -245,7 +260,7 @@ namespace GameServer
         private void Transactions(Connection c, string en)
         {
             JsonArray lists = new JsonArray();
-            foreach (Txn t in Enumerable.Reverse(c.User.Txns))
+            foreach (Txn t in c.User.Txns)
                 lists.Add(new JsonObject
                 {
                     ["_id"] = t.Id, ["withdraw_id"] = t.WithdrawId, ["createdAt"] = Iso(t.CreatedAt),

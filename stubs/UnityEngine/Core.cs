@@ -500,11 +500,7 @@ namespace UnityEngine
 
         public static void Reset()
         {
-            foreach (var g in objects)
-            {
-                g.destroyed = true;
-                foreach (var c in g.components) c.destroyed = true;
-            }
+            foreach (var g in objects.ToArray()) DestroyNow(g, true);
             objects.Clear();
             behaviours.Clear();
             coroutines.Clear();

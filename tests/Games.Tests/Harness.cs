@@ -30,10 +30,12 @@ namespace Games.Tests
         protected readonly ServerFixture Server;
         protected PlayerTest(ServerFixture server) { Server = server; }
 
-        protected void Boot(bool chooseServer = false)
+        string data;
+
+        protected void Boot(bool chooseServer = false, bool keepData = false)
         {
             StandIn.Reset();
-            string data = Path.Combine(Path.GetTempPath(), "games-tests", Guid.NewGuid().ToString("N"));
+            if (!keepData || data == null) data = Path.Combine(Path.GetTempPath(), "games-tests", Guid.NewGuid().ToString("N"));
             Player.Program.Boot(new PlayerSettings { Server = Server.Url, ChooseServer = chooseServer, DataPath = data });
             Until(() => Scene == "Login");
         }
