@@ -89,6 +89,15 @@ namespace Player
         public static object Convert(string word, Type type, object owner)
         {
             if (type == typeof(string)) return word;
+            if ((type.IsArray || type.IsGenericType) && word.StartsWith("["))
+            {
+                // a list or array value of the Inspector: [1,2,3] or ["",""]
+                var element = type.IsArray ? type.GetElementType() : type.GetGenericArguments()[0];
+                var items = word.Trim('[', ']').Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).Select(w => Convert(w.Trim().Trim('"'), element, owner)).ToArray();
+                var array = Array.CreateInstance(element, items.Length);
+                Array.Copy(items, array, items.Length);
+                return type.IsArray ? array : Activator.CreateInstance(type, array);
+            }
             if (type.IsEnum) return Enum.Parse(type, word);
             if (type == typeof(Toggle))
             {
@@ -99,6 +108,8 @@ namespace Player
                 toggle.isOn = bool.Parse(word);
                 return toggle;
             }
+            if (typeof(UnityEngine.Object).IsAssignableFrom(type) && !typeof(Component).IsAssignableFrom(type) && type != typeof(GameObject))
+                return Resources.Load(word, type);   // an asset (sprite, clip...) by name
             if (typeof(UnityEngine.Object).IsAssignableFrom(type))
             {
                 var go = GameObject.Find(word);

@@ -11,7 +11,7 @@ namespace Player
     {
         public static Type GameType(string name)
         {
-            return typeof(GS).Assembly.GetType(name) ?? throw new ArgumentException("no class " + name);
+            return typeof(GS).Assembly.GetType(name) ?? typeof(GameObject).Assembly.GetType("UnityEngine.UI." + name) ?? throw new ArgumentException("no class " + name);
         }
 
         public static void Register(string folder, Action<Casino_Config> inspector)
@@ -46,6 +46,8 @@ namespace Player
                     {
                         var field = FindField(component.GetType(), key);
                         if (field != null) field.SetValue(component, Commands.Convert(spec.GetField("set").GetField(key).ToString().Trim('"'), field.FieldType, component));
+                        var property = field == null ? component.GetType().GetProperty(key) : null;   // an engine component's value, e.g. Image.sprite
+                        if (property != null && property.CanWrite) property.SetValue(component, Commands.Convert(spec.GetField("set").GetField(key).ToString().Trim('"'), property.PropertyType, component));
                     }
             }
             if (spec.HasField("children"))

@@ -35,6 +35,7 @@ namespace GameServer
         public string[] Outcomes;
         public Func<string, string, bool> Hit;   // (bet key, outcome token) -> covered
         public long MinIn = 1, MinOut = 1, MaxIn = 5000, MaxOut = 10000;
+        public int[] Rewards = { 2, 3, 4, 5 };    // X multipliers a round may draw
 
         private readonly Dictionary<string, int> coverCache = new Dictionary<string, int>();
 
@@ -59,7 +60,7 @@ namespace GameServer
 
         public Outcome Draw(Random rnd, DateTime at)
         {
-            Outcome o = new Outcome { At = at, Reward = rnd.NextDouble() < 0.15 ? new[] { 2, 3, 4, 5 }[rnd.Next(4)] : 0 };
+            Outcome o = new Outcome { At = at, Reward = rnd.NextDouble() < 0.15 ? Rewards[rnd.Next(Rewards.Length)] : 0 };
             if (!AndarBahar)
             {
                 o.Card = o.Token = Outcomes[rnd.Next(Outcomes.Length)];
@@ -109,7 +110,7 @@ namespace GameServer
                 new Family { Key = "LUCKY_CARD", Sub = "LUCKY_CARD_16", Code = "LC16", Outcomes = cards16, Base = 14, Hit = exact },
                 new Family { Key = "LUCKY_CARD_12_ONE", Code = "LC12A", Outcomes = cards12, Base = 11, Hit = exact, StripTime = true, BetTotalField = "user_total_bet" },
                 new Family { Key = "LUCKY_CARD_12_TWO", Code = "LC12B", Outcomes = cards12, Base = 11, Hit = exact, StripTime = true, BetTotalField = "user_total_bet" },
-                new Family { Key = "LUCKY_CARD_12_THREE", Code = "LC12C", Outcomes = Nums(1, 12), Base = 11, Hit = number, StripTime = true, ClaimErrCode = true },
+                new Family { Key = "LUCKY_CARD_12_THREE", Code = "LC12C", Outcomes = Nums(1, 12), Base = 11, Hit = number, StripTime = true, ClaimErrCode = true, Rewards = new[] { 2, 3, 4 } },
                 new Family { Key = "TRIPLE", Code = "TRP", Outcomes = triple, Base = 900, Hit = tripleHit, Strip = 6, NewestFirst = true, Triple = true, BetTotalField = "user_total_bet" },
                 new Family { Key = "ROULETTE", Code = "RL00", Outcomes = wheel00, Base = 36, Hit = roulette },
                 new Family { Key = "ROULETTE_ZERO", Code = "RL0", Outcomes = wheel, Base = 36, Hit = roulette },
