@@ -11,7 +11,7 @@ namespace Player
     {
         public static Type GameType(string name)
         {
-            return typeof(GS).Assembly.GetType(name) ?? typeof(GameObject).Assembly.GetType("UnityEngine.UI." + name) ?? throw new ArgumentException("no class " + name);
+            return typeof(GS).Assembly.GetType(name) ?? typeof(GameObject).Assembly.GetType("UnityEngine.UI." + name) ?? typeof(GameObject).Assembly.GetType("UnityEngine." + name) ?? throw new ArgumentException("no class " + name);
         }
 
         public static void Register(string folder, Action<Casino_Config> inspector)
@@ -68,7 +68,8 @@ namespace Player
                 int count = int.Parse(fill.GetField(key).ToString());
                 Type element = field.FieldType.IsArray ? field.FieldType.GetElementType() : field.FieldType.GetGenericArguments()[0];
                 var items = Array.CreateInstance(element, count);
-                for (int i = 0; i < count; i++)
+                for (int i = 0; i < count && element == typeof(string); i++) items.SetValue("", i);
+                for (int i = 0; i < count && element != typeof(string); i++)
                 {
                     var blank = StandIn.Blank(key + "_" + i);
                     blank.transform.SetParent(component.transform, false);
