@@ -116,7 +116,8 @@ public class iTweenRunner : MonoBehaviour
         if (kind == Kind.Rotate || kind == Kind.LocalRotate) tw.by = value;
         else tw.target = value;
         tweens[(int)kind] = tw;
-        if (delay <= 0 && time <= 0) Step(kind, tw, 0);
+        // the first frame's step is made at once, as a tween has begun before a reply of the same frame is read
+        if (delay <= 0) Step(kind, tw, time <= 0 ? 0 : Time.deltaTime);
     }
 
     void Update()
