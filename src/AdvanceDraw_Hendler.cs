@@ -180,6 +180,7 @@ public class AdvanceDraw_Hendler : MonoBehaviour
             }
             JunkList.Clear();
         }
+        Seletced_Draw = 0;
         Input_NoOfTicks.text = "";
     }
     public bool check_TickOrNot()

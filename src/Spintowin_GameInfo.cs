@@ -267,7 +267,7 @@ public class Spintowin_GameInfo : MonoBehaviour {
 	{
 		Lucky12_SoundManager.Inst.PlaySFX(0);
 		PreeLoader.Inst.Show();
-		SocketHandler.Inst.SendData(SocketEventManager.Inst.SINGLE_CHANCE_CANCEL_BET());
+		SocketHandler.Inst.SendData(SocketEventManager.Inst.SINGLE_CHANCE_CANCEL_BET_INPUT(SelectedRow_DATA_ID));
 	}
 
 	public void OPEN_FULL_DETAILS()

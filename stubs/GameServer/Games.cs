@@ -408,13 +408,16 @@ namespace GameServer
             Reply(c, en, new JsonObject { ["total_win_amount"] = sum }, "All tickets claimed");
         }
 
-        // g_id is a ticket's _id or ticket_id, or a game id (that user's bets of that round).
+        // g_id is a ticket's _id or ticket_id, or a game id (that user's bets of that round). The game screens
+        // learn the game id only when they join, so an earlier game id of this room means the round now open.
         private void Cancel(Connection c, string en, Room r, JsonObject data)
         {
             string g = TicketKey(data);
             Ticket one = Find(r, c.User, g);
             List<Ticket> list = one != null ? new List<Ticket> { one }
                 : tickets.Where(t => t.F == r.F && t.UserId == c.User.Id && t.GameId == g && t.Status == Ticket.Pending).ToList();
+            if (one == null && list.Count == 0 && Enumerable.Range(0, (int)r.Current.No).Any(n => r.GameId(n) == g))
+                list = tickets.Where(t => t.F == r.F && t.UserId == c.User.Id && t.RoundNo == r.Current.No && t.Status == Ticket.Pending).ToList();
             if (g == "" || list.Count == 0) { Fail(c, en, "No bet found to cancel"); return; }
             if (list.Any(t => !Open(r, t))) { Fail(c, en, "This bet can not be cancelled now"); return; }
             foreach (Ticket t in list)

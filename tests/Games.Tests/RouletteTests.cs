@@ -127,7 +127,9 @@ namespace Games.Tests
         {
             var info = (Component)Info;
             Click(G.Info + ".OPEN_INFO_SCREEN");
-            Until(() => info.transform.localScale.x == 1 && Live.Any());
+            // (a history reply that comes before the panel has begun to open is not shown: ask again once it is open)
+            Until(() => info.transform.localScale.x == 1);
+            Refresh("CLICK_GAME_HISTORY");
         }
 
         [Theory]
