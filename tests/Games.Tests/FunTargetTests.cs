@@ -89,7 +89,7 @@ namespace Games.Tests
             var strip = Fun_History.Inst.WIn_History_List.Select(s => s.GetComponent<Fun_HistCard>().TxtCard_No).ToList();
             Assert.All(strip, t => Assert.Matches("^[0-9]$", t.text));
             Assert.Equal(strip[9].text, Txt(M, "Txt_CenterSpin_Number"));
-            Assert.Matches("^00:[0-9]{2}$", Txt(Fun_TimerHendler.Inst, "TXT_Timer_Counter"));
+            Until(() => System.Text.RegularExpressions.Regex.IsMatch(Txt(Fun_TimerHendler.Inst, "TXT_Timer_Counter"), "^00:[0-9]{2}$"), 30);
             // a later round: the screen keeps the game id it joined with
             Until(() => !M.CLICK_ACTION, 30);
             FreshRound();

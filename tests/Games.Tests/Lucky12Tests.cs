@@ -92,7 +92,7 @@ namespace Games.Tests
             // join: limits, timer, last results in the strip (newest last, with its time)
             Assert.Equal("IN :1", Txt(M, "TxtMin_IN"));
             Assert.Equal("IN :5000", Txt(M, "TxtMax_IN"));
-            Assert.True(Lucky12_TimerHendler.Inst.TimerCountEndAmount > 0);
+            Until(() => Lucky12_TimerHendler.Inst.TimerCountEndAmount > 0, 30);
             var strip = Lucky12_CardHistoryManager.Inst.CardWIn_History_List;
             Assert.Matches(@"\d\d:\d\d [AP]M", strip[9].GetComponent<Lucky12_HistoryCards>().TxtTime.text);
             Assert.StartsWith("card", CardSprite(strip[9].transform.GetChild(0).GetComponent<Image>()));

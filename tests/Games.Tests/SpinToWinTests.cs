@@ -77,7 +77,7 @@ namespace Games.Tests
             Join();
             // join: timer, last results in the strip (newest last, with its time), balance
             Assert.True(Spintowin_TimerHendler.Inst.TimerCountEndAmount > 0);
-            var newest = M.GetComponent<Spintowin_Manager>() == null ? null : Spintowin_History.Inst.WIn_History_List[9].GetComponent<Spintowin_histCard>();
+            var newest = Spintowin_History.Inst.WIn_History_List[9].GetComponent<Spintowin_histCard>();
             Assert.Matches(@"^\d$", newest.TxtCard_No.text);
             Assert.Matches(@"^\d\d:\d\d$", newest.TxtTime.text);
             Assert.Equal(GS.Inst._userData.TotalChips.ToString(), M.TxtTotalBalance.text);
@@ -129,15 +129,17 @@ namespace Games.Tests
             Commands.Click("Spintowin_GameInfo.OPEN_INFO_SCREEN", "");
             Until(() => Rows<Spintowin_PFB_Hist>("Game_InfoContent").Count == 5);
             var rows = Rows<Spintowin_PFB_Hist>("Game_InfoContent");
-            var won = rows.Where(r => Txt(r, "Txt_Status") == "Not claim").Select(r => Txt(r, "TxtTick_ID")).ToList();
+            var won = rows.Where(r => Txt(r, "Txt_Played") == "100").Select(r => Txt(r, "TxtTick_ID")).ToList();
             var lost = rows.Where(r => Txt(r, "Txt_Status") == "Loss").Select(r => Txt(r, "TxtTick_ID")).ToList();
             Assert.Equal(3, won.Count);
+            Assert.All(won, t => Assert.Equal("Not claim", Status(t)));
             Assert.InRange(lost.Count, 1, 2);
             Assert.All(won.Concat(lost), t => Assert.Matches("^[0-9A-Z]{10}$", t));
             int w = int.Parse(Txt(Row(won[0]), "Txt_Won"));
             Assert.Equal(90 * System.Math.Max(1, int.Parse(M.X_Value)), w);
+            int small = rows.Where(r => Txt(r, "Txt_Played") == "10").Sum(r => int.Parse(Txt(r, "Txt_Won")));   // the win of 1 or 2 when that came
 
-            // ticket details of a row, claim it from history, then claim all
+            // ticket details of a row, then claim it from history
             Row(won[1]).ON_ROW_Click();
             Commands.Click("Spintowin_GameInfo.OPEN_FULL_DETAILS", "");
             StandIn.RunFor(0.5f);
@@ -149,10 +151,33 @@ namespace Games.Tests
             Commands.Click("Spintowin_GameInfo.CLICL_SINGLE_CLAIM", "");
             Until(() => Status(won[1]) == "Claim");
             Assert.Equal(start - 320 + w, GS.Inst._userData.TotalChips);
-            Row(won[2]).ON_ROW_Click();
+            Commands.Click("Spintowin_GameInfo.CLOSE_INFO_SCREEN", "");
+            StandIn.RunFor(0.5f);
+
+            // claim by typed ticket id: the win popup shows ticket, number, draw and amount
+            var congrats = Spintowin_Congratulation.Inst;
+            Commands.Type("Spintowin_Manager.InputTicket_Text", won[0]);
+            Commands.Click("Spintowin_Manager.TICKET_CLAIM", "");
+            Until(() => Txt(congrats, "TxtTicketID") == won[0]);
+            Assert.Equal(w.ToString(), Txt(congrats, "TXT_WON_AMOUNT"));
+            Assert.Equal(result, Txt(congrats, "TxtLuckyNumber"));
+            Assert.Equal(drawTime, Txt(congrats, "TxtDrawTime"));
+            Assert.True(congrats.transform.localScale.x > 0);
+            Until(() => GS.Inst._userData.TotalChips == start - 320 + 2 * w);
+
+            // claim all, then a claimed or a losing ticket pays nothing
+            Commands.Click("Spintowin_GameInfo.OPEN_INFO_SCREEN", "");
+            Until(() => Status(won[0]) == "Claim");
             Commands.Click("Spintowin_GameInfo.CLICK_ALL_CLAIM", "");
-            Until(() => Status(won[0]) == "Claim" && Status(won[2]) == "Claim");
-            Until(() => GS.Inst._userData.TotalChips == start - 320 + 3 * w);
+            Until(() => Status(won[2]) == "Claim");
+            Until(() => GS.Inst._userData.TotalChips == start - 320 + 3 * w + small);
+            Commands.Type("Spintowin_Manager.InputTicket_Text", won[0]);
+            Commands.Click("Spintowin_Manager.TICKET_CLAIM", "");
+            Until(() => Message.Contains("Ticket already claimed"));
+            Commands.Type("Spintowin_Manager.InputTicket_Text", lost[0]);
+            Commands.Click("Spintowin_Manager.TICKET_CLAIM", "");
+            Until(() => Message.Contains("You Loss"));
+            Assert.Equal(start - 320 + 3 * w + small, GS.Inst._userData.TotalChips);
 
             // history with dates: a day without tickets, then today
             Commands.Type("Spintowin_GameInfo.TxtFrom_CAL", "1/1/2020");
@@ -170,22 +195,168 @@ namespace Games.Tests
             Until(() => Rows<Spintowin_PFB_Report>("Game_InfoContent").Count == 1);
             var report = Rows<Spintowin_PFB_Report>("Game_InfoContent")[0];
             Assert.Equal("320", Txt(report, "TxtPlay"));
-            Assert.Equal((3 * w).ToString(), Txt(report, "TxtClaim"));
+            Assert.Equal((3 * w + small).ToString(), Txt(report, "TxtClaim"));
             Commands.Click("Spintowin_GameInfo.CLICL_REPRINT", "");
             Assert.Contains("Sale Point : 320", Printed);
+        }
+
+        static List<PFB_AdvanceDraw> Slots() { return Rows<PFB_AdvanceDraw>("AdvanceContent"); }
+
+        static void OpenSlots()
+        {
+            Commands.Click("AdvanceDraw_Hendler.CLICK_ADVANCE_DRAW_TIME", "");
+            Until(() => Slots().Count > 0);
+            StandIn.RunFor(0.5f);
+        }
+
+        static List<SpintToWin_PFB_Reprint> Recent() { return Rows<SpintToWin_PFB_Reprint>(Get<RectTransform>(SprinToWin_Reprint.Inst, "Scroll_Content")); }
+
+        static List<SpinToWIn_PFB_CancelTicket> CancelList() { return Rows<SpinToWIn_PFB_CancelTicket>(Get<RectTransform>(SpinToWIn_CancelTicket.Inst, "Scroll_Content")); }
+
+        [Fact]
+        public void Two_advance_draw_cancels_account_results_reprint_auto_claim_password_and_leave()
+        {
+            Boot();
+            Login("spintowin", "spin123");
+            Join();
+            Assert.True(Get<Toggle>(M, "Toggle_AC").isOn);
+            FreshRound();
+            double start = GS.Inst._userData.TotalChips;
+
+            // advance draw: the slots, the first 5 open ones, a bet on 4 printed once a slot
+            OpenSlots();
+            var open = Slots().Where(x => x.status != "completed").ToList();
+            Assert.True(open.Count >= 5);
+            Assert.Contains(Slots(), x => x.status == "completed" && !x.Time_Toggle.interactable);
+            Commands.Type("AdvanceDraw_Hendler.Input_NoOfTicks", "5");
+            Commands.Click("AdvanceDraw_Hendler.Btn_Select_Count_Tick", "");
+            Assert.Equal(5, AdvanceDraw_Hendler.Inst.Seletced_Draw);
+            var times = open.Take(5).Select(x => x.TxtTime.text).ToList();
+            Assert.All(open.Take(5), x => Assert.True(x.Time_Toggle.isOn));
+            Commands.Click("AdvanceDraw_Hendler.Close_SC", "");
+            Chip("10");
+            Mouse("4", 0);
+            Assert.Equal("50", M.TxtPlayChips.text);
+            Commands.Click("Spintowin_Manager.BET_SEND", "");
+            Until(() => GS.Inst._userData.TotalChips == start - 50 && Recent().Count >= 5);
+            Assert.Contains(" 12 Ka Power", Printed);
+            Assert.Contains("Draw Time : " + times[4], Printed);
+            var slot = times.Select(t => Recent().First(r => Txt(r, "Txt_Time") == t && Txt(r, "Txt_Total_Point") == "10")).Select(r => Txt(r, "Txt_TicketID")).ToList();
+
+            // every open slot with a 1000 chip is more than the balance: refused, nothing taken
+            OpenSlots();
+            Commands.Click("AdvanceDraw_Hendler.SELECT_ALL", "true");
+            Assert.Equal(open.Count, AdvanceDraw_Hendler.Inst.Seletced_Draw);
+            Commands.Click("AdvanceDraw_Hendler.Close_SC", "");
+            Chip("1000");
+            Mouse("7", 0);
+            Commands.Click("Spintowin_Manager.BET_SEND", "");
+            Until(() => Message.Contains("Insufficient balance"));
+            Assert.Equal(start - 50, GS.Inst._userData.TotalChips);
+            Commands.Click("Spintowin_Manager.CLICK_CLEAR", "");
+
+            // a plain bet afterwards counts its chips once; every number, auto-claim on
+            Chip("10");
+            foreach (string n in Numbers) Mouse(n, 0);
+            Assert.Equal("100", M.TxtPlayChips.text);
+            Commands.Click("Spintowin_Manager.BET_SEND", "");
+            Until(() => GS.Inst._userData.TotalChips == start - 150);
+
+            // cancel by typed ticket id, from the cancel list, from the account and from the history panel
+            Commands.Click("Spintowin_Manager.OPEN_CENCEL_BET_POP", "1");
+            Assert.Equal(1f, Scale("TicketCencel_SC"));
+            Commands.Type("Spintowin_Manager.Input_Cencel_TicketID", slot[4]);
+            Commands.Click("Spintowin_Manager.CLICK_CENCEL_BET", "");
+            Until(() => GS.Inst._userData.TotalChips == start - 140);
+            Commands.Click("Spintowin_Manager.OPEN_CENCEL_BET_POP", "0");
+
+            Commands.Click("SpinToWIn_CancelTicket.OPEN_TICKET_SCREEN", "");
+            Until(() => CancelList().Any(r => r.Ticket_ID == slot[3]));
+            Assert.Equal("Ticket Canceled", Txt(CancelList().First(r => r.Ticket_ID == slot[4]), "Txt_Status"));
+            CancelList().First(r => r.Ticket_ID == slot[3]).ON_ROW_Click();
+            Commands.Click("SpinToWIn_CancelTicket.CLICK_CENCEL_BET", "");
+            Until(() => Message.Contains("TICKET CANCEL SUCCESSFULLY."));
+            Until(() => CancelList().Any(r => r.Ticket_ID == slot[3] && Txt(r, "Txt_Status") == "Ticket Canceled"));
+            Assert.Equal(start - 130, GS.Inst._userData.TotalChips);
+            Commands.Click("SpinToWIn_CancelTicket.CLOSE_INFO_SCREEN", "");
+
+            // counter account and net to pay for today, its slip, and a cancel from it
+            Commands.Click("SpinToWin_Account.OPEN_INFO_SCREEN", "");
+            var account = SpinToWin_Account.Inst;
+            Until(() => Rows<SpinToWin_PFB_Account>("AccountContent").Count(r => slot.Contains(r.Ticket_ID)) == 5);
+            var accountRows = Rows<SpinToWin_PFB_Account>("AccountContent");
+            var total = accountRows.Last();
+            Assert.Equal("Total", Txt(total, "Txt_Date"));
+            string play = accountRows.Take(accountRows.Count - 1).Sum(r => int.Parse(Txt(r, "Txt_Play"))).ToString();
+            Assert.Equal(play, Txt(total, "Txt_Play"));
+            Assert.Equal(play, Txt(account, "Txt_View_Play"));
+            Assert.Equal("Outstanding", Txt(account, "Lbl_View_OutStand"));
+            Commands.Click("SpinToWin_Account.BTN_NetToPay", "");
+            Commands.Click("SpinToWin_Account.CLICL_VIEW", "");
+            Until(() => Rows<SpinToWin_PFB_Account>("AccountContent").Count(r => slot.Contains(r.Ticket_ID)) == 5);
+            Commands.Click("SpinToWin_Account.CLICL_REPRINT", "");
+            Assert.Contains(" Net To Pay", Printed);
+            Assert.Contains("Play :       " + play, Printed);
+            accountRows = Rows<SpinToWin_PFB_Account>("AccountContent");
+            accountRows.First(r => r.Ticket_ID == slot[2]).ON_ROW_Click();
+            Commands.Click("SpinToWin_Account.CLICK_CENCEL_BET", "");
+            Until(() => GS.Inst._userData.TotalChips == start - 120);
+            Commands.Click("SpinToWin_Account.CLOSE_INFO_SCREEN", "");
+            StandIn.RunFor(0.5f);
+
+            Commands.Click("Spintowin_GameInfo.OPEN_INFO_SCREEN", "");
+            Until(() => Row(slot[1]) != null);
+            Row(slot[1]).ON_ROW_Click();
+            Commands.Click("Spintowin_GameInfo.CLICK_CENCEL_BET", "");
+            Until(() => Status(slot[1]) == "Canceled");
+            Assert.Equal(start - 110, GS.Inst._userData.TotalChips);
             Commands.Click("Spintowin_GameInfo.CLOSE_INFO_SCREEN", "");
             StandIn.RunFor(0.5f);
 
-            // claim by typed ticket id: the popup shows ticket, number, draw and amount; a claimed or losing ticket pays nothing
+            // reprint a recent ticket
+            Commands.Click("SprinToWin_Reprint.OPEN_REPRINT_SCREEN", "");
+            Until(() => Recent().Any(r => Txt(r, "Txt_TicketID") == slot[0]));
+            var again = Recent().First(r => Txt(r, "Txt_TicketID") == slot[0]);
+            again.ON_ROW_RePrint_Click();
+            Assert.Equal("Printed", Txt(again, "Txt_Status"));
+            Assert.Contains("10 KA DUM", Printed);
+            Assert.Contains("Ticket Id : " + slot[0], Printed);
+            Commands.Click("SprinToWin_Reprint.CLOSE_REPRINT_SCREEN", "");
+
+            // the round's result: auto-claim pays the wins at once
+            string drawTime = M.Txt_DROW_TIME.text;
+            Until(() => M.Txt_DROW_TIME.text != drawTime, 25);
+            var newest = Spintowin_History.Inst.WIn_History_List[9].GetComponent<Spintowin_histCard>();
+            int w = 90 * System.Math.Max(1, int.Parse(M.X_Value));
+            Until(() => GS.Inst._userData.TotalChips == start - 110 + w * (newest.TxtCard_No.text == "4" ? 2 : 1));
+
+            // draw results by date
+            Commands.Click("SpinToWin_Result.OPEN_RESULT_SC", "");
+            Until(() => Rows<SpinToWIn_PFB_Result>("ResultContent").Count >= 10);
+            var first = Rows<SpinToWIn_PFB_Result>("ResultContent")[0];
+            Assert.Equal(newest.TxtCard_No.text, Txt(first, "Txt_Result"));
+            Assert.Equal(drawTime, Txt(first, "Txt_Time"));
+            Commands.Type("SpinToWin_Result.Txt_Result_Date1", "1/1/2020");
+            Commands.Click("SpinToWin_Result.CLICK_VIEW_RESULT", "");
+            Until(() => Rows<SpinToWIn_PFB_Result>("ResultContent").Count == 0);
+            Commands.Click("SpinToWin_Result.CLOSE_RESULT_SC", "");
+
+            // change password in the game: the game's own panel closes
             Commands.Click("Spintowin_Manager.Open_ChangePass_SC", "");
-            Commands.Click("Spintowin_Manager.Close_Changepass_SC", "");
-            Commands.Type("Spintowin_Manager.InputTicket_Text", won[0]);
-            Commands.Click("Spintowin_Manager.TICKET_CLAIM", "");
-            Until(() => Message.Contains("Ticket already claimed"));
-            Commands.Type("Spintowin_Manager.InputTicket_Text", lost[0]);
-            Commands.Click("Spintowin_Manager.TICKET_CLAIM", "");
-            Until(() => Message.Contains("You Loss"));
-            Assert.Equal(start - 320 + 3 * w, GS.Inst._userData.TotalChips);
+            Assert.Equal(1f, Scale("PassScreen"));
+            foreach (string pass in new[] { "spin456", "spin123" })
+            {
+                Commands.Type("Spintowin_Manager.Input_OldPass", "spin123");
+                Commands.Type("Spintowin_Manager.Input_NewPass", pass);
+                Commands.Type("Spintowin_Manager.Input_ConfPass", pass);
+                Commands.Click("Spintowin_Manager.Btn_ChangePassword", "");
+                Until(() => Scale("PassScreen") == 0f && Message.Contains("Password changed successfully"));
+                Commands.Click("Spintowin_Manager.Open_ChangePass_SC", "");
+            }
+
+            // leave to Home
+            Commands.Click("Spintowin_Manager.CLOSE_GAME", "");
+            Until(() => Scene == "Home");
         }
     }
 }
