@@ -59,7 +59,7 @@ public class UB_PFB_History : MonoBehaviour
         if (TickID.Equals(TxtTick_ID.text))
         {
             GetComponent<Image>().color = Color.green;
-            UB_GameInfo.Inst.SET_DetailsPAGE(TxtTick_ID.text, TxtGame_ID.text, Txt_Played.text, Txt_Won.text, Txt_Results.text, DATA);
+            UB_GameInfo.Inst.SET_DetailsPAGE(TxtTick_ID.text, TxtGame_ID.text, Txt_Played.text, Txt_Results.text, Txt_Won.text, DATA);
             return;
         }
         GetComponent<Image>().color = Color.white;

@@ -159,7 +159,7 @@ namespace Games.Tests
 
                 // D: auto-claim on, all ten with chip 5: paid at once
                 Commands.Type("Spintowin_Manager_Coupen.Toggle_AC", "true");
-                Commands.Click("Spintowin_Manager_Coupen.AC", "true"); Assert.True(false, "T=" + Spintowin_TimerHendler_Coupen.Inst.TimerCountEndAmount);
+                Commands.Click("Spintowin_Manager_Coupen.AC", "true");
                 Chip("5");
                 Mouse(GameObject.Find("Even"));
                 Mouse(GameObject.Find("Odd"));
@@ -313,7 +313,7 @@ namespace Games.Tests
                 // chips left on the board are sent by the timer in the last 10 s
                 Chip("5");
                 foreach (string n in Numbers) Mouse(Cell(n));
-                Assert.True(false, "T=" + Spintowin_TimerHendler_Grand.Inst.TimerCountEndAmount);
+                Assert.True(Spintowin_TimerHendler_Grand.Inst.TimerCountEndAmount > 10);
                 Until(() => Chips == start - 380 && Printed.Contains("Total Point : 50"), 10);
                 string ab = Regex.Match(Printed, @"Ticket Id : (\w+)").Groups[1].Value;
                 Assert.Equal("", GrandCell("0"));
