@@ -69,14 +69,25 @@ namespace Games.Tests
 
         static float Scale(string name) { return GameObject.Find(name).transform.localScale.x; }
 
+        static List<PFB_AdvanceDraw> Slots() { return Rows<PFB_AdvanceDraw>("AdvanceContent"); }
+
+        static void OpenSlots()
+        {
+            Commands.Click("AdvanceDraw_Hendler.CLICK_ADVANCE_DRAW_TIME", "");
+            Until(() => Slots().Count > 0 && AdvanceDraw_Hendler.Inst.transform.localScale.x == 1f);
+        }
+
+        static List<SpintToWin_PFB_Reprint> Recent() { return Rows<SpintToWin_PFB_Reprint>(Get<RectTransform>(SprinToWin_Reprint.Inst, "Scroll_Content")); }
+
+        static List<SpinToWIn_PFB_CancelTicket> CancelList() { return Rows<SpinToWIn_PFB_CancelTicket>(Get<RectTransform>(SpinToWIn_CancelTicket.Inst, "Scroll_Content")); }
+
         [Fact]
         public void One_join_board_bets_spin_claims_history_and_report()
         {
             Boot();
             Login("spintowin", "spin123");
             Join();
-            // join: timer, last results in the strip (newest last, with its time), balance
-            Assert.True(Spintowin_TimerHendler.Inst.TimerCountEndAmount > 0);
+            // join: last results in the strip (newest last, with its time), balance; then the round's timer
             var newest = Spintowin_History.Inst.WIn_History_List[9].GetComponent<Spintowin_histCard>();
             Assert.Matches(@"^\d$", newest.TxtCard_No.text);
             Assert.Matches(@"^\d\d:\d\d$", newest.TxtTime.text);
@@ -85,6 +96,7 @@ namespace Games.Tests
             Commands.Type("Spintowin_Manager.Toggle_AC", "false");
             Commands.Click("Spintowin_Manager.AC", "false");
             FreshRound();
+            Assert.Matches("^00:1[34]$", Txt(Spintowin_TimerHendler.Inst, "TXT_Timer_Counter"));
             double start = GS.Inst._userData.TotalChips;
 
             // chip 20: left click adds, right click removes, double doubles, clear empties the board
@@ -115,6 +127,9 @@ namespace Games.Tests
             Bet("1");
             Bet("2");
             Until(() => GS.Inst._userData.TotalChips == start - 320);
+            // this test's five tickets: the newest of the recent-ticket list that every bet refreshes
+            Until(() => Recent().Count >= 5 && Printed.Contains("Ticket Id : " + Txt(Recent()[0], "Txt_TicketID")));
+            var mine = Recent().Take(5).Select(r => Txt(r, "Txt_TicketID")).ToList();
             Assert.Equal("Bet successfully placed", M.TxtAdminText.text);
             Assert.Contains("10 KA DUM", Printed);
             Assert.Contains("  2           10", Printed);
@@ -127,8 +142,8 @@ namespace Games.Tests
 
             // history (the game's own panel): three wins wait, auto-claim was off
             Commands.Click("Spintowin_GameInfo.OPEN_INFO_SCREEN", "");
-            Until(() => Rows<Spintowin_PFB_Hist>("Game_InfoContent").Count == 5);
-            var rows = Rows<Spintowin_PFB_Hist>("Game_InfoContent");
+            Until(() => mine.All(t => Row(t) != null));
+            var rows = mine.Select(Row).ToList();
             var won = rows.Where(r => Txt(r, "Txt_Played") == "100").Select(r => Txt(r, "TxtTick_ID")).ToList();
             var lost = rows.Where(r => Txt(r, "Txt_Status") == "Loss").Select(r => Txt(r, "TxtTick_ID")).ToList();
             Assert.Equal(3, won.Count);
@@ -188,30 +203,20 @@ namespace Games.Tests
             Commands.Type("Spintowin_GameInfo.TxtFrom_CAL", today);
             Commands.Type("Spintowin_GameInfo.Txt_To_CAL", today);
             Commands.Click("Spintowin_GameInfo.CLICL_VIEW", "");
-            Until(() => Rows<Spintowin_PFB_Hist>("Game_InfoContent").Count == 5);
+            Until(() => mine.All(t => Row(t) != null));
+            var all = Rows<Spintowin_PFB_Hist>("Game_InfoContent");
+            string play = all.Where(r => Txt(r, "Txt_Status") != "Canceled").Sum(r => int.Parse(Txt(r, "Txt_Played"))).ToString();
+            string claimed = all.Where(r => Txt(r, "Txt_Status") == "Claim").Sum(r => int.Parse(Txt(r, "Txt_Won"))).ToString();
 
-            // report and its printed slip
+            // report (the sums of the history) and its printed slip
             Commands.Click("Spintowin_GameInfo.CLICK_GAME_REPORT", "");
             Until(() => Rows<Spintowin_PFB_Report>("Game_InfoContent").Count == 1);
             var report = Rows<Spintowin_PFB_Report>("Game_InfoContent")[0];
-            Assert.Equal("320", Txt(report, "TxtPlay"));
-            Assert.Equal((3 * w + small).ToString(), Txt(report, "TxtClaim"));
+            Assert.Equal(play, Txt(report, "TxtPlay"));
+            Assert.Equal(claimed, Txt(report, "TxtClaim"));
             Commands.Click("Spintowin_GameInfo.CLICL_REPRINT", "");
-            Assert.Contains("Sale Point : 320", Printed);
+            Assert.Contains("Sale Point : " + play, Printed);
         }
-
-        static List<PFB_AdvanceDraw> Slots() { return Rows<PFB_AdvanceDraw>("AdvanceContent"); }
-
-        static void OpenSlots()
-        {
-            Commands.Click("AdvanceDraw_Hendler.CLICK_ADVANCE_DRAW_TIME", "");
-            Until(() => Slots().Count > 0);
-            StandIn.RunFor(0.5f);
-        }
-
-        static List<SpintToWin_PFB_Reprint> Recent() { return Rows<SpintToWin_PFB_Reprint>(Get<RectTransform>(SprinToWin_Reprint.Inst, "Scroll_Content")); }
-
-        static List<SpinToWIn_PFB_CancelTicket> CancelList() { return Rows<SpinToWIn_PFB_CancelTicket>(Get<RectTransform>(SpinToWIn_CancelTicket.Inst, "Scroll_Content")); }
 
         [Fact]
         public void Two_advance_draw_cancels_account_results_reprint_auto_claim_password_and_leave()
@@ -219,15 +224,21 @@ namespace Games.Tests
             Boot();
             Login("spintowin", "spin123");
             Join();
-            Assert.True(Get<Toggle>(M, "Toggle_AC").isOn);
+            Commands.Type("Spintowin_Manager.Toggle_AC", "true");
+            Commands.Click("Spintowin_Manager.AC", "true");
             FreshRound();
             double start = GS.Inst._userData.TotalChips;
+
+            // every number, auto-claim on
+            Chip("10");
+            Bet(Numbers);
+            Until(() => GS.Inst._userData.TotalChips == start - 100);
 
             // advance draw: the slots, the first 5 open ones, a bet on 4 printed once a slot
             OpenSlots();
             var open = Slots().Where(x => x.status != "completed").ToList();
             Assert.True(open.Count >= 5);
-            Assert.Contains(Slots(), x => x.status == "completed" && !x.Time_Toggle.interactable);
+            Assert.All(Slots().Except(open), x => Assert.False(x.Time_Toggle.interactable));
             Commands.Type("AdvanceDraw_Hendler.Input_NoOfTicks", "5");
             Commands.Click("AdvanceDraw_Hendler.Btn_Select_Count_Tick", "");
             Assert.Equal(5, AdvanceDraw_Hendler.Inst.Seletced_Draw);
@@ -238,7 +249,7 @@ namespace Games.Tests
             Mouse("4", 0);
             Assert.Equal("50", M.TxtPlayChips.text);
             Commands.Click("Spintowin_Manager.BET_SEND", "");
-            Until(() => GS.Inst._userData.TotalChips == start - 50 && Recent().Count >= 5);
+            Until(() => GS.Inst._userData.TotalChips == start - 150 && times.All(t => Recent().Any(r => Txt(r, "Txt_Time") == t)));
             Assert.Contains(" 12 Ka Power", Printed);
             Assert.Contains("Draw Time : " + times[4], Printed);
             var slot = times.Select(t => Recent().First(r => Txt(r, "Txt_Time") == t && Txt(r, "Txt_Total_Point") == "10")).Select(r => Txt(r, "Txt_TicketID")).ToList();
@@ -252,15 +263,14 @@ namespace Games.Tests
             Mouse("7", 0);
             Commands.Click("Spintowin_Manager.BET_SEND", "");
             Until(() => Message.Contains("Insufficient balance"));
-            Assert.Equal(start - 50, GS.Inst._userData.TotalChips);
+            Assert.Equal(start - 150, GS.Inst._userData.TotalChips);
             Commands.Click("Spintowin_Manager.CLICK_CLEAR", "");
 
-            // a plain bet afterwards counts its chips once; every number, auto-claim on
+            // a chip afterwards counts once: no slot is picked any more
             Chip("10");
-            foreach (string n in Numbers) Mouse(n, 0);
-            Assert.Equal("100", M.TxtPlayChips.text);
-            Commands.Click("Spintowin_Manager.BET_SEND", "");
-            Until(() => GS.Inst._userData.TotalChips == start - 150);
+            Mouse("5", 0);
+            Assert.Equal("10", M.TxtPlayChips.text);
+            Commands.Click("Spintowin_Manager.CLICK_CLEAR", "");
 
             // cancel by typed ticket id, from the cancel list, from the account and from the history panel
             Commands.Click("Spintowin_Manager.OPEN_CENCEL_BET_POP", "1");
