@@ -18,8 +18,6 @@ namespace Games.Tests
 
         static UB_Manager AB { get { return UB_Manager.Inst; } }
         static Sorat_Manager SR { get { return Sorat_Manager.Inst; } }
-        static object Get(object owner, string field) { return Scenes.FindField(owner.GetType(), field).GetValue(owner); }
-        static string Txt(object owner, string field) { return ((Text)Get(owner, field)).text; }
         static double Chips { get { return GS.Inst._userData.TotalChips; } }
 
         void Join(string button, Func<bool> joined)
@@ -36,8 +34,6 @@ namespace Games.Tests
             StandIn.Frame();
             StandIn.Frame();
         }
-
-        static void Chip(string value) { GameObject.Find(value).GetComponent<Button>().onClick.Invoke(); }
 
         // BET: the id of the ticket printed for it
         static string Send(string manager)

@@ -17,8 +17,6 @@ namespace Games.Tests
         readonly GameObject[] cells = new GameObject[10];
 
         static Fun_Manager M { get { return Fun_Manager.Inst; } }
-        static object Get(object owner, string field) { return Scenes.FindField(owner.GetType(), field).GetValue(owner); }
-        static string Txt(object owner, string field) { return ((Text)Get(owner, field)).text; }
         static string Won { get { return Txt(Fun_Congratulation.Inst, "TXT_WON_AMOUNT"); } }
         static double Balance { get { return double.Parse(M.TxtTotalBalance.text); } }
         string Bet(int n) { return cells[n].GetComponent<Fun_0To9_NumberHendler>().Txt_MyBet.text; }
@@ -52,7 +50,6 @@ namespace Games.Tests
             StandIn.Frame();
         }
 
-        static void Chip(string value) { GameObject.Find(value).GetComponent<Button>().onClick.Invoke(); }
 
         static void AutoClaim(bool on)
         {

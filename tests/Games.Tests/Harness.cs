@@ -24,6 +24,10 @@ namespace Games.Tests
     [CollectionDefinition("server")]
     public class ServerCollection : ICollectionFixture<ServerFixture> { }
 
+    // The lobby's tests join every game; their own server keeps those rounds away from the games' tests
+    [CollectionDefinition("lobby")]
+    public class LobbyCollection : ICollectionFixture<ServerFixture> { }
+
     // The player as a person drives it: boot, act, wait for what the screen shows
     public abstract class PlayerTest
     {
@@ -64,5 +68,14 @@ namespace Games.Tests
         protected static string Show(string className) { return Commands.Show(className); }
 
         protected static string Message { get { return Commands.Show("CommenMSG"); } }
+
+        protected static object Get(object owner, string field) { return Scenes.FindField(owner.GetType(), field).GetValue(owner); }
+
+        protected static T Get<T>(object owner, string field) { return (T)Get(owner, field); }
+
+        protected static string Txt(object owner, string field) { return ((UnityEngine.UI.Text)Get(owner, field)).text; }
+
+        // a chip button of the scene, pressed
+        protected static void Chip(string value) { GameObject.Find(value).GetComponent<UnityEngine.UI.Button>().onClick.Invoke(); }
     }
 }

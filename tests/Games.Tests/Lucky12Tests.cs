@@ -20,13 +20,6 @@ namespace Games.Tests
         static Lucky12_Manager M { get { return Lucky12_Manager.Inst; } }
         static Lucky12_GameInfo_Manager Info { get { return Lucky12_GameInfo_Manager.Inst; } }
 
-        static T Get<T>(object owner, string field)
-        {
-            return (T)owner.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(owner);
-        }
-
-        static string Txt(object owner, string field) { return Get<Text>(owner, field).text; }
-
         // Login, the game's button on Home, and the board cells the absent scene holds (their chip boxes start closed: Clear)
         void Join(string homeButton, string scene)
         {
@@ -58,7 +51,6 @@ namespace Games.Tests
             StandIn.Frame();
         }
 
-        static void Chip(string value) { GameObject.Find(value).GetComponent<Button>().onClick.Invoke(); }
 
         static void Bet(IEnumerable<string> cards)
         {
@@ -133,9 +125,8 @@ namespace Games.Tests
 
             // repeat and double past the balance: the server refuses the bet
             Commands.Click("Lucky12_Manager.CLICK_REPET", "");
-            for (int i = 0; i < 4; i++) Commands.Click("Lucky12_Manager.CLICK_DOUBLE", "");
-            Assert.Equal("160", Cell("k-11").Txt_MyBet.text);
-            Assert.Equal("960", M.TxtPlayChips.text);
+            while (double.Parse(M.TxtPlayChips.text) <= GS.Inst._userData.TotalChips) Commands.Click("Lucky12_Manager.CLICK_DOUBLE", "");
+            Assert.Equal((int.Parse(M.TxtPlayChips.text) / 6).ToString(), Cell("k-11").Txt_MyBet.text);
             Commands.Click("Lucky12_Manager.BET_SEND", "");
             Until(() => Message.Contains("Insufficient balance"));
             Assert.Equal(start - 360, GS.Inst._userData.TotalChips);

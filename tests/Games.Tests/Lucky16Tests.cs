@@ -18,8 +18,6 @@ namespace Games.Tests
 
         static Lucky16_Manager M { get { return Lucky16_Manager.Inst; } }
         static Lucky16_GameInfo_Manager Info { get { return Lucky16_GameInfo_Manager.Inst; } }
-        static object Get(object owner, string field) { return Scenes.FindField(owner.GetType(), field).GetValue(owner); }
-        static string Txt(object owner, string field) { return ((Text)Get(owner, field)).text; }
         static string Won { get { return Txt(Luky16_Congratulation.Inst, "TXT_WON_AMOUNT"); } }
         static string Bet(string cell) { return GameObject.Find(cell).GetComponent<AKQJ_Number_Henlder>().Txt_MyBet.text; }
         static string Sprite(GameObject slot) { return slot.transform.GetChild(0).GetComponent<Image>().sprite.name; }
@@ -49,8 +47,6 @@ namespace Games.Tests
             StandIn.Frame();
             StandIn.Frame();
         }
-
-        static void Chip(string value) { GameObject.Find(value).GetComponent<Button>().onClick.Invoke(); }
 
         // BET: returns the id of the ticket printed for it
         static string Send()

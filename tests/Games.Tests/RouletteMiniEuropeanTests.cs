@@ -51,8 +51,6 @@ namespace Games.Tests
         Game G;
         object M { get { return Commands.Instance(G.Mgr); } }
         object Info { get { return Commands.Instance(G.Info); } }
-        static object Get(object owner, string field) { return Scenes.FindField(owner.GetType(), field).GetValue(owner); }
-        static string Txt(object owner, string field) { return ((Text)Get(owner, field)).text; }
         static double Chips { get { return GS.Inst._userData.TotalChips; } }
         static Component Part(GameObject g, string type) { return g.GetComponent(Scenes.GameType(type)); }
         Text Cell(string cell) { return (Text)Get(Part(GameObject.Find(cell), G.Box), "Txt_MyBet"); }
@@ -104,7 +102,7 @@ namespace Games.Tests
             StandIn.Frame();
         }
 
-        void Chip(string name) { Click(G.Events + ".SelectedBET_Roullate0", name); }
+        new void Chip(string name) { Click(G.Events + ".SelectedBET_Roullate0", name); }
 
         void AutoClaim(bool on)
         {

@@ -46,8 +46,6 @@ namespace Games.Tests
         Game G;
         object M { get { return Commands.Instance(G.Mgr); } }
         object Info { get { return Commands.Instance(G.Info); } }
-        static object Get(object owner, string field) { return Scenes.FindField(owner.GetType(), field).GetValue(owner); }
-        static string Txt(object owner, string field) { return ((Text)Get(owner, field)).text; }
         static double Chips { get { return GS.Inst._userData.TotalChips; } }
         static string Ticket { get { return (string)Get(PrintingManager.Instance, "currticketId"); } }
         static Component Part(GameObject g, string type) { return g.GetComponent(Scenes.GameType(type)); }
@@ -90,7 +88,6 @@ namespace Games.Tests
             StandIn.Frame();
         }
 
-        static void Chip(string name) { GameObject.Find(name).GetComponent<Button>().onClick.Invoke(); }
 
         void AutoClaim(bool on)
         {

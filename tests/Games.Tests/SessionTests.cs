@@ -11,7 +11,7 @@ using Xunit;
 namespace Games.Tests
 {
     // Login, home lobby, withdraw and the session pushes, through SocketHandler and the stand-in server
-    [Collection("server")]
+    [Collection("lobby")]
     public class SessionTests : PlayerTest
     {
         public SessionTests(ServerFixture server) : base(server) { }

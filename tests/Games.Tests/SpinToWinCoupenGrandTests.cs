@@ -22,11 +22,6 @@ namespace Games.Tests
         static Spintowin_Manager_Coupen C { get { return Spintowin_Manager_Coupen.Inst; } }
         static Spintowin_Manager_Grand G { get { return Spintowin_Manager_Grand.Inst; } }
 
-        static string Txt(object owner, string field)
-        {
-            return ((Text)owner.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(owner)).text;
-        }
-
         void Join(string button, string scene, Func<Text> gameId)
         {
             Boot();
@@ -48,7 +43,7 @@ namespace Games.Tests
             StandIn.Frame();
         }
 
-        static void Chip(string value) { GameObject.Find("Chips").transform.Find(value).GetComponent<Button>().onClick.Invoke(); }
+        new static void Chip(string value) { GameObject.Find("Chips").transform.Find(value).GetComponent<Button>().onClick.Invoke(); }
 
         static double Chips { get { return GS.Inst._userData.TotalChips; } }
 

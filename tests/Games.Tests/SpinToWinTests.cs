@@ -18,13 +18,6 @@ namespace Games.Tests
 
         static Spintowin_Manager M { get { return Spintowin_Manager.Inst; } }
 
-        static T Get<T>(object owner, string field)
-        {
-            return (T)owner.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(owner);
-        }
-
-        static string Txt(object owner, string field) { return Get<Text>(owner, field).text; }
-
         static void Join()
         {
             Commands.Click("HomeHendler.BTN_SpinToWin", "");
@@ -46,7 +39,6 @@ namespace Games.Tests
 
         static string OnCell(string cell) { return GameObject.Find(cell).GetComponent<_0To9_NumberHendler>().Txt_MyBet.text; }
 
-        static void Chip(string value) { GameObject.Find(value).GetComponent<Button>().onClick.Invoke(); }
 
         static void Bet(params string[] cells)
         {

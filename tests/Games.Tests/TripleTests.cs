@@ -17,8 +17,6 @@ namespace Games.Tests
         public TripleTests(ServerFixture server) : base(server) { }
 
         static DoubleChanceHendler M { get { return DoubleChanceHendler.Inst; } }
-        static object Get(object owner, string field) { return Scenes.FindField(owner.GetType(), field).GetValue(owner); }
-        static string Txt(object owner, string field) { return ((Text)Get(owner, field)).text; }
         static string Won { get { return Txt(Tripple_Congratulation.Inst, "TXT_WON_AMOUNT"); } }
         static string Bet(string cell) { return GameObject.Find(cell).GetComponent<NumberBox_Hendler>().Txt_MyBet.text; }
         static string Printed { get { return (string)Get(PrintingManager.Instance, "currticketId"); } }
@@ -41,7 +39,7 @@ namespace Games.Tests
             StandIn.Frame();
         }
 
-        static void Chip(string value) { GameObject.Find("Chips").transform.Find(value).GetComponent<Button>().onClick.Invoke(); }
+        new static void Chip(string value) { GameObject.Find("Chips").transform.Find(value).GetComponent<Button>().onClick.Invoke(); }
 
         // the buttons DoubleChanceHendler wires by name: BTN_Bet, BTN_REBet, BTN_Double, BTN_CLEAR, BTN_Close
         static void Button(string name) { GameObject.Find(name).GetComponent<Button>().onClick.Invoke(); }
