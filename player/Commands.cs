@@ -54,12 +54,18 @@ namespace Player
             return value;
         }
 
-        static object Member(string path)
+        // <Class>.<field>: the live instance and its field
+        static FieldInfo Field(string path, out object owner)
         {
             int dot = path.IndexOf('.');
-            var owner = Instance(path.Substring(0, dot));
-            var field = Scenes.FindField(owner.GetType(), path.Substring(dot + 1));
-            return field.GetValue(owner);
+            owner = Instance(path.Substring(0, dot));
+            return Scenes.FindField(owner.GetType(), path.Substring(dot + 1));
+        }
+
+        static object Member(string path)
+        {
+            object owner;
+            return Field(path, out owner).GetValue(owner);
         }
 
         public static void Type(string path, string text)
@@ -92,7 +98,7 @@ namespace Player
             if ((type.IsArray || type.IsGenericType) && word.StartsWith("["))
             {
                 // a list or array value of the Inspector: [1,2,3] or ["",""]
-                var element = type.IsArray ? type.GetElementType() : type.GetGenericArguments()[0];
+                var element = Scenes.ElementType(type);
                 var items = word.Trim('[', ']').Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).Select(w => Convert(w.Trim().Trim('"'), element, owner)).ToArray();
                 var array = Array.CreateInstance(element, items.Length);
                 Array.Copy(items, array, items.Length);
@@ -136,15 +142,13 @@ namespace Player
 
         public static void Add(string path, string objectName)
         {
-            var list = Member(path);
-            var element = list.GetType().IsArray ? list.GetType().GetElementType() : list.GetType().GetGenericArguments()[0];
-            var go = GameObject.Find(objectName);
-            object item = element == typeof(GameObject) ? (object)go : element == typeof(Transform) ? go.transform : go.GetComponent(element);
+            object owner;
+            var field = Field(path, out owner);
+            var list = field.GetValue(owner);
+            var element = Scenes.ElementType(field.FieldType);
+            object item = Scenes.Part(GameObject.Find(objectName), element);
             if (list is Array)
             {
-                int dot = path.IndexOf('.');
-                var owner = Instance(path.Substring(0, dot));
-                var field = Scenes.FindField(owner.GetType(), path.Substring(dot + 1));
                 var old = (Array)list;
                 var grown = Array.CreateInstance(element, old.Length + 1);
                 old.CopyTo(grown, 0);

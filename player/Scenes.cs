@@ -66,15 +66,14 @@ namespace Player
                 var field = FindField(component.GetType(), key);
                 if (field == null) continue;
                 int count = int.Parse(fill.GetField(key).ToString());
-                Type element = field.FieldType.IsArray ? field.FieldType.GetElementType() : field.FieldType.GetGenericArguments()[0];
+                Type element = ElementType(field.FieldType);
                 var items = Array.CreateInstance(element, count);
                 for (int i = 0; i < count && element == typeof(string); i++) items.SetValue("", i);
                 for (int i = 0; i < count && element != typeof(string); i++)
                 {
                     var blank = StandIn.Blank(key + "_" + i);
                     blank.transform.SetParent(component.transform, false);
-                    object item = element == typeof(GameObject) ? (object)blank : element == typeof(Transform) ? blank.transform : blank.GetComponent(element);
-                    items.SetValue(item, i);
+                    items.SetValue(Part(blank, element), i);
                 }
                 if (field.FieldType.IsArray) field.SetValue(component, items);
                 else
@@ -84,6 +83,17 @@ namespace Player
                     field.SetValue(component, target);
                 }
             }
+        }
+
+        public static Type ElementType(Type listType)
+        {
+            return listType.IsArray ? listType.GetElementType() : listType.GetGenericArguments()[0];
+        }
+
+        // What a list of that element type holds of an object: the object, its transform or its component
+        public static object Part(GameObject go, Type element)
+        {
+            return element == typeof(GameObject) ? (object)go : element == typeof(Transform) ? go.transform : go.GetComponent(element);
         }
 
         public static FieldInfo FindField(Type type, string name)

@@ -20,6 +20,7 @@ public class SocketHandler : MonoBehaviour
     private ClientWebSocket socket;
     private readonly ConcurrentQueue<JSONObject> receivedQueue = new ConcurrentQueue<JSONObject>();
     private readonly SemaphoreSlim sendLock = new SemaphoreSlim(1, 1);
+    private volatile bool connected;
     private DateTime nextHeartBeat;
     private int missedPong;
 
@@ -67,7 +68,7 @@ public class SocketHandler : MonoBehaviour
                 if (packet.StartsWith("0"))
                     await Send(ws, "40");
                 else if (packet.StartsWith("40"))
-                    receivedQueue.Enqueue(ConnectedPacket());
+                    connected = true;
                 else if (packet == "2")
                     await Send(ws, "3");
                 else if (packet.StartsWith("42"))
@@ -82,13 +83,6 @@ public class SocketHandler : MonoBehaviour
         {
             Debug.Log("Socket error : " + ex.Message);
         }
-    }
-
-    private JSONObject ConnectedPacket()
-    {
-        JSONObject O = new JSONObject();
-        O.AddField("en", "connect");
-        return O;
     }
 
     private async Task Send(ClientWebSocket ws, string text)
@@ -122,19 +116,19 @@ public class SocketHandler : MonoBehaviour
 
     private void Update()
     {
+        if (connected)
+        {
+            connected = false;
+            _socketState = SocketState.Running;
+            isPongReceived = true;
+            missedPong = 0;
+            nextHeartBeat = DateTime.UtcNow.AddSeconds(HeartBeatTime);
+            if (SceneManager.GetActiveScene().buildIndex == 0)
+                SceneManager.LoadScene("Login");
+        }
         JSONObject packet;
         while (receivedQueue.TryDequeue(out packet))
         {
-            if (packet.GetField("en").ToString().Trim('"') == "connect")
-            {
-                _socketState = SocketState.Running;
-                isPongReceived = true;
-                missedPong = 0;
-                nextHeartBeat = DateTime.UtcNow.AddSeconds(HeartBeatTime);
-                if (SceneManager.GetActiveScene().buildIndex == 0)
-                    SceneManager.LoadScene("Login");
-                continue;
-            }
             Debug.Log("Receive : " + packet);
             if (OnSocketResponse != null)
                 OnSocketResponse(packet);

@@ -45,7 +45,6 @@ namespace GameServer
         {
             Options = options;
             LoadUsers(options.DataFile);
-            usersWritten = File.GetLastWriteTimeUtc(options.DataFile);
             foreach (Family f in Family.All)
                 AddRoutes(f);
         }
@@ -62,10 +61,17 @@ namespace GameServer
             lock (gate) conns.Add(c);
         }
 
+        // The data file's users, noting when it was written
+        private JsonArray ReadUsers(string file)
+        {
+            usersWritten = File.GetLastWriteTimeUtc(file);
+            JsonDocumentOptions o = new JsonDocumentOptions { CommentHandling = JsonCommentHandling.Skip, AllowTrailingCommas = true };
+            return JsonNode.Parse(File.ReadAllText(file), null, o).AsArray();
+        }
+
         private void LoadUsers(string file)
         {
-            JsonDocumentOptions o = new JsonDocumentOptions { CommentHandling = JsonCommentHandling.Skip, AllowTrailingCommas = true };
-            JsonArray list = JsonNode.Parse(File.ReadAllText(file), null, o).AsArray();
+            JsonArray list = ReadUsers(file);
             DateTime now = DateTime.UtcNow;
             foreach (JsonNode n in list)
             {
@@ -205,12 +211,9 @@ namespace GameServer
         // A user blocked in the data file (read again when it changes) is sent USER_BLOCK at the next hb
         private void HeartBeat(Connection c)
         {
-            DateTime written = File.GetLastWriteTimeUtc(Options.DataFile);
-            if (written != usersWritten)
+            if (File.GetLastWriteTimeUtc(Options.DataFile) != usersWritten)
             {
-                usersWritten = written;
-                JsonArray list = JsonNode.Parse(File.ReadAllText(Options.DataFile), null, new JsonDocumentOptions { CommentHandling = JsonCommentHandling.Skip, AllowTrailingCommas = true }).AsArray();
-                foreach (JsonNode n in list)
+                foreach (JsonNode n in ReadUsers(Options.DataFile))
                     foreach (User u in users.Where(x => x.Name == Str(n["user_name"])))
                         u.Blocked = Bool(n["blocked"]) ?? false;
             }
