@@ -154,11 +154,9 @@ namespace Games.Tests
             Commands.Click("UB_GameInfo.CLOSE_INFO_SCREEN", "");
 
             // claim by typed ticket id: a losing and a claimed ticket give errors
-            Commands.Type("UB_Manager.InputTicket_Text", tickets[lost][0]);
-            Commands.Click("UB_Manager.TICKET_CLAIM", "");
+            ClaimTyped("UB_Manager", tickets[lost][0]);
             Until(() => Message.Contains("This ticket did not win"));
-            Commands.Type("UB_Manager.InputTicket_Text", first);
-            Commands.Click("UB_Manager.TICKET_CLAIM", "");
+            ClaimTyped("UB_Manager", first);
             Until(() => Message.Contains("Ticket already claimed"));
             Assert.Equal(start - 180 + w, Chips);
 
@@ -287,8 +285,7 @@ namespace Games.Tests
             Commands.Click("Sorat_GameInfo.CLICK_ALL_CLAIM", "");
             Until(() => Status<Sorat_PFB_Hist>(Sorat_GameInfo.Inst, b) == "Claim");
             Until(() => Chips == start - 360 + 3 * w);
-            Commands.Type("Sorat_Manager.InputTicket_Text", b);
-            Commands.Click("Sorat_Manager.TICKET_CLAIM", "");
+            ClaimTyped("Sorat_Manager", b);
             Until(() => Message.Contains("Ticket already claimed"));
 
             // report with and without dates, history of today

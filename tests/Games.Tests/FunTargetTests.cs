@@ -132,12 +132,10 @@ namespace Games.Tests
 
             // claim by typed ticket id: the losing one, the winning one, then the winning one by the scanner
             string winner = int.Parse(win) < 5 ? low : high;
-            Commands.Type("Fun_Manager.InputTicket_Text", winner == low ? high : low);
-            Commands.Click("Fun_Manager.TICKET_CLAIM", "");
+            ClaimTyped("Fun_Manager", winner == low ? high : low);
             Until(() => Message.Contains("did not win"));
             balance = Balance;
-            Commands.Type("Fun_Manager.InputTicket_Text", winner);
-            Commands.Click("Fun_Manager.TICKET_CLAIM", "");
+            ClaimTyped("Fun_Manager", winner);
             Until(() => Balance == balance + 90 * x);
             Assert.Equal((90 * x).ToString(), Won);
             Commands.Type("ScaneTicket.Input_Claim_Ticket", winner);

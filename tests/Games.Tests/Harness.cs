@@ -75,6 +75,13 @@ namespace Games.Tests
 
         protected static string Txt(object owner, string field) { return ((UnityEngine.UI.Text)Get(owner, field)).text; }
 
+        // a ticket id typed into the game manager's claim field, then its claim button
+        protected static void ClaimTyped(string manager, string ticket)
+        {
+            Commands.Type(manager + ".InputTicket_Text", ticket);
+            Commands.Click(manager + ".TICKET_CLAIM", "");
+        }
+
         // a chip button of the scene, pressed
         protected static void Chip(string value) { GameObject.Find(value).GetComponent<UnityEngine.UI.Button>().onClick.Invoke(); }
     }

@@ -167,11 +167,9 @@ namespace Games.Tests
             Commands.Click("Lucky12_GameInfo_Manager.CLOSE_INFO_SCREEN", "");
 
             // claim by typed ticket id: a claimed ticket and a losing ticket give an error
-            Commands.Type("Lucky12_Manager.InputTicket_Text", won[0]);
-            Commands.Click("Lucky12_Manager.TICKET_CLAIM", "");
+            ClaimTyped("Lucky12_Manager", won[0]);
             Until(() => Message.Contains("Ticket already claimed"));
-            Commands.Type("Lucky12_Manager.InputTicket_Text", lost[0]);
-            Commands.Click("Lucky12_Manager.TICKET_CLAIM", "");
+            ClaimTyped("Lucky12_Manager", lost[0]);
             Until(() => Message.Contains("This ticket did not win"));
             Assert.Equal(start - 360 + 3 * w, GS.Inst._userData.TotalChips);
         }

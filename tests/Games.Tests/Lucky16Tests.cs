@@ -165,14 +165,12 @@ namespace Games.Tests
             Until(() => M.CLICK_ACTION && Won == "");
 
             // claim by typed ticket id, twice, and a losing ticket
-            Commands.Type("Lucky16_Manager.InputTicket_Text", typed);
-            Commands.Click("Lucky16_Manager.TICKET_CLAIM", "");
+            ClaimTyped("Lucky16_Manager", typed);
             Until(() => Won == (140 * x).ToString());
             Commands.Click("Lucky16_Manager.TICKET_CLAIM", "");
             Until(() => Message.Contains("already claimed"));
             Until(() => Row(one) != null && Row(two) != null);
-            Commands.Type("Lucky16_Manager.InputTicket_Text", Status(one) == "Loss" ? one : two);
-            Commands.Click("Lucky16_Manager.TICKET_CLAIM", "");
+            ClaimTyped("Lucky16_Manager", Status(one) == "Loss" ? one : two);
             Until(() => Message.Contains("did not win"));
             Assert.Equal("Claim", Status(auto));
 

@@ -195,8 +195,7 @@ namespace Games.Tests
 
                 // claim by typed ticket id, then claim all from the history
                 Commands.Click("Spintowin_GameInfo_Coupen.CLOSE_INFO_SCREEN", "");
-                Commands.Type("Spintowin_Manager_Coupen.InputTicket_Text", a);
-                Commands.Click("Spintowin_Manager_Coupen.TICKET_CLAIM", "");
+                ClaimTyped("Spintowin_Manager_Coupen", a);
                 Until(() => Show("Spintowin_Congratulation_Coupen").Contains("TXT_WON_AMOUNT = " + 90 * m));
                 Until(() => Chips == start - 350 + 135 * m);
                 Commands.Click("Spintowin_GameInfo_Coupen.OPEN_INFO_SCREEN", "");
@@ -225,11 +224,9 @@ namespace Games.Tests
                 Commands.Click("Spintowin_GameInfo_Coupen.CLOSE_INFO_SCREEN", "");
 
                 // claims of a claimed, an unknown (typed) and a cancelled ticket (scanner) give an error
-                Commands.Type("Spintowin_Manager_Coupen.InputTicket_Text", a);
-                Commands.Click("Spintowin_Manager_Coupen.TICKET_CLAIM", "");
+                ClaimTyped("Spintowin_Manager_Coupen", a);
                 Until(() => Message.Contains("TICKET CLAIM ERROR") && Message.Contains("Ticket already claimed"));
-                Commands.Type("Spintowin_Manager_Coupen.InputTicket_Text", "ZZZZZZZZZZ");
-                Commands.Click("Spintowin_Manager_Coupen.TICKET_CLAIM", "");
+                ClaimTyped("Spintowin_Manager_Coupen", "ZZZZZZZZZZ");
                 Until(() => Message.Contains("Invalid ticket id"));
                 Commands.Type("ScaneTicket.Input_Claim_Ticket", x);
                 Until(() => Message.Contains("Ticket is cancelled"));

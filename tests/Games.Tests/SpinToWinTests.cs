@@ -163,8 +163,7 @@ namespace Games.Tests
 
             // claim by typed ticket id: the win popup shows ticket, number, draw and amount
             var congrats = Spintowin_Congratulation.Inst;
-            Commands.Type("Spintowin_Manager.InputTicket_Text", won[0]);
-            Commands.Click("Spintowin_Manager.TICKET_CLAIM", "");
+            ClaimTyped("Spintowin_Manager", won[0]);
             Until(() => Txt(congrats, "TxtTicketID") == won[0]);
             Assert.Equal(w.ToString(), Txt(congrats, "TXT_WON_AMOUNT"));
             Assert.Equal(result, Txt(congrats, "TxtLuckyNumber"));
@@ -178,11 +177,9 @@ namespace Games.Tests
             Commands.Click("Spintowin_GameInfo.CLICK_ALL_CLAIM", "");
             Until(() => Status(won[2]) == "Claim");
             Until(() => GS.Inst._userData.TotalChips == start - 320 + 3 * w + small);
-            Commands.Type("Spintowin_Manager.InputTicket_Text", won[0]);
-            Commands.Click("Spintowin_Manager.TICKET_CLAIM", "");
+            ClaimTyped("Spintowin_Manager", won[0]);
             Until(() => Message.Contains("Ticket already claimed"));
-            Commands.Type("Spintowin_Manager.InputTicket_Text", lost[0]);
-            Commands.Click("Spintowin_Manager.TICKET_CLAIM", "");
+            ClaimTyped("Spintowin_Manager", lost[0]);
             Until(() => Message.Contains("You Loss"));
             Assert.Equal(start - 320 + 3 * w + small, GS.Inst._userData.TotalChips);
 

@@ -192,13 +192,11 @@ namespace Games.Tests
 
             // claim by typed ticket id, twice, and a losing ticket
             double chips = GS.Inst._userData.TotalChips;
-            Commands.Type("DoubleChanceHendler.InputTicket_Text", win[0]);
-            Commands.Click("DoubleChanceHendler.TICKET_CLAIM", "");
+            ClaimTyped("DoubleChanceHendler", win[0]);
             Until(() => Won == (18 * x).ToString() && GS.Inst._userData.TotalChips == chips + 18 * x);
             Commands.Click("DoubleChanceHendler.TICKET_CLAIM", "");
             Until(() => Message.Contains("already claimed"));
-            Commands.Type("DoubleChanceHendler.InputTicket_Text", lose[0]);
-            Commands.Click("DoubleChanceHendler.TICKET_CLAIM", "");
+            ClaimTyped("DoubleChanceHendler", lose[0]);
             Until(() => Message.Contains("did not win"));
 
             // history: a row's details and reprint, claim it, then claim all
