@@ -15,6 +15,7 @@ namespace Player
         public string Server = Environment.GetEnvironmentVariable("GAME_SERVER") ?? "http://127.0.0.1:3000/";
         public bool ChooseServer;
         public string DataPath = Path.Combine(Directory.GetCurrentDirectory(), "PlayerData");
+        public string PrintPath;
         public string CommandsFile;
 
         public static PlayerSettings Parse(string[] args)
@@ -25,6 +26,7 @@ namespace Player
                 if (args[i] == "--server") s.Server = args[++i];
                 else if (args[i] == "--choose") s.ChooseServer = true;
                 else if (args[i] == "--data") s.DataPath = Path.GetFullPath(args[++i]);
+                else if (args[i] == "--prints") s.PrintPath = Path.GetFullPath(args[++i]);
                 else s.CommandsFile = args[i];
             }
             if (!s.Server.EndsWith("/")) s.Server += "/";
@@ -82,6 +84,7 @@ namespace Player
         public static void Boot(PlayerSettings settings)
         {
             StandIn.DataPath = settings.DataPath;
+            StandIn.PrintPath = settings.PrintPath ?? Path.Combine(settings.DataPath, "prints");
             StandIn.Version = "1.0";
             Scenes.Register(Path.Combine(AppContext.BaseDirectory, "scenes"), config =>
             {

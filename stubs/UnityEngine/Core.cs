@@ -363,6 +363,10 @@ namespace UnityEngine
     {
         public static float FrameTime = 1f / 30f;
         public static string DataPath = System.IO.Path.Combine(System.IO.Directory.GetCurrentDirectory(), "PlayerData");
+        // Application.dataPath: the read-only data shipped with the player (StreamingAssets)
+        public static string GameDataPath = System.IO.Path.Combine(AppContext.BaseDirectory, "Data");
+        // the ticket printer's output folder; <DataPath>/prints when unset
+        public static string PrintPath;
         public static string Version = "1.0";
         public static bool QuitRequested;
 

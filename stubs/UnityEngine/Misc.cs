@@ -330,9 +330,9 @@ namespace UnityEngine
         public static string version { get { return StandIn.Version; } }
         public static RuntimePlatform platform { get { return RuntimePlatform.LinuxPlayer; } }
         public static NetworkReachability internetReachability { get { return NetworkReachability.ReachableViaLocalAreaNetwork; } }
-        public static string dataPath { get { return StandIn.DataDir(); } }
+        public static string dataPath { get { return StandIn.GameDataPath; } }
         public static string persistentDataPath { get { return StandIn.DataDir(); } }
-        public static string temporaryCachePath { get { return StandIn.DataDir(); } }
+        public static string temporaryCachePath { get { return Directory.CreateDirectory(Path.Combine(StandIn.DataDir(), "Temp")).FullName; } }
         public static void OpenURL(string url) { Debug.Log("OpenURL: " + url); }
         public static void Quit() { StandIn.QuitRequested = true; }
     }

@@ -14,34 +14,29 @@ namespace SmartDLL
 
         public void PrintDocument(string text, string logoPath, int logoWidth, string barcodePath, int pageHeight, int a, int b)
         {
-            string dir = Environment.GetEnvironmentVariable("PRINT_DIR");
-            if (string.IsNullOrEmpty(dir)) dir = Path.Combine(Directory.GetCurrentDirectory(), "PlayerData", "prints");
+            string dir = StandIn.PrintPath ?? Path.Combine(StandIn.DataPath, "prints");
             Directory.CreateDirectory(dir);
             string name = "ticket_" + DateTime.Now.ToString("yyyyMMdd_HHmmss_fff") + "_" + Interlocked.Increment(ref printed);
             string file = Path.Combine(dir, name + ".txt");
-
-            string barcode = Existing(barcodePath);
-            string barcodeCopy = null;
-            if (barcode != null)
-            {
-                barcodeCopy = Path.Combine(dir, name + "_barcode" + Path.GetExtension(barcode));
-                File.Copy(barcode, barcodeCopy, true);
-            }
+            string barcode = Copy(barcodePath, dir, name + "_barcode");
+            string logo = Copy(logoPath, dir, name + "_logo");
 
             File.WriteAllText(file, text
-                + "\n[logo: " + logoPath + " width " + logoWidth + (Existing(logoPath) == null ? " (missing)" : "") + "]"
-                + "\n[barcode: " + barcodePath + (barcodeCopy == null ? " (missing)" : " -> " + Path.GetFileName(barcodeCopy)) + "]"
+                + "\n[logo: " + logoPath + " width " + logoWidth + " -> " + (logo ?? "missing") + "]"
+                + "\n[barcode: " + barcodePath + " -> " + (barcode ?? "missing") + "]"
                 + "\n[page height " + pageHeight + ", " + a + ", " + b + "]\n");
             Debug.Log("PRINT " + file);
         }
 
-        // The callers build Windows paths; try them as given, then with '/' separators.
-        static string Existing(string path)
+        // The callers build Windows paths; the image is taken as given, else with '/' separators,
+        // and copied beside the ticket text. Returns the copy's file name.
+        static string Copy(string path, string dir, string name)
         {
             if (string.IsNullOrEmpty(path)) return null;
-            if (File.Exists(path)) return path;
-            string alt = path.Replace('\\', '/');
-            return File.Exists(alt) ? alt : null;
+            string found = File.Exists(path) ? path : path.Replace('\\', '/');
+            if (!File.Exists(found)) return null;
+            File.Copy(found, Path.Combine(dir, name + Path.GetExtension(found)), true);
+            return name + Path.GetExtension(found);
         }
     }
 }
