@@ -16,7 +16,7 @@ namespace SmartDLL
         {
             string dir = StandIn.PrintPath ?? Path.Combine(StandIn.DataPath, "prints");
             Directory.CreateDirectory(dir);
-            string name = "ticket_" + DateTime.Now.ToString("yyyyMMdd_HHmmss_fff") + "_" + Interlocked.Increment(ref printed);
+            string name = "ticket_" + DateTime.Now.ToString("yyyyMMdd_HHmmss_fff") + "_" + Interlocked.Increment(ref printed).ToString("D4");
             string file = Path.Combine(dir, name + ".txt");
             string barcode = Copy(barcodePath, dir, name + "_barcode");
             string logo = Copy(logoPath, dir, name + "_logo");

@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using GameServer;
 using Player;
@@ -80,6 +82,33 @@ namespace Games.Tests
         {
             Commands.Type(manager + ".InputTicket_Text", ticket);
             Commands.Click(manager + ".TICKET_CLAIM", "");
+        }
+
+        // the documents the ticket printer wrote, oldest first
+        protected static string[] Prints { get { return Directory.Exists(StandIn.PrintPath) ? Directory.GetFiles(StandIn.PrintPath, "*.txt").OrderBy(f => f).ToArray() : new string[0]; } }
+
+        // what the printer writes next, after an action
+        protected static string NextPrint(Action act)
+        {
+            int before = Prints.Length;
+            act();
+            Until(() => Prints.Length > before);
+            return File.ReadAllText(Prints.Last());
+        }
+
+        // the printed barcode image of a document, read back by ZXing.Net as a scanner would
+        protected static string Barcode(string print)
+        {
+            string image = Path.Combine(StandIn.PrintPath, Regex.Match(print, @"\[barcode: .* -> (.*)\]").Groups[1].Value);
+            using (var file = File.OpenRead(image))
+            {
+                var png = BigGustave.Png.Open(file);
+                var gray = new byte[png.Width * png.Height];
+                for (int y = 0; y < png.Height; y++)
+                    for (int x = 0; x < png.Width; x++) gray[y * png.Width + x] = png.GetPixel(x, y).R;
+                var read = new ZXing.BarcodeReaderGeneric().Decode(new ZXing.RGBLuminanceSource(gray, png.Width, png.Height, ZXing.RGBLuminanceSource.BitmapFormat.Gray8));
+                return read == null ? null : read.Text;
+            }
         }
 
         // a chip button of the scene, pressed

@@ -199,5 +199,58 @@ namespace Games.Tests
             Commands.Click("Lucky16_GameInfo_Manager.CLICK_REFRESH", "");
             Until(() => ReportPlay == "970");
         }
+
+        [Fact]
+        public void PrintedTicketCarriesTheBet_ItsBarcodeScansToTheClaim_AndANonTicketIsRefused()
+        {
+            Join();
+            AutoClaim(false);
+            FreshRound();
+            Chip("10");
+            foreach (string c in Cards) Press(c);
+            string id = null;
+            string print = NextPrint(() => id = Send());
+            Assert.Contains("Game Name : LUCKY 16 CARDS", print);
+            Assert.Contains("Ticket Id : " + id, print);
+            Assert.Contains("Total Point : 160", print);
+            Assert.Matches(@"JD +10", print);
+            Assert.Matches(@"AH +10", print);
+            Assert.Matches(@"\[logo: .*StreamingAssets.logo\.png width 400 -> \w+_logo\.png\]", print);
+            string scanned = Barcode(print);
+            Assert.Equal(id, scanned);
+
+            Commands.Type("ScaneTicket.Input_Claim_Ticket", "ZZZZZZZZZZ");
+            Until(() => Message.Contains("Invalid ticket id"));
+            Assert.Equal("", ScaneTicket.Inst.Input_Claim_Ticket.text);
+
+            Until(() => Won != "", 30);
+            double x = Math.Max(1, int.Parse(M.X_Value));
+            Until(() => M.CLICK_ACTION && Won == "");
+            Commands.Type("ScaneTicket.Input_Claim_Ticket", scanned);
+            Until(() => Won == (140 * x).ToString());
+        }
+
+        [Fact]
+        public void HistoryRowReprintsItsTicket_AndTheReportPrints()
+        {
+            Join();
+            FreshRound();
+            Chip("5");
+            Press("c-12");
+            string id = Send();
+            Refresh("OPEN_INFO_SCREEN");
+            Row(id).ON_ROW_Click();
+            string again = NextPrint(() => Commands.Click("Lucky16_GameInfo_Manager.CLICL_REPRINT", ""));
+            Assert.Contains("Ticket Id : " + id, again);
+            Assert.Matches(@"QD +5", again);
+            Assert.Equal(id, Barcode(again));
+
+            Commands.Click("Lucky16_GameInfo_Manager.CLICK_GAME_REPORT", "");
+            Until(() => ReportPlay != null && ReportPlay != "0");
+            string report = NextPrint(() => Commands.Click("Lucky16_GameInfo_Manager.CLICL_REPRINT", ""));
+            Assert.Contains("Retailer Name : lucky16", report);
+            Assert.Contains("Sale Point : " + ReportPlay, report);
+            Assert.NotNull(Barcode(report));
+        }
     }
 }

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using Player;
@@ -237,11 +238,15 @@ namespace Games.Tests
             Chip("10");
             Mouse("4", 0);
             Assert.Equal("50", M.TxtPlayChips.text);
+            int printed = Prints.Length;
             Commands.Click("Spintowin_Manager.BET_SEND", "");
             Until(() => GS.Inst._userData.TotalChips == start - 150 && times.All(t => Recent().Any(r => Txt(r, "Txt_Time") == t)));
-            Assert.Contains(" 12 Ka Power", Printed);
-            Assert.Contains("Draw Time : " + times[4], Printed);
             var slot = times.Select(t => Recent().First(r => Txt(r, "Txt_Time") == t && Txt(r, "Txt_Total_Point") == "10")).Select(r => Txt(r, "Txt_TicketID")).ToList();
+            // a ticket printed a draw: its time, and a barcode of its id
+            var tickets = Prints.Skip(printed).Select(File.ReadAllText).ToList();
+            Assert.Equal(5, tickets.Select(Barcode).Distinct().Count());
+            Assert.All(tickets, t => Assert.Contains(" 12 Ka Power", t));
+            Assert.All(tickets, t => Assert.Contains("Draw Time : " + times[slot.IndexOf(Barcode(t))], t));
 
             // every open slot with a 1000 chip is more than the balance: refused, nothing taken
             OpenSlots();
@@ -293,10 +298,12 @@ namespace Games.Tests
             Commands.Click("SpinToWin_Account.BTN_NetToPay", "");
             Commands.Click("SpinToWin_Account.CLICL_VIEW", "");
             Until(() => Rows<SpinToWin_PFB_Account>("AccountContent").Count(r => slot.Contains(r.Ticket_ID)) == 5);
-            Commands.Click("SpinToWin_Account.CLICL_REPRINT", "");
-            Assert.Contains(" Net To Pay", Printed);
-            Assert.Contains("Play :       " + play, Printed);
+            string slip = NextPrint(() => Commands.Click("SpinToWin_Account.CLICL_REPRINT", ""));
+            Assert.Contains(" Net To Pay", slip);
+            Assert.Contains("Play :       " + play, slip);
             accountRows = Rows<SpinToWin_PFB_Account>("AccountContent");
+            // its barcode is the selected row's ticket: the first row, selected as the list comes
+            Assert.Equal(accountRows[0].Ticket_ID, Barcode(slip));
             accountRows.First(r => r.Ticket_ID == slot[2]).ON_ROW_Click();
             Commands.Click("SpinToWin_Account.CLICK_CENCEL_BET", "");
             Until(() => GS.Inst._userData.TotalChips == start - 120);
@@ -316,10 +323,11 @@ namespace Games.Tests
             Commands.Click("SprinToWin_Reprint.OPEN_REPRINT_SCREEN", "");
             Until(() => Recent().Any(r => Txt(r, "Txt_TicketID") == slot[0]));
             var again = Recent().First(r => Txt(r, "Txt_TicketID") == slot[0]);
-            again.ON_ROW_RePrint_Click();
+            string reprint = NextPrint(() => again.ON_ROW_RePrint_Click());
             Assert.Equal("Printed", Txt(again, "Txt_Status"));
-            Assert.Contains("10 KA DUM", Printed);
-            Assert.Contains("Ticket Id : " + slot[0], Printed);
+            Assert.Contains("10 KA DUM", reprint);
+            Assert.Contains("Ticket Id : " + slot[0], reprint);
+            Assert.Equal(slot[0], Barcode(reprint));
             Commands.Click("SprinToWin_Reprint.CLOSE_REPRINT_SCREEN", "");
 
             // the round's result: auto-claim pays the wins at once
