@@ -23,10 +23,10 @@ namespace Games.Tests
         static string Sprite(GameObject slot) { return slot.transform.GetChild(0).GetComponent<Image>().sprite.name; }
 
         // Log in, open the game from Home and lay out the 16 card cells of the board
-        void Join()
+        void Join(string user = "lucky16", string password = "lucky123")
         {
             Boot();
-            Login("lucky16", "lucky123");
+            Login(user, password);
             Commands.Click("HomeHendler.BTN_LuckyCard_16", "");
             Until(() => Scene == "16LuckyCards" && M != null && M.GameID != "");
             foreach (string c in Cards)
@@ -203,7 +203,7 @@ namespace Games.Tests
         [Fact]
         public void PrintedTicketCarriesTheBet_ItsBarcodeScansToTheClaim_AndANonTicketIsRefused()
         {
-            Join();
+            Join("printing", "print123");
             AutoClaim(false);
             FreshRound();
             Chip("10");
@@ -233,7 +233,7 @@ namespace Games.Tests
         [Fact]
         public void HistoryRowReprintsItsTicket_AndTheReportPrints()
         {
-            Join();
+            Join("printing", "print123");
             FreshRound();
             Chip("5");
             Press("c-12");
@@ -248,7 +248,7 @@ namespace Games.Tests
             Commands.Click("Lucky16_GameInfo_Manager.CLICK_GAME_REPORT", "");
             Until(() => ReportPlay != null && ReportPlay != "0");
             string report = NextPrint(() => Commands.Click("Lucky16_GameInfo_Manager.CLICL_REPRINT", ""));
-            Assert.Contains("Retailer Name : lucky16", report);
+            Assert.Contains("Retailer Name : printing", report);
             Assert.Contains("Sale Point : " + ReportPlay, report);
             Assert.NotNull(Barcode(report));
         }
