@@ -261,7 +261,7 @@ public class PrintingManager : MonoBehaviour
     {
         if (ticketData.HasField("card_details"))
         {
-            string game_Id = Spintowin_Manager.Inst.TxtGameID.text;
+            string game_Id = Spintowin_Manager.Inst.GameID;
             string ticket_Id = ticketData.GetField("ticket_id").ToString().Trim(Casino_Config.Inst.trim_char_arry);
             float total_Bet = float.Parse(ticketData.GetField("total_bet_amount").ToString().Trim(Casino_Config.Inst.trim_char_arry));
 

@@ -327,6 +327,7 @@ namespace Games.Tests
             Assert.Equal("Printed", Txt(again, "Txt_Status"));
             Assert.Contains("10 KA DUM", reprint);
             Assert.Contains("Ticket Id : " + slot[0], reprint);
+            Assert.Contains("Game ID : " + M.GameID + "\n", reprint);
             Assert.Equal(slot[0], Barcode(reprint));
             Commands.Click("SprinToWin_Reprint.CLOSE_REPRINT_SCREEN", "");
 
