@@ -534,7 +534,7 @@ public class PrintingManager : MonoBehaviour
                 string tsd = "";
                 if (betsPositionsKeys[i] != "")
                 {
-                    if (betsPositionsKeys[i].Length == 3)
+                    if (betsPositionsKeys[i].Length <= 3)
                     {
                         tsd = Sp1;
                     }

@@ -246,6 +246,8 @@ namespace Games.Tests
             foreach (string n in Symbols) Mouse(n);
             Assert.Equal("120", SR.TxtPlayChips.text);
             string a = Send("Sorat_Manager");
+            // the ticket renames the symbols, each apart from its points
+            Assert.Matches(@"UMBRELLA +10[\s\S]* OX +10", PrintingManager.Instance.TicketText.text);
             Commands.Click("Sorat_Manager.CLICK_REPET", "");
             Assert.All(cells, c => Assert.Equal("10", c.Txt_MyBet.text));
             string b = Send("Sorat_Manager");
