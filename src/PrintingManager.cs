@@ -841,6 +841,7 @@ public class PrintingManager : MonoBehaviour
     {
         var txtlength = TicketText.text.Split('\n').Length;
         smartPrinter.PrintDocument(TicketText.text, Application.dataPath + "\\StreamingAssets\\logo.png", 400, barcodePath + "\\barPlay" + currticketId + ".png", txtlength * 11, 35, 7);
+        PreeLoader.Inst.Stop_Loader();
 
 
     }

@@ -250,6 +250,7 @@ namespace Games.Tests
             string report = NextPrint(() => Commands.Click("Lucky16_GameInfo_Manager.CLICL_REPRINT", ""));
             Assert.Contains("Retailer Name : printing", report);
             Assert.Contains("Sale Point : " + ReportPlay, report);
+            Assert.False(Get<GameObject>(PreeLoader.Inst, "LoaderPanel").activeSelf);
             Assert.NotNull(Barcode(report));
         }
     }
