@@ -263,11 +263,11 @@ namespace Games.Tests
                 stakes.Add(new KeyValuePair<string[], int>(new[] { "1-2", "2-3", "1-2-4-5" }, v));
             }
 
-            // A bet over the balance is refused
+            // A bet over the balance is refused (the most on every number: more than wins can bring)
             var over = new JSONObject();
             over.AddField("en", G.Prefix + "_PLACE_BET");
             var cards = new JSONObject();
-            foreach (string c in All) cards.AddField(c, 5000);
+            for (int n = 0; n <= 36; n++) cards.AddField(n.ToString(), 5000);
             var data = new JSONObject();
             data.AddField("card_details", cards);
             over.AddField("data", data);
