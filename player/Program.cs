@@ -84,7 +84,7 @@ namespace Player
         public static void Boot(PlayerSettings settings)
         {
             StandIn.DataPath = settings.DataPath;
-            StandIn.PrintPath = settings.PrintPath ?? Path.Combine(settings.DataPath, "prints");
+            StandIn.PrintPath = settings.PrintPath;
             StandIn.Version = "1.0";
             Scenes.Register(Path.Combine(AppContext.BaseDirectory, "scenes"), config =>
             {

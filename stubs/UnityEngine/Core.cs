@@ -366,7 +366,8 @@ namespace UnityEngine
         // Application.dataPath: the read-only data shipped with the player (StreamingAssets)
         public static string GameDataPath = System.IO.Path.Combine(AppContext.BaseDirectory, "Data");
         // the ticket printer's output folder; <DataPath>/prints when unset
-        public static string PrintPath;
+        static string printPath;
+        public static string PrintPath { get { return printPath ?? System.IO.Path.Combine(DataPath, "prints"); } set { printPath = value; } }
         public static string Version = "1.0";
         public static bool QuitRequested;
 

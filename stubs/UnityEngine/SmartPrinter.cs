@@ -14,7 +14,7 @@ namespace SmartDLL
 
         public void PrintDocument(string text, string logoPath, int logoWidth, string barcodePath, int pageHeight, int a, int b)
         {
-            string dir = StandIn.PrintPath ?? Path.Combine(StandIn.DataPath, "prints");
+            string dir = StandIn.PrintPath;
             Directory.CreateDirectory(dir);
             string name = "ticket_" + DateTime.Now.ToString("yyyyMMdd_HHmmss_fff") + "_" + Interlocked.Increment(ref printed).ToString("D4");
             string file = Path.Combine(dir, name + ".txt");

@@ -244,9 +244,10 @@ namespace Games.Tests
             var slot = times.Select(t => Recent().First(r => Txt(r, "Txt_Time") == t && Txt(r, "Txt_Total_Point") == "10")).Select(r => Txt(r, "Txt_TicketID")).ToList();
             // a ticket printed a draw: its time, and a barcode of its id
             var tickets = Prints.Skip(printed).Select(File.ReadAllText).ToList();
-            Assert.Equal(5, tickets.Select(Barcode).Distinct().Count());
+            var ids = tickets.Select(Barcode).ToList();
+            Assert.Equal(5, ids.Distinct().Count());
             Assert.All(tickets, t => Assert.Contains(" 12 Ka Power", t));
-            Assert.All(tickets, t => Assert.Contains("Draw Time : " + times[slot.IndexOf(Barcode(t))], t));
+            for (int i = 0; i < tickets.Count; i++) Assert.Contains("Draw Time : " + times[slot.IndexOf(ids[i])], tickets[i]);
 
             // every open slot with a 1000 chip is more than the balance: refused, nothing taken
             OpenSlots();
