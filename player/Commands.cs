@@ -43,9 +43,18 @@ namespace Player
             return 0;
         }
 
-        // The live instance of a class: its static Inst, else the first one alive
+        // The live instance of a class: its static Inst, else the first one alive.
+        // <Class>@<object name> or <Class>#<n> (its place among those alive, from 0) names one of several.
         public static object Instance(string className)
         {
+            int one = className.IndexOfAny(new[] { '@', '#' });
+            if (one > 0)
+            {
+                var all = StandIn.FindAll(Scenes.GameType(className.Substring(0, one)));
+                string key = className.Substring(one + 1);
+                return (className[one] == '@' ? all.FirstOrDefault(o => o.name == key) : all.ElementAtOrDefault(int.Parse(key)))
+                    ?? throw new InvalidOperationException(className + " is not in the scene");
+            }
             var type = Scenes.GameType(className);
             var inst = type.GetFields(All).FirstOrDefault(f => f.IsStatic && f.FieldType == type && (f.Name == "Inst" || f.Name == "Instance"));
             var value = inst == null ? null : inst.GetValue(null) as UnityEngine.Object;
@@ -57,7 +66,7 @@ namespace Player
         // <Class>.<field>: the live instance and its field
         static FieldInfo Field(string path, out object owner)
         {
-            int dot = path.IndexOf('.');
+            int dot = path.LastIndexOf('.');
             owner = Instance(path.Substring(0, dot));
             return Scenes.FindField(owner.GetType(), path.Substring(dot + 1));
         }

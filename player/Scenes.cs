@@ -35,6 +35,7 @@ namespace Player
             var go = new GameObject(name);
             go.SetActive(false);
             if (parent != null) go.transform.SetParent(parent, false);
+            if (spec.HasField("tag")) go.tag = spec.GetField("tag").ToString().Trim('"');
             if (spec.HasField("scale")) go.transform.localScale = Vector3.one * float.Parse(spec.GetField("scale").ToString());
             for (int c = 0; c < components.Count; c++)
             {

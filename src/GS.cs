@@ -11,8 +11,8 @@ public class GS : MonoBehaviour
     internal bool Rejoin;
     internal bool WelconAnim = true;
     internal string LastScene_name = "";
-    internal string DRAW_TIME = "";
     internal string PrintDrawTime = "";
+    internal string DRAW_TIME { get { return PrintDrawTime; } set { PrintDrawTime = value; } }
 
     internal string GetCurrentScene
     {

@@ -395,7 +395,7 @@ public class Lucky12_Coupen_Manager : MonoBehaviour
                 int randomIndex;
                 do
                 {
-                    randomIndex = UnityEngine.Random.Range(0, 11);
+                    randomIndex = UnityEngine.Random.Range(0, All_NO_Box_LIST.Count);
                 } while (All_NO_Box_LIST[randomIndex].GetComponent<KQJ_Coupen_Number_Henlder>().SelectedORnot());
 
                 All_NO_Box_LIST[randomIndex].GetComponent<KQJ_Coupen_Number_Henlder>().ON_CLICK_LEFT_MOUSE_BUTTON();

@@ -586,7 +586,7 @@ public class PrintingManager : MonoBehaviour
                 string tsd = "";
                 if (betsPositionsKeys[i] != "")
                 {
-                    if (betsPositionsKeys[i].Length == 2)
+                    if (betsPositionsKeys[i].Length <= 2)
                     {
                         tsd = Sp1;
                     }

@@ -117,7 +117,7 @@ namespace GameServer
                 new Family { Key = "ROULETTE_ZERO_3D", Code = "RL3D", Outcomes = wheel, Base = 36, Hit = roulette, Lose = "_LOSS" },
                 new Family { Key = "ROULETTE_EUROPEAN", Code = "RLEU", Outcomes = wheel, Base = 36, Hit = roulette, Lose = "_LOSS", Strip = 5 },
                 new Family { Key = "SINGLE_CHANCE", Code = "SC", Outcomes = nums09, Base = 9, Hit = number, Lose = "_LOSS", StripTime = true, SpinToWin = true },
-                new Family { Key = "SINGLE_CHANCE_TWO", Code = "SC2", Outcomes = nums09, Base = 9, Hit = number, Lose = "_LOSS", StripTime = true, ClaimErrCode = true },
+                new Family { Key = "SINGLE_CHANCE_TWO", Code = "SC2", Outcomes = nums09, Base = 9, Hit = number, Lose = "_LOSS", StripTime = true, ClaimErrCode = true, Rewards = new[] { 2, 3, 4 } },
                 new Family { Key = "SINGLE_CHANCE_THREE", Code = "SC3", Outcomes = nums09, Base = 9, Hit = number, Lose = "_LOSS", StripTime = true },
                 new Family { Key = "SINGLE_CHANCE_3D_ONE", Code = "FT1", Outcomes = nums09, Base = 9, Hit = number, Lose = "_LOSS" },
                 new Family { Key = "SINGLE_CHANCE_3D_TWO", Code = "FT2", Outcomes = nums09, Base = 9, Hit = number, Lose = "_LOSS" },

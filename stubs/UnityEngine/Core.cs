@@ -2,6 +2,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using UnityEngine.EventSystems;
@@ -489,15 +490,17 @@ namespace UnityEngine
         public static T Find<T>() where T : Object { return (T)Find(typeof(T)); }
 
         // First live (not destroyed) instance of the type, active or not, or null
-        public static Object Find(Type type)
+        public static Object Find(Type type) { return FindAll(type).FirstOrDefault(); }
+
+        // Every live instance of the type, active or not, in the order they were made
+        public static IEnumerable<Object> FindAll(Type type)
         {
-            foreach (var g in objects)
+            foreach (var g in objects.ToArray())
             {
                 if (g.destroyed || g.transform.root.go.asset) continue;
-                if (type.IsInstanceOfType(g)) return g;
-                foreach (var c in g.components) if (type.IsInstanceOfType(c) && !c.destroyed) return c;
+                if (type.IsInstanceOfType(g)) yield return g;
+                foreach (var c in g.components) if (type.IsInstanceOfType(c) && !c.destroyed) yield return c;
             }
-            return null;
         }
 
         // A blank placeholder root object (answers GetComponent/Find/GetChild with blank parts)
