@@ -56,6 +56,7 @@ namespace UnityEngine
     {
         internal readonly List<Component> components = new List<Component>();
         internal bool active = true, placeholder, asset, ddol;
+        internal bool prefab;   // a blank that objects were made from: it stands for an absent prefab, not a scene object
         public Transform transform { get; private set; }
         public string tag { get; set; } = "Untagged";
         public GameObject gameObject { get { return this; } }
@@ -497,7 +498,7 @@ namespace UnityEngine
         {
             foreach (var g in objects.ToArray())
             {
-                if (g.destroyed || g.transform.root.go.asset) continue;
+                if (g.destroyed || g.transform.root.go.asset || g.prefab) continue;
                 if (type.IsInstanceOfType(g)) yield return g;
                 foreach (var c in g.components) if (type.IsInstanceOfType(c) && !c.destroyed) yield return c;
             }
@@ -685,6 +686,7 @@ namespace UnityEngine
             if (original is GameObject || original is Component)
             {
                 var src = original as GameObject ?? ((Component)original).go;
+                if (src.placeholder) src.prefab = true;
                 var map = new Dictionary<Object, Object>(ReferenceEqualityComparer.Instance);
                 suspend++;
                 GameObject root;

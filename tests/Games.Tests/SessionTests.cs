@@ -143,15 +143,26 @@ namespace Games.Tests
             Commands.Click("Withdraw_Hendler.Btn_Withdraw", "");
             Until(() => Message.Contains("WITHDRAW REQUEST") && GS.Inst._userData.TotalChips == before - 300);
             Assert.Contains("₹" + (before - 300), Show("HomeHendler"));
+            Commands.Type("Withdraw_Hendler.Input_Withdraw_Amount", "200");
+            Commands.Click("Withdraw_Hendler.Btn_Withdraw", "");
+            Until(() => GS.Inst._userData.TotalChips == before - 500);
 
+            // the older of the two pending requests, picked by its row's place, is cancelled; the newer stays pending
             Commands.Click("Withdraw_Hendler.Open_WDT_SCREEN", "");
-            Until(() => Show("PFB_Transection").Contains("TxtStatus = pending"));
-            Commands.Click("PFB_Transection.Btn_Cencel_REQ", "");
-            Until(() => Message.Contains("REQUEST CANCEL") && GS.Inst._userData.TotalChips == before);
-            Until(() => Show("PFB_Transection").Contains("TxtStatus = cancelled"));
-            Commands.Click("PFB_Transection.Btn_Cencel_REQ", "");
+            Until(() => Row(Withdraw_Hendler.Inst.CellList.Count - 1).Contains("Txt_Amount = 200" + Environment.NewLine));
+            int older = Withdraw_Hendler.Inst.CellList.Count - 2;
+            Assert.Contains("Txt_Amount = 300" + Environment.NewLine, Row(older));
+            Assert.Contains("TxtStatus = pending", Row(older));
+            Commands.Click("PFB_Transection#" + older + ".Btn_Cencel_REQ", "");
+            Until(() => Message.Contains("REQUEST CANCEL") && GS.Inst._userData.TotalChips == before - 200);
+            Until(() => Row(older).Contains("TxtStatus = cancelled"));
+            Assert.Contains("TxtStatus = pending", Row(older + 1));
+            Commands.Click("PFB_Transection#" + older + ".Btn_Cencel_REQ", "");
             Until(() => Message.Contains("not pending"));
         }
+
+        // the n-th row of the withdraw screen as it shows, or nothing while the list is refreshed
+        static string Row(int n) { return n >= 0 && Withdraw_Hendler.Inst.CellList.Count > n ? Show("PFB_Transection#" + n) : ""; }
 
         [Fact]
         public void A_second_login_of_the_same_user_logs_the_first_out()
