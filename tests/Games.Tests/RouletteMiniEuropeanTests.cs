@@ -66,23 +66,14 @@ namespace Games.Tests
             return nums.Contains(n.ToString()) ? 36 / nums.Length : 0;
         }
 
-        // Log in, open the game from Home, lay out the wheel (pockets, ball path) and the board cells
-        void Join(string game, params string[] cells)
+        // Log in, open the game from Home (its board and wheel are in the scene)
+        void Join(string game)
         {
             G = Games[game];
             Boot();
             Login("roulette_mini_eu");
             Click("HomeHendler." + G.Home);
             Until(() => Scene == G.Name && (string)Get(M, "GameID") != "");
-            foreach (int n in Wheel.OrderBy(x => x)) Commands.Add(G.Ball + ".LinkNumber_List", n.ToString());
-            for (int k = 0; k < 150; k++) Commands.Add(G.Ball + ".Ball_Path_List", Wheel[k % 37].ToString());
-            foreach (string c in cells)
-            {
-                Commands.New(G.Box, c);
-                Commands.Add(G.Mgr + ".AllBox_LIST", c);
-            }
-            // CLEAR hides the new cells' chip boxes, as a round start does
-            Click("CLICK_CLEAR");
         }
 
         // Betting has just opened (the board locks in the last 10 s)
@@ -189,16 +180,7 @@ namespace Games.Tests
         public void Round_from_bets_to_claims(string game)
         {
             bool eu = game == "eu";
-            Join(game, "0", "7", "Red_c", "Black_c", "1-2", "2-3", "1-2-4-5");
-            GameObject group = null;
-            if (eu)
-            {
-                // A split group (a chip on each of 1|2 and 2|3), tagged as the European board's group cells are
-                group = Commands.New("UE_R_BetHighLight", "Split_1_2_3");
-                group.tag = "R_Bet";
-                Commands.Add("UE_R_BetHighLight.MyActionBetList", "1-2");
-                Commands.Add("UE_R_BetHighLight.MyActionBetList", "2-3");
-            }
+            Join(game);
             FreshRound();
             int v = G.Value;
             double start = Chips;
@@ -250,17 +232,17 @@ namespace Games.Tests
             }
             if (eu)
             {
-                // Split and corner bets: the group puts a chip on each of its splits, right click takes one chip back
+                // Split and corner bets: a group cell (the tiers) puts a chip on each of its splits, right click takes one chip back
+                string[] splits = { "5-8", "10-11", "13-16", "23-24", "27-30", "33-36" };
                 Click("CLICK_CLEAR");
-                Press(group.name);
-                Press(group.name);
-                Press(group.name, 1);
+                Press("Tiers_du_Cylindre");
+                Press("Tiers_du_Cylindre");
+                Press("Tiers_du_Cylindre", 1);
                 Press("1-2-4-5");
-                Assert.Equal(v.ToString(), Cell("1-2").text);
-                Assert.Equal(v.ToString(), Cell("2-3").text);
+                Assert.All(splits, c => Assert.Equal(v.ToString(), Cell(c).text));
                 Assert.Equal(v.ToString(), Cell("1-2-4-5").text);
-                Send(3 * v);
-                stakes.Add(new KeyValuePair<string[], int>(new[] { "1-2", "2-3", "1-2-4-5" }, v));
+                Send(7 * v);
+                stakes.Add(new KeyValuePair<string[], int>(splits.Append("1-2-4-5").ToArray(), v));
             }
 
             // A bet over the balance is refused (the most on every number: more than wins can bring)
