@@ -24,7 +24,6 @@ namespace UnityEngine
         static int phase, button;
         internal static Collider2D hit;
         static readonly Queue<char> typed = new Queue<char>();
-        static readonly Queue<(int b, Collider2D col)> clicks = new Queue<(int, Collider2D)>();   // clicks that wait for the one in progress
         static char? key;
 
         public static Vector3 mousePosition { get; private set; }
@@ -47,7 +46,6 @@ namespace UnityEngine
 
         internal static void Press(int b, Collider2D col)
         {
-            if (phase != 0) { clicks.Enqueue((b, col)); return; }
             Array.Clear(down); Array.Clear(up); Array.Clear(held);
             button = b;
             down[b] = held[b] = true;
@@ -65,14 +63,14 @@ namespace UnityEngine
         internal static void Advance()
         {
             if (phase == 1) { down[button] = held[button] = false; up[button] = true; hit = null; phase = 2; }
-            else if (phase == 2) { up[button] = false; phase = 0; if (clicks.Count > 0) { var next = clicks.Dequeue(); Press(next.b, next.col); } }
+            else if (phase == 2) { up[button] = false; phase = 0; }
             key = typed.Count > 0 ? typed.Dequeue() : (char?)null;
         }
 
         internal static void Clear()
         {
             Array.Clear(down); Array.Clear(up); Array.Clear(held);
-            phase = 0; hit = null; typed.Clear(); key = null; clicks.Clear();
+            phase = 0; hit = null; typed.Clear(); key = null;
             mousePosition = Vector3.zero;
         }
     }
