@@ -38,7 +38,6 @@ namespace Games.Tests
                 Code = "RL0", Cover = new[] { "_1to18", "_19to36", "0" }, Pockets = 37
             },
         };
-        static readonly string[] Outside = "_1st12 _2st12 _3st12 _1to18 _19to36 _2to1_1 _2to1_2 _2to1_3 Even Odd Black_c Red_c".Split(' ');
         static readonly int[] Red = { 1, 3, 5, 7, 9, 12, 14, 16, 18, 19, 21, 23, 25, 27, 30, 32, 34, 36 };
 
         public RouletteTests(ServerFixture server) : base(server) { }
@@ -53,22 +52,19 @@ namespace Games.Tests
         string Won { get { return Txt(Commands.Instance(G.Cong), "TXT_WON_AMOUNT"); } }
         void Click(string method, string args = "") { Commands.Click(method.Contains('.') ? method : G.Mgr + "." + method, args); }
 
-        // Log in, open the table from Home and lay out its number cells (the outside cells and the wheel are in the scene)
-        void Join(string game)
+        // Log in and open the table from Home (the board and the wheel are in the scene)
+        void Join(string game, string user = "roulette", string password = "roulette123")
         {
             G = Games[game];
             Boot();
-            Login("roulette", "roulette123");
+            Login(user, password);
+            Enter();
+        }
+
+        void Enter()
+        {
             Click("HomeHendler." + G.Home);
             Until(() => Scene == G.Scene && (string)Get(M, "GameID") != "");
-            foreach (string n in Enumerable.Range(0, 37).Select(n => n.ToString()).Concat(G.Pockets == 38 ? new[] { "00" } : new string[0]))
-            {
-                Commands.New(G.Box, n);
-                Commands.Add(G.Mgr + ".AllBox_LIST", n);
-            }
-            foreach (string c in Outside) Commands.Add(G.Mgr + ".AllBox_LIST", c);
-            // CLEAR hides the new cells' chip boxes, as a round start does
-            Click("CLICK_CLEAR");
         }
 
         // Betting has just opened (the board locks in the last 10 s)
@@ -146,7 +142,7 @@ namespace Games.Tests
             if (game == "00") Assert.Equal("IN :5000", Txt(M, "TxtMax_IN"));
 
             // the pointer on a dozen lights its twelve numbers, and only those
-            Func<int, bool> lit = n => GameObject.Find("hl" + n).GetComponent<Image>().enabled;
+            Func<int, bool> lit = n => GameObject.Find(n.ToString()).GetComponent<Image>().enabled;
             StandIn.Hover(GameObject.Find("_2st12"));
             StandIn.Hover(null);
             Assert.False(lit(13));
@@ -161,9 +157,10 @@ namespace Games.Tests
         }
 
         [Fact]
-        public void Chips_then_a_bet_over_the_balance_or_over_the_limit_is_refused()
+        public void Chips_then_a_bet_over_the_balance_or_over_the_limit_is_refused_and_with_print_off_joining_again_brings_the_last_bet_back()
         {
-            Join("00");
+            // another terminal: its ticket stays out of the round test's history and report
+            Join("00", "demo", "demo123");
             Chip("Chip_500");
             Assert.Equal(500, Roullate00_Manager.Inst.Selected_Bet_Amount);
             Assert.Equal(1.2f, GameObject.Find("Chip_500").transform.localScale.x);
@@ -202,6 +199,20 @@ namespace Games.Tests
             Click("BET_SEND");
             Soon(() => Message.Contains("Insufficient balance"));
             Assert.Equal(chips, Chips);
+
+            // print off: the bet stays on the board; leaving and joining again in the round brings it back
+            Click("CLICK_CLEAR");
+            GS.Inst.Print_V = false;
+            Press("17");
+            Press("Red_c");
+            Click("BET_SEND");
+            Soon(() => Chips == chips - 1000);
+            Click("CLOSE_GAME");
+            Until(() => Scene == "Home");
+            Enter();
+            Assert.Equal("500", Cell("17"));
+            Assert.Equal("500", Cell("Red_c"));
+            Assert.Equal("1000", Txt(M, "TxtPlayChips"));
         }
 
         // One round: chips with the mouse, repeat/double/clear, bets with auto-claim on and off, cancel, the spin and the ball,
