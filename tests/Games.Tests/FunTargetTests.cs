@@ -21,23 +21,14 @@ namespace Games.Tests
         static double Balance { get { return double.Parse(M.TxtTotalBalance.text); } }
         string Bet(int n) { return cells[n].GetComponent<Fun_0To9_NumberHendler>().Txt_MyBet.text; }
 
-        // Log in, open the game from Home and lay out the ten number cells of the board
+        // Log in and open the game from Home; the board's ten number cells by name, as `mouse` finds them
         void Join(string button)
         {
             Boot();
             Login("funtarget", "fun123");
             Commands.Click("HomeHendler." + button, "");
             Until(() => M != null && M.GameID != "");
-            for (int n = 0; n <= 9; n++)
-            {
-                // cell "1" is named after it is listed: the chip "1" has that name too
-                cells[n] = Commands.New("Fun_0To9_NumberHendler", n == 1 ? "cell1" : n.ToString());
-                Commands.Add("Fun_Manager.AllBox_LIST", cells[n].name);
-                cells[n].name = n.ToString();
-            }
-            StandIn.Frame();
-            // CLEAR hides the new cells' bet boxes, as a round start does
-            Commands.Click("Fun_Manager.CLICK_CLEAR", "");
+            for (int n = 0; n <= 9; n++) cells[n] = GameObject.Find(n.ToString());
         }
 
         // Betting has just opened (the board locks in the last 10 s)
