@@ -28,7 +28,7 @@ namespace Player
                     case "wait": return double.Parse(parts[1], CultureInfo.InvariantCulture);
                     case "type": Type(parts[1], parts.Length > 2 ? parts[2] : ""); break;
                     case "click": Click(parts[1], parts.Length > 2 ? parts[2] : ""); break;
-                    case "mouse": StandIn.Click(GameObject.Find(parts[2]), int.Parse(parts[1])); break;
+                    case "mouse": StandIn.Click(GameObject.Find(parts[2]), int.Parse(parts[1])); StandIn.Frame(); StandIn.Frame(); break;   // its press and release frames: the next action comes after the click
                     case "hover": StandIn.Hover(parts.Length > 1 ? GameObject.Find(parts[1]) : null); break;
                     case "new": New(parts[1], parts.Length > 2 ? parts[2] : ""); break;
                     case "add": Add(parts[1], parts[2]); break;

@@ -20,20 +20,13 @@ namespace Games.Tests
         static Lucky12_Manager M { get { return Lucky12_Manager.Inst; } }
         static Lucky12_GameInfo_Manager Info { get { return Lucky12_GameInfo_Manager.Inst; } }
 
-        // Login, the game's button on Home, and the board cells the absent scene holds (their chip boxes start closed: Clear)
+        // Login and the game's button on Home (the board cells are in the scene)
         void Join(string homeButton, string scene)
         {
             Boot();
             Login("lucky12", "lucky123");
             Commands.Click("HomeHendler." + homeButton, "");
             Until(() => Scene == scene && M != null && M.TxtGameID.text != "");
-            foreach (string c in Cards)
-            {
-                Commands.New("KQJ_Number_Henlder", "Card_" + c + " BoxType=" + c);
-                Commands.Add("Lucky12_Manager.AllBox_LIST", "Card_" + c);
-            }
-            StandIn.Frame();
-            Commands.Click("Lucky12_Manager.CLICK_CLEAR", "");
         }
 
         // Waits for a round whose betting has just begun (the board locks 10 s before the draw)
@@ -42,11 +35,11 @@ namespace Games.Tests
             Until(() => M.CLICK_ACTION && Lucky12_TimerHendler.Inst.TimerCountEndAmount >= 13, 25);
         }
 
-        static KQJ_Number_Henlder Cell(string card) { return GameObject.Find("Card_" + card).GetComponent<KQJ_Number_Henlder>(); }
+        static KQJ_Number_Henlder Cell(string card) { return GameObject.Find(card).GetComponent<KQJ_Number_Henlder>(); }
 
         static void Mouse(string card, int button)
         {
-            StandIn.Click(GameObject.Find("Card_" + card), button);
+            StandIn.Click(GameObject.Find(card), button);
             StandIn.Frame();
             StandIn.Frame();
         }
@@ -175,7 +168,7 @@ namespace Games.Tests
         }
 
         [Fact]
-        public void Two_cancel_rejoin_in_a_spin_auto_claim_history_report_and_leave()
+        public void Two_cancel_rejoin_in_a_spin_auto_claim_history_report_leave_and_a_print_off_rejoin_brings_the_last_bet_back()
         {
             Join("BTN_LuckyCard_12_New", "12LuckyCards_New");
             Assert.Equal("Welcome,lucky12", M.Txt_UserName.text);
@@ -254,6 +247,32 @@ namespace Games.Tests
             Commands.Click("Lucky12_GameInfo_Manager.CLOSE_INFO_SCREEN", "");
             Commands.Click("Lucky12_Manager.CLOSE_GAME", "");
             Until(() => Scene == "Home");
+
+            // print off (the print toggle of the Lucky 12 Fruit table), bet, leave and join again in the same round: the last bet is back on the board
+            Commands.Click("HomeHendler.BTN_LuckyCard_12_Coupen", "");
+            Until(() => Scene == "12LuckyCards_Coupen" && Lucky12_Coupen_Manager.Inst != null && Lucky12_Coupen_Manager.Inst.TxtGameID.text != "");
+            Commands.Type("Lucky12_Coupen_Manager.Toggle_P", "false");
+            Commands.Click("Lucky12_Coupen_Manager.Print_ON_OFF", "Toggle_P");
+            Commands.Click("Lucky12_Coupen_Manager.CLOSE_GAME", "");
+            Until(() => Scene == "Home");
+            Commands.Click("HomeHendler.BTN_LuckyCard_12_New", "");
+            Until(() => Scene == "12LuckyCards_New" && M != null && M.TxtGameID.text != "");
+            FreshRound();
+            // auto-claim off: should this bet win after the test, the win waits and the account that the other test counts on stays as it is
+            Commands.Type("Lucky12_Manager.Toggle_AC", "false");
+            Commands.Click("Lucky12_Manager.AC", "false");
+            double before = GS.Inst._userData.TotalChips;
+            Chip("20");
+            Bet(new[] { "k-13", "c-11" });
+            Until(() => GS.Inst._userData.TotalChips == before - 40);
+            Commands.Click("Lucky12_Manager.CLOSE_GAME", "");
+            Until(() => Scene == "Home");
+            Commands.Click("HomeHendler.BTN_LuckyCard_12_New", "");
+            Until(() => Scene == "12LuckyCards_New" && M != null && M.TxtGameID.text != "");
+            Assert.Equal("20", Cell("k-13").Txt_MyBet.text);
+            Assert.Equal("20", Cell("c-11").Txt_MyBet.text);
+            Assert.Equal("", Cell("f-11").Txt_MyBet.text);
+            Assert.Equal("40", M.TxtPlayChips.text);
         }
     }
 }

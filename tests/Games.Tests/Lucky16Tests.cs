@@ -22,20 +22,13 @@ namespace Games.Tests
         static string Bet(string cell) { return GameObject.Find(cell).GetComponent<AKQJ_Number_Henlder>().Txt_MyBet.text; }
         static string Sprite(GameObject slot) { return slot.transform.GetChild(0).GetComponent<Image>().sprite.name; }
 
-        // Log in, open the game from Home and lay out the 16 card cells of the board
+        // Log in and open the game from Home (its 16 card cells are in the scene)
         void Join(string user = "lucky16", string password = "lucky123")
         {
             Boot();
             Login(user, password);
             Commands.Click("HomeHendler.BTN_LuckyCard_16", "");
             Until(() => Scene == "16LuckyCards" && M != null && M.GameID != "");
-            foreach (string c in Cards)
-            {
-                Commands.New("AKQJ_Number_Henlder", c + " BoxType=" + c);
-                Commands.Add("Lucky16_Manager.AllBox_LIST", c);
-            }
-            // CLEAR hides the new cells' bet boxes, as a round start does
-            Commands.Click("Lucky16_Manager.CLICK_CLEAR", "");
         }
 
         // Betting has just opened (the board locks in the last 10 s)
