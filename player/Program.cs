@@ -61,7 +61,7 @@ namespace Player
             double waitUntil = 0;
             while (!StandIn.QuitRequested)
             {
-                if (clock.Elapsed.TotalSeconds >= waitUntil && !Clicking)
+                if (clock.Elapsed.TotalSeconds >= waitUntil)
                 {
                     string line;
                     if (input.TryTake(out line))
@@ -78,12 +78,6 @@ namespace Player
                 if (sleep > 0) Thread.Sleep(TimeSpan.FromSeconds(sleep));
             }
             return 0;
-        }
-
-        // A click still on the screen (pressed, or its release frame): a person's next action comes after it
-        static bool Clicking
-        {
-            get { for (int b = 0; b < 3; b++) if (Input.GetMouseButton(b) || Input.GetMouseButtonUp(b)) return true; return false; }
         }
 
         // What the Inspector of the scenes would set, then the build list and scene 0
