@@ -115,6 +115,8 @@ namespace Games.Tests
             Commands.Click("Lucky12_Manager.BET_SEND", "");
             Until(() => GS.Inst._userData.TotalChips == start - 360);
             Assert.Equal("Bet successfully placed", M.TxtAdminText.text);
+            Assert.Contains("Draw Time : " + M.Txt_DROW_TIME.text + "\n", PrintingManager.Instance.TicketText.text);
+            Assert.NotEqual("", M.Txt_DROW_TIME.text);
 
             // repeat and double past the balance: the server refuses the bet
             Commands.Click("Lucky12_Manager.CLICK_REPET", "");

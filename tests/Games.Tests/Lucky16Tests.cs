@@ -81,10 +81,12 @@ namespace Games.Tests
             FreshRound();
             Assert.True(int.Parse(Txt(Lucky16_TimerHendler.Inst, "TXT_Timer_Counter")) >= 13);
 
-            Chip("50");
+            // as the player's lines: one chip of several by its own button, one click a mouse line
+            var player = new Commands();
+            player.Run("click Lucky16Card_Bet_Selection_Controller@50.ON_Box_Click");
             Assert.Equal(50, M.Selected_Bet_Amount);
             double balance = double.Parse(M.TxtTotalBalance.text);
-            Press("c-11"); Press("c-11"); Press("k-14");
+            player.Run("mouse 0 c-11"); player.Run("mouse 0 c-11"); player.Run("mouse 0 k-14");
             Assert.Equal("100", Bet("c-11"));
             Assert.Equal("150", M.TxtPlayChips.text);
             Assert.Equal(balance - 150, double.Parse(M.TxtTotalBalance.text));
@@ -206,6 +208,8 @@ namespace Games.Tests
             Assert.Contains("Game Name : LUCKY 16 CARDS", print);
             Assert.Contains("Ticket Id : " + id, print);
             Assert.Contains("Total Point : 160", print);
+            Assert.Matches(@"Draw Time : \d\d:\d\d", print);
+            Assert.Contains("Draw Time : " + M.Txt_DROW_TIME.text + "\n", print);
             Assert.Matches(@"JD +10", print);
             Assert.Matches(@"AH +10", print);
             Assert.Matches(@"\[logo: .*StreamingAssets.logo\.png width 400 -> \w+_logo\.png\]", print);
