@@ -618,7 +618,7 @@ public class PrintingManager : MonoBehaviour
                     {
                         tsd = Sp8;
                     }
-                    if (betsPositionsKeys[i].Length > 10)
+                    if (betsPositionsKeys[i].Length >= 10)
                     {
                         tsd = Sp9;
                     }

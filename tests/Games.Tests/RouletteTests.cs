@@ -18,6 +18,7 @@ namespace Games.Tests
         {
             public string Scene, Home, Mgr, Info, Ball, Box, Strip, Slot, Timer, Cong, Row, Report, Code;
             public string[] Cover;   // outside cells and zeros that cover every pocket
+            public string Split;     // an inside cell of the zeros' corner of the board
             public int Pockets;
         }
 
@@ -28,14 +29,14 @@ namespace Games.Tests
                 Scene = "Roulate_00", Home = "BTN_Roullate", Mgr = "Roullate00_Manager", Info = "Roullate00_GameInfo_Manager",
                 Ball = "Roullate00_ball", Box = "Roullate00_Bet_HightLight", Strip = "Roullate00_NumberHistory_Manager", Slot = "Roullate00_HistoryList",
                 Timer = "Roullate00_Timer_hendler", Cong = "Roullate00_Congratulation", Row = "Roullate00_PFB_History", Report = "Roullate00_PFB_Report",
-                Code = "RL00", Cover = new[] { "_1to18", "_19to36", "0", "00" }, Pockets = 38
+                Code = "RL00", Cover = new[] { "_1to18", "_19to36", "0", "00" }, Split = "0-00", Pockets = 38
             },
             ["0"] = new Game
             {
                 Scene = "Roulate_0", Home = "BTN_Roullate0", Mgr = "Roullate_0_Manager", Info = "Roullate_0_GameInfo_Manager",
                 Ball = "Roullate_0_Ball", Box = "Roullate_0_Bet_Hightlight", Strip = "Roullate_0_10Card_History", Slot = "Roullate_0_HistList",
                 Timer = "Roullate_0_TimerHendler", Cong = "Roullate_0_Congratulation", Row = "Roullate_0_PFB_History", Report = "Roullate_0_PFB_Report",
-                Code = "RL0", Cover = new[] { "_1to18", "_19to36", "0" }, Pockets = 37
+                Code = "RL0", Cover = new[] { "_1to18", "_19to36", "0" }, Split = "0-3", Pockets = 37
             },
         };
         static readonly int[] Red = { 1, 3, 5, 7, 9, 12, 14, 16, 18, 19, 21, 23, 25, 27, 30, 32, 34, 36 };
@@ -151,6 +152,12 @@ namespace Games.Tests
             Assert.False(lit(13));
             StandIn.Hover(null);
             Assert.False(lit(1));
+            // an inside cell lights the numbers it covers
+            StandIn.Hover(GameObject.Find("17-20"));
+            Assert.True(lit(17) && lit(20));
+            Assert.False(lit(18));
+            StandIn.Hover(null);
+            Assert.False(lit(17));
 
             Click("CLOSE_GAME");
             Until(() => Scene == "Home");
@@ -258,7 +265,7 @@ namespace Games.Tests
             Chip("Chip_5");
             Press("17");
             string one = Send(5);
-            Press("18");
+            Press(G.Split);
             string two = Send(5);
             Press("19");
             string cancelled = Send(5);
@@ -294,7 +301,8 @@ namespace Games.Tests
             Until(() => Won != "", 30);
             int x = Math.Max(1, int.Parse((string)Get(M, "X_Value")));
             Func<int, int> pays = s => s * (win == "0" || win == "00" ? 36 : 2) * x;
-            int total = 2 * pays(10) + 2 * pays(20) + (win == "17" || win == "18" ? 5 * 36 * x : 0);
+            bool split = G.Split.Split('-').Contains(win);
+            int total = 2 * pays(10) + 2 * pays(20) + (win == "17" ? 5 * 36 * x : 0) + (split ? 5 * 18 * x : 0);
             Assert.Equal(total.ToString(), Won);
             Assert.Equal(Won, Txt(M, "TxtWinChips"));
             var slot = (Text)Get(Part(((List<GameObject>)Get(Commands.Instance(G.Strip), "CardWIn_History_List"))[9], G.Slot), "TxtMyNumber");
@@ -326,6 +334,9 @@ namespace Games.Tests
             OpenInfo();
             Assert.Equal("Claim", Status(auto));
             Assert.Equal("Claim", Status(typed));
+            // the split went with its key and the round settled it
+            Assert.Equal(new[] { G.Split }, ((JSONObject)Get(Row(two), "DATA")).GetField("card_details").keys);
+            Assert.Equal(split ? "Not claim" : "Loss", Status(two));
             string lost = Status(one) == "Loss" ? one : two;
             Assert.Equal("Loss", Status(lost));
             claim(lost);
