@@ -207,8 +207,19 @@ namespace Games.Tests
             Soon(() => Message.Contains("Insufficient balance"));
             Assert.Equal(chips, Chips);
 
-            // print off: the bet stays on the board; leaving and joining again in the round brings it back
+            // the printed ticket keeps each key apart from its points, the one-character 0 and the ten-character 0-00-1-2-3 too
             Click("CLICK_CLEAR");
+            Chip("Chip_5");
+            Press("0");
+            Press("0-00-1-2-3");
+            string print = NextPrint(() => Click("BET_SEND"));
+            Assert.Matches(@"\s0 +5\s", print);
+            Assert.Matches(@"\s0-00-1-2-3 +5\s", print);
+            Soon(() => Chips == chips - 10);
+            chips -= 10;
+
+            // print off: the bet stays on the board; leaving and joining again in the round brings it back
+            Chip("Chip_500");
             GS.Inst.Print_V = false;
             Press("17");
             Press("Red_c");
