@@ -25,6 +25,12 @@ namespace Games.Tests
         {
             Boot();
             Login("lucky12", "lucky123");
+            Enter(homeButton, scene);
+        }
+
+        // The game's button on Home, until its table shows its game
+        static void Enter(string homeButton, string scene)
+        {
             Commands.Click("HomeHendler." + homeButton, "");
             Until(() => Scene == scene && M != null && M.TxtGameID.text != "");
         }
@@ -197,8 +203,7 @@ namespace Games.Tests
             Until(() => Lucky12_SoundManager.Inst.SFXAdio_spin.clip != null && Lucky12_SoundManager.Inst.SFXAdio_spin.clip.name == "SFX_1", 20);
             Commands.Click("Lucky12_Manager.CLOSE_GAME", "");
             Until(() => Scene == "Home");
-            Commands.Click("HomeHendler.BTN_LuckyCard_12_New", "");
-            Until(() => Scene == "12LuckyCards_New" && M != null && M.TxtGameID.text != "");
+            Enter("BTN_LuckyCard_12_New", "12LuckyCards_New");
             Assert.Equal("SFX_1", Lucky12_SoundManager.Inst.SFXAdio_spin.clip.name);
             Assert.True(M.GameSpinTimer > 0);
             Assert.False(M.CLICK_ACTION);
@@ -257,8 +262,7 @@ namespace Games.Tests
             Commands.Click("Lucky12_Coupen_Manager.Print_ON_OFF", "Toggle_P");
             Commands.Click("Lucky12_Coupen_Manager.CLOSE_GAME", "");
             Until(() => Scene == "Home");
-            Commands.Click("HomeHendler.BTN_LuckyCard_12_New", "");
-            Until(() => Scene == "12LuckyCards_New" && M != null && M.TxtGameID.text != "");
+            Enter("BTN_LuckyCard_12_New", "12LuckyCards_New");
             FreshRound();
             // auto-claim off: should this bet win after the test, the win waits and the account that the other test counts on stays as it is
             Commands.Type("Lucky12_Manager.Toggle_AC", "false");
@@ -269,8 +273,7 @@ namespace Games.Tests
             Until(() => GS.Inst._userData.TotalChips == before - 40);
             Commands.Click("Lucky12_Manager.CLOSE_GAME", "");
             Until(() => Scene == "Home");
-            Commands.Click("HomeHendler.BTN_LuckyCard_12_New", "");
-            Until(() => Scene == "12LuckyCards_New" && M != null && M.TxtGameID.text != "");
+            Enter("BTN_LuckyCard_12_New", "12LuckyCards_New");
             Assert.Equal("20", Cell("k-13").Txt_MyBet.text);
             Assert.Equal("20", Cell("c-11").Txt_MyBet.text);
             Assert.Equal("", Cell("f-11").Txt_MyBet.text);
