@@ -23,9 +23,9 @@ public class AdvanceDraw_Hendler : MonoBehaviour
 
     public void Btn_Select_Count_Tick()
     {
-        if (Input_NoOfTicks.text != "" && Input_NoOfTicks.text != " ")
+        int value;
+        if (Input_NoOfTicks.text != "" && Input_NoOfTicks.text != " " && int.TryParse(Input_NoOfTicks.text, out value))
         {
-            int value = int.Parse(Input_NoOfTicks.text);
             int value2 = 0;
             if (value != 0)
             {
