@@ -32,7 +32,7 @@ public class BetSelectionController : MonoBehaviour, IPointerEnterHandler, IPoin
 
     private void OnDisable()
     {
-        EventSetup.BetSelected -= IM_NOT_SELECTED;
+        EventSetup.BetSelected -= IM_SELECTED;
     }
 
     public void IM_SELECTED(string name)
