@@ -57,7 +57,14 @@ public class Casino_Config : MonoBehaviour
         {
             connectionTyp = "ChooseServer";
         }
-        Version = float.Parse(Application.version.ToString());
+        string ver = Application.version.ToString();
+        int secondDot = ver.IndexOf('.', ver.IndexOf('.') + 1);
+        if (secondDot > 0) ver = ver.Substring(0, secondDot);
+        float parsedVersion;
+        if (float.TryParse(ver, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out parsedVersion))
+        {
+            Version = parsedVersion;
+        }
     }
 
 
