@@ -233,7 +233,7 @@ public class DoubleChanceHendler : MonoBehaviour
 					}
 				}
 			}
-			if (Input.GetMouseButtonDown(1) && held == true)
+			if (Input.GetMouseButtonDown(1) && held1 == true)
 			{
 				startTime = Time.time;
 				timer = startTime;
@@ -1803,10 +1803,11 @@ public class DoubleChanceHendler : MonoBehaviour
 
 			if (AllBox_LIST[i].BoxType.Equals("SNO"))
 			{
+				List<string> selectedBets = GET_SELECTED_TRIPPLE_LIST();
 
-				for (int j = 0; j < Tripple000.Count; j++)
+				for (int j = 0; j < selectedBets.Count; j++)
 				{
-					string[] bet_Data = Tripple000[j].Split('-');
+					string[] bet_Data = selectedBets[j].Split('-');
 					string key = bet_Data[0].ToString();
 					string value = bet_Data[1].ToString();
 
@@ -2240,6 +2241,23 @@ public class DoubleChanceHendler : MonoBehaviour
 
 		
     }
+
+	private List<string> GET_SELECTED_TRIPPLE_LIST()
+	{
+		switch (selected_Tripple_TopNo)
+		{
+			case "100": return Tripple100;
+			case "200": return Tripple200;
+			case "300": return Tripple300;
+			case "400": return Tripple400;
+			case "500": return Tripple500;
+			case "600": return Tripple600;
+			case "700": return Tripple700;
+			case "800": return Tripple800;
+			case "900": return Tripple900;
+			default: return Tripple000;
+		}
+	}
 
     private void BTN_CLEAR()
     {

@@ -111,10 +111,11 @@ namespace Games.Tests
             string mixed = Send();
             Assert.Equal(10, mixed.Length);
 
-            // repeat, then clear
+            // repeat (the triple cells show the hundred picked last), then clear
             Button("BTN_REBet");
             Assert.Equal("260", M.TxtPlayChips.text);
             Assert.Equal("20", Bet("45"));
+            Assert.Equal("20", Bet("T05"));
             Button("BTN_CLEAR");
             Assert.Equal("", Bet("45"));
             Assert.Equal("0", M.TxtPlayChips.text);
