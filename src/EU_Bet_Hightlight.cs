@@ -81,7 +81,6 @@ public class EU_Bet_Hightlight : MonoBehaviour , IPointerEnterHandler , IPointer
             Txt_MyBet.text = ((int.Parse(Txt_MyBet.text.ToString())) - EU_Manager.Inst.Selected_Bet_Amount).ToString();
             if (!EU_Manager.Inst.Play_Plus)
             {
-                EU_Manager.Inst.TxtPlayChips.text = "0";
                 EU_Manager.Inst.Play_Plus = true;
             }
             EU_Manager.Inst.TxtPlayChips.text = ((int.Parse(EU_Manager.Inst.TxtPlayChips.text)) - (EU_Manager.Inst.Selected_Bet_Amount)).ToString();
@@ -158,7 +157,7 @@ public class EU_Bet_Hightlight : MonoBehaviour , IPointerEnterHandler , IPointer
         Debug.Log("<Color=red>COllide >>>>>>>></Color>");
         if (myButtonName != "small")
         {
-            GetComponent<Image>().color = new Color(255, 255, 255, 150);
+            GetComponent<Image>().color = new Color32(255, 255, 255, 150);
             EU_Manager.Inst.POINTER_ENTER_HIGHTLIGHT(myButtonName);
         }
         else
