@@ -118,6 +118,10 @@ public class EU_Manager : MonoBehaviour
     private bool Box_Blank;
     void Update()
     {
+        if (Input.GetMouseButtonUp(0))
+        {
+            held = true; //stop holding
+        }
         if (CLICK_ACTION && !Take && EU_GameInfo.Inst.transform.localScale.x <= 0)
         {
            
@@ -229,11 +233,6 @@ public class EU_Manager : MonoBehaviour
                     }
                 }
 
-
-                if (Input.GetMouseButtonUp(0))
-                {
-                    held = true; //stop holding
-                }
             
         }
 
@@ -571,6 +570,7 @@ public class EU_Manager : MonoBehaviour
             {
                 JSONObject abc = new JSONObject(PlayerPrefs.GetString("lastChipsEU_data"));
                 JSONObject xyz = new JSONObject(PlayerPrefs.GetString("lastBetEU_data"));
+                Last_BETBOX_LIST.Clear();
                 for (int i = 0; i < abc.Count; i++)
                 {
                     Last_BETBOX_LIST.Add(AllBox_LIST[int.Parse(abc[i].ToString())]);
@@ -596,6 +596,7 @@ public class EU_Manager : MonoBehaviour
                 {
                     JSONObject abc = new JSONObject(PlayerPrefs.GetString("lastChipsEU_data"));
                     JSONObject xyz = new JSONObject(PlayerPrefs.GetString("lastBetEU_data"));
+                    Last_BETBOX_LIST.Clear();
                     for (int i = 0; i < abc.Count; i++)
                     {
                         Last_BETBOX_LIST.Add(AllBox_LIST[int.Parse(abc[i].ToString())]);
