@@ -1,6 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 using System;
+using System.Globalization;
 
 public class EU_PFB_History : MonoBehaviour
 {
@@ -72,7 +73,7 @@ public class EU_PFB_History : MonoBehaviour
         TxtGame_ID.text = data.GetField("game_id").ToString().Trim(Casino_Config.Inst.trim_char_arry);
         Txt_Played.text = data.GetField("total_bet_amount").ToString().Trim(Casino_Config.Inst.trim_char_arry);
         Txt_Won.text = data.GetField("total_win_amount").ToString().Trim(Casino_Config.Inst.trim_char_arry);
-        Txt_End.text=(double.Parse(Txt_Played.text)-double.Parse(Txt_Won.text)).ToString();
+        Txt_End.text=(double.Parse(Txt_Played.text, CultureInfo.InvariantCulture)-double.Parse(Txt_Won.text, CultureInfo.InvariantCulture)).ToString();
         int status = int.Parse(data.GetField("status").ToString().Trim(Casino_Config.Inst.trim_char_arry));
         Txt_Results.text = data.GetField("result_card").ToString().Trim(Casino_Config.Inst.trim_char_arry);
         Txt_Drow_TIme.text = data.GetField("draw_time").ToString().Trim(Casino_Config.Inst.trim_char_arry);
