@@ -421,6 +421,7 @@ public class Fun_Manager : MonoBehaviour
                 DISABLE_BUTTON_AFTER_10SEC(false);
                 GameSpinTimer = int.Parse(data.GetField("timer").ToString().Trim(Casino_Config.Inst.trim_char_arry));
 
+                Win_Number = data.GetField("win_card").ToString().Trim(Casino_Config.Inst.trim_char_arry);
                 if (GameSpinTimer <= 0)
                 {
                     Spinner.AutomaticStartSpinner(GameSpinTimer, int.Parse(Win_Number));
