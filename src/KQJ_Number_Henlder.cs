@@ -93,7 +93,6 @@ public class KQJ_Number_Henlder : MonoBehaviour
             {
                 if (!Lucky12_Manager.Inst.Play_Plus)
                 {
-                    Lucky12_Manager.Inst.TxtPlayChips.text = "0";
                     Lucky12_Manager.Inst.Play_Plus = true;
                 }
 
@@ -108,7 +107,7 @@ public class KQJ_Number_Henlder : MonoBehaviour
             if (BoxType != "Column" && BoxType != "Row" && Txt_MyBet.text != "")
             {
                 Lucky12_Manager.Inst.TxtPlayChips.text = (int.Parse(Lucky12_Manager.Inst.TxtPlayChips.text) - int.Parse(Txt_MyBet.text)).ToString();
-                Lucky12_Manager.Inst.TxtTotalBalance.text = (float.Parse(Lucky12_Manager.Inst.TxtTotalBalance.text) + Lucky12_Manager.Inst.Selected_Bet_Amount).ToString();
+                Lucky12_Manager.Inst.TxtTotalBalance.text = (float.Parse(Lucky12_Manager.Inst.TxtTotalBalance.text) + int.Parse(Txt_MyBet.text)).ToString();
             }
 
             Txt_MyBet.text = "";

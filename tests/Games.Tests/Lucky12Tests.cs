@@ -104,6 +104,12 @@ namespace Games.Tests
             Assert.Equal("10", Cell("c-11").Txt_MyBet.text);
             Assert.Equal("20", M.TxtPlayChips.text);
             Assert.Equal((start - 20).ToString(), M.TxtTotalBalance.text);
+            // a stake no larger than the chip comes off whole and goes back whole, whatever the chip now is
+            Chip("50");
+            Mouse("c-11", 1);
+            Assert.Equal("10", M.TxtPlayChips.text);
+            Assert.Equal((start - 10).ToString(), M.TxtTotalBalance.text);
+            Chip("10");
             Commands.Click("Lucky12_Manager.CLICK_CLEAR", "");
             Assert.Equal("", Cell("k-13").Txt_MyBet.text);
             Assert.Equal("0", M.TxtPlayChips.text);
