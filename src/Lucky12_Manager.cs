@@ -275,6 +275,7 @@ public class Lucky12_Manager : MonoBehaviour
             JSONObject j = new JSONObject(PlayerPrefs.GetString("lastChips12card_data"));
             JSONObject k= new JSONObject(PlayerPrefs.GetString("lastBet12card_data"));
             
+            Last_BETBOX_LIST.Clear();
             for (int a = 0; a < j.Count; a++)
             {
                 Last_BETBOX_LIST.Add(AllBox_LIST[int.Parse(j[a].ToString())]);
@@ -290,7 +291,7 @@ public class Lucky12_Manager : MonoBehaviour
           
             DISABLE_BUTTON_AFTER_10SEC(false);
             BTN_REPET.interactable = true;
-            TxtTotalBalance.text = (int.Parse(TxtTotalBalance.text) - int.Parse(TxtPlayChips.text)).ToString();
+            TxtTotalBalance.text = (double.Parse(TxtTotalBalance.text) - int.Parse(TxtPlayChips.text)).ToString();
         }
        
 
