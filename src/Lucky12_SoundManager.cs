@@ -64,5 +64,6 @@ public class Lucky12_SoundManager : MonoBehaviour
     {
         BGAudio.mute = tag;
         SFXAudio.mute = tag;
+        SFXAdio_spin.mute = tag;
     }
 }
