@@ -355,6 +355,7 @@ public class Lucky16_Manager : MonoBehaviour
                 JSONObject LastChipsAmount = new JSONObject(PlayerPrefs.GetString("lastBet16card_data"));
 
 
+                Last_BETBOX_LIST.Clear();
                 for (int i = 0; i < LastChipsData.Count; i++)
                 {
                     Last_BETBOX_LIST.Add(AllBox_LIST[int.Parse(LastChipsData[i].ToString())]);
@@ -380,6 +381,7 @@ public class Lucky16_Manager : MonoBehaviour
                     JSONObject LastChipsAmount = new JSONObject(PlayerPrefs.GetString("lastBet16card_data"));
 
 
+                    Last_BETBOX_LIST.Clear();
                     for (int i = 0; i < LastChipsData.Count; i++)
                     {
                         Last_BETBOX_LIST.Add(AllBox_LIST[int.Parse(LastChipsData[i].ToString())]);
