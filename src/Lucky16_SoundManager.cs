@@ -52,6 +52,7 @@ public class Lucky16_SoundManager : MonoBehaviour
     {
         BGAudio.mute = tag;
         SFXAudio.mute = tag;
+        SFXAdio_spin.mute = tag;
     }
 
     
