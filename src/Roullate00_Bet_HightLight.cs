@@ -127,7 +127,6 @@ public class Roullate00_Bet_HightLight : MonoBehaviour, IPointerEnterHandler, IP
             Txt_MyBet.text = (int.Parse(Txt_MyBet.text.ToString()) - Roullate00_Manager.Inst.Selected_Bet_Amount).ToString();
             if ((Roullate00_Manager.Inst.Play_Plus == false))
             {
-                Roullate00_Manager.Inst.TxtPlayChips.text = "0";
                 Roullate00_Manager.Inst.Play_Plus = true;
             }
             Roullate00_Manager.Inst.TxtPlayChips.text = (int.Parse(Roullate00_Manager.Inst.TxtPlayChips.text) - Roullate00_Manager.Inst.Selected_Bet_Amount).ToString();
