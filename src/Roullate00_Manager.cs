@@ -96,6 +96,11 @@ public class Roullate00_Manager : MonoBehaviour
     #region --------------UPDATE--------------
     void Update()
     {
+        if (Input.GetMouseButtonUp(0))
+        {
+            held = true;
+        }
+
         if (CLICK_ACTION && !Take && Roullate00_GameInfo_Manager.Inst.transform.localScale.x <= 0)
         {
             if (Input.GetMouseButtonDown(0) && held)
@@ -165,11 +170,6 @@ public class Roullate00_Manager : MonoBehaviour
                         }
                     }
                 }
-            }
-
-            if (Input.GetMouseButtonUp(0))
-            {
-                held = true;
             }
         }
     }
@@ -618,7 +618,7 @@ public class Roullate00_Manager : MonoBehaviour
                 }
             }
 
-            if (BET_JSON != null)
+            if (BET_JSON != null && BET_JSON.Count > 0)
             {
                 MY_BUTTON_SEND_DATA.AddField("en", "ROULETTE_PLACE_BET");
                 MY_BUTTON_SEND_DATA.AddField("_id", GS.Inst._userData.Id);
