@@ -65,5 +65,6 @@ public class Roullate00_SoundManager : MonoBehaviour
         BGAudio.mute = tag;
         SFXAudio.mute = tag;
         SFXAudio_NO.mute = tag;
+        SFXAdio_spin.mute = tag;
     }
 }
