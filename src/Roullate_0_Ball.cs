@@ -46,14 +46,14 @@ public class Roullate_0_Ball : MonoBehaviour
                 base.transform.localPosition =
                     Vector3.Lerp(base.transform.localPosition,
                     new Vector3(a.x, a.y, -4f),
-                    Time.fixedDeltaTime * 100f);
+                    Time.deltaTime * 100f);
             }
             else
             {
                 base.transform.localPosition =
                     Vector3.Lerp(base.transform.localPosition,
                     new Vector3(a.x, a.y, -4f),
-                    Time.fixedDeltaTime * bollSpeed);
+                    Time.deltaTime * bollSpeed);
             }
             if (Vector3.Distance(base.transform.localPosition,
                 new Vector3(a.x, a.y, -4f)) < 10f)
