@@ -117,7 +117,6 @@ public class Roullate_0_Bet_Hightlight : MonoBehaviour, IPointerEnterHandler, IP
 
             if (Roullate_0_Manager.Inst.Play_Plus == false)
             {
-                Roullate_0_Manager.Inst.TxtPlayChips.text = "0";
                 Roullate_0_Manager.Inst.Play_Plus = true;
             }
             Roullate_0_Manager.Inst.TxtPlayChips.text = (int.Parse(Roullate_0_Manager.Inst.TxtPlayChips.text) -
@@ -210,7 +209,7 @@ public class Roullate_0_Bet_Hightlight : MonoBehaviour, IPointerEnterHandler, IP
         Debug.Log("<Color=red>COllide >>>>>>>></Color>");
         if (myButtonName != "small")
         {
-            this.GetComponent<Image>().color = new Color(255f, 255f, 255f, 150f);
+            this.GetComponent<Image>().color = new Color32(255, 255, 255, 150);
             Roullate_0_Manager.Inst.POINTER_ENTER_HIGHTLIGHT(myButtonName);
         }
         else
