@@ -487,6 +487,7 @@ public class Roullate_0_Manager : MonoBehaviour
             {
                 JSONObject old_chips_data = new JSONObject(PlayerPrefs.GetString("lastChips0_data"));
                 JSONObject Old_Chips_amount = new JSONObject(PlayerPrefs.GetString("lastBet0_data"));
+                Last_BETBOX_LIST.Clear();
                 for (int i = 0; i < old_chips_data.Count; i++)
                 {
                     Last_BETBOX_LIST.Add(AllBox_LIST[int.Parse(old_chips_data[i].ToString())]);
@@ -511,6 +512,7 @@ public class Roullate_0_Manager : MonoBehaviour
                 {
                     JSONObject old_chips_data = new JSONObject(PlayerPrefs.GetString("lastChips0_data"));
                     JSONObject Old_Chips_amount = new JSONObject(PlayerPrefs.GetString("lastBet0_data"));
+                    Last_BETBOX_LIST.Clear();
                     for (int i = 0; i < old_chips_data.Count; i++)
                     {
                         Last_BETBOX_LIST.Add(AllBox_LIST[int.Parse(old_chips_data[i].ToString())]);
