@@ -28,7 +28,7 @@ public class Roullate_0_Spinner : MonoBehaviour
     public void REJOIN_SPIN(int time)
     {      
         randomTime = 5;
-        itemNumber = RandItem[Random.Range(0, RandItem.Length - 1)];
+        itemNumber = RandItem[Random.Range(0, RandItem.Length)];
 
         float maxAngle = 360 * (float)randomTime + itemNumber * anglePerItem;       
 
@@ -37,7 +37,7 @@ public class Roullate_0_Spinner : MonoBehaviour
     public void AutomaticStartSpinner(int time)
     {
         randomTime = 5;
-        itemNumber = RandItem[Random.Range(0, RandItem.Length - 1)];
+        itemNumber = RandItem[Random.Range(0, RandItem.Length)];
 
         float maxAngle = 360 * (float)randomTime + itemNumber * anglePerItem;
 
