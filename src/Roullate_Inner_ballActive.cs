@@ -25,7 +25,7 @@ public class Roullate_Inner_ballActive : MonoBehaviour
         {
             Vector3 step_Pos = Vector3.zero;
             step_Pos = Ball_Path_List[entryIndex].transform.localPosition;
-            transform.localPosition = Vector3.Lerp(transform.localPosition, new Vector3(step_Pos.x, step_Pos.y, -4f), Time.fixedDeltaTime * bollSpeed);
+            transform.localPosition = Vector3.Lerp(transform.localPosition, new Vector3(step_Pos.x, step_Pos.y, -4f), Time.deltaTime * bollSpeed);
 
             if (Vector3.Distance(transform.localPosition, new Vector3(step_Pos.x, step_Pos.y, -4f)) < 10)
             {
@@ -59,7 +59,6 @@ public class Roullate_Inner_ballActive : MonoBehaviour
     public void BALL_START()
     {
         Reset_Ball();
-        Roullate00_Manager.Inst.Win_wheel_Number = "5";
         Ball_Ratation = true;
     }
 
