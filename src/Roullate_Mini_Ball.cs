@@ -32,11 +32,11 @@ public class Roullate_Mini_Ball : MonoBehaviour
             local_scale = Ball_Path_List[entryIndex].transform.localPosition;
             if (entryIndex == 0)
             {
-                transform.localPosition = Vector3.Lerp(transform.localPosition, new Vector3(local_scale.x, local_scale.y, -4), (Time.fixedDeltaTime * 100));
+                transform.localPosition = Vector3.Lerp(transform.localPosition, new Vector3(local_scale.x, local_scale.y, -4), (Time.deltaTime * 100));
             }
             else
             {
-                transform.localPosition = Vector3.Lerp(transform.localPosition, new Vector3(local_scale.x, local_scale.y, -4), (Time.fixedDeltaTime * bollSpeed));
+                transform.localPosition = Vector3.Lerp(transform.localPosition, new Vector3(local_scale.x, local_scale.y, -4), (Time.deltaTime * bollSpeed));
             }
             if (Vector3.Distance(transform.localPosition, new Vector3(local_scale.x, local_scale.y, -4)) < 10)
             {
