@@ -119,7 +119,6 @@ public class Roullate_Mini_BetHightlight : MonoBehaviour, IPointerEnterHandler, 
 
             if (!Roullate_Mini_Manager.Inst.Play_Plus)
             {
-                Roullate_Mini_Manager.Inst.TxtPlayChips.text = "0";
                 Roullate_Mini_Manager.Inst.Play_Plus = true;
             }
 
@@ -229,7 +228,7 @@ public class Roullate_Mini_BetHightlight : MonoBehaviour, IPointerEnterHandler, 
             }
             else
             {
-                GetComponent<Image>().color = new Color(255, 255, 255, 150);
+                GetComponent<Image>().color = new Color32(255, 255, 255, 150);
             }
             Roullate_Mini_Manager.Inst.POINTER_ENTER_HIGHTLIGHT(myButtonName);
         }
