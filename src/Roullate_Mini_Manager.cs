@@ -439,6 +439,7 @@ public class Roullate_Mini_Manager : MonoBehaviour
             {
                 JSONObject JsonData = new JSONObject(PlayerPrefs.GetString("lastChipsMini_data"));
                 JSONObject JsonBetData = new JSONObject(PlayerPrefs.GetString("lastBetMini_data"));
+                Last_BETBOX_LIST.Clear();
                 for (int i = 0; i < JsonData.Count; i++)
                 {
                     Last_BETBOX_LIST.Add(AllBox_LIST[int.Parse(JsonData[i].ToString())]);
@@ -460,6 +461,7 @@ public class Roullate_Mini_Manager : MonoBehaviour
                 {
                     JSONObject JsonData = new JSONObject(PlayerPrefs.GetString("lastChipsMini_data"));
                     JSONObject JsonBetData = new JSONObject(PlayerPrefs.GetString("lastBetMini_data"));
+                    Last_BETBOX_LIST.Clear();
                     for (int i = 0; i < JsonData.Count; i++)
                     {
                         Last_BETBOX_LIST.Add(AllBox_LIST[int.Parse(JsonData[i].ToString())]);
@@ -660,11 +662,13 @@ public class Roullate_Mini_Manager : MonoBehaviour
         STOP_ROUND_TIMER();
         RoundStartTimer = int.Parse(data.GetField("time").ToString().Trim(Casino_Config.Inst.trim_char_arry));
         AdminMessage = data.GetField("msg").ToString().Trim(Casino_Config.Inst.trim_char_arry);
+        TxtAdminText.text = AdminMessage + " in " + RoundStartTimer;
         InvokeRepeating("start_roundtimer", 1, 1);
     }
     private void start_roundtimer()
     {
         RoundStartTimer--;
+        TxtAdminText.text = AdminMessage + " in " + RoundStartTimer;
         if (RoundStartTimer <= 0)
         {
             RoundStartTimer = 0;
