@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -65,7 +66,7 @@ public class Roullate_Mini_PFB_History : MonoBehaviour
         TxtGame_ID.text = data.GetField("game_id").ToString().Trim(Casino_Config.Inst.trim_char_arry);
         Txt_Played.text = data.GetField("total_bet_amount").ToString().Trim(Casino_Config.Inst.trim_char_arry);
         Txt_Won.text= data.GetField("total_win_amount").ToString().Trim(Casino_Config.Inst.trim_char_arry);
-        double ended = double.Parse(Txt_Played.text)-double.Parse(Txt_Won.text);
+        double ended = double.Parse(Txt_Played.text, CultureInfo.InvariantCulture)-double.Parse(Txt_Won.text, CultureInfo.InvariantCulture);
         Txt_End.text = ended.ToString();
 
         int status=int.Parse( data.GetField("status").ToString().Trim(Casino_Config.Inst.trim_char_arry));
