@@ -55,5 +55,6 @@ public class Roullate_Mini_SoundManager : MonoBehaviour
         BGAudio.mute = tag;
         SFXAudio.mute = tag;
         SFXAudio_NO.mute = tag;
+        SFXAdio_spin.mute = tag;
     }
 }
