@@ -23,7 +23,7 @@ public class Roullate_Mini_Spinner : MonoBehaviour
     public void REJOIN_SPIN(int time)
     {
         randomTime = 5;
-        itemNumber = RandItem[Random.Range(0, 3)];
+        itemNumber = RandItem[Random.Range(0, RandItem.Length)];
     }
 
 
@@ -32,7 +32,7 @@ public class Roullate_Mini_Spinner : MonoBehaviour
     public void AutomaticStartSpinner(int time)
     {
         randomTime = 5;
-        itemNumber = RandItem[Random.Range(0, 3)];
+        itemNumber = RandItem[Random.Range(0, RandItem.Length)];
         float maxAngle = 360 * randomTime + (itemNumber * anglePerItem);
         Roullate_Mini_Ball.Inst.BALL_START();
         StartCoroutine(SpinTheWheel(75, maxAngle));
