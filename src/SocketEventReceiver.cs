@@ -1470,7 +1470,10 @@ public class SocketEventReceiver : MonoBehaviour
                         }
                         else
                         {
-                            PrintingManager.Instance.GetTicketDataForPrint(data);
+                            if (GS.Inst.Print_V)
+                            {
+                                PrintingManager.Instance.GetTicketDataForPrint(data);
+                            }
                         }
                     }
                     
