@@ -182,7 +182,7 @@ public class Sorat_Manager : MonoBehaviour
                     }
 
                 }
-                if (Input.GetKey(KeyCode.Mouse1) && held == false)
+                if (Input.GetKey(KeyCode.Mouse0) && held == false)
                 {
                     timer += Time.deltaTime;
                     if (timer > startTime + holdTime)
@@ -393,6 +393,7 @@ public class Sorat_Manager : MonoBehaviour
                 JSONObject data_BET = new JSONObject(PlayerPrefs.GetString("lastBetSR_data"));
 
 
+                Last_BETBOX_LIST.Clear();
                 for (int i = 0; i < data_BETPAD.Count; i++)
                 {
                     Last_BETBOX_LIST.Add(AllBox_LIST[int.Parse(data_BETPAD[i].ToString())]);
@@ -411,6 +412,7 @@ public class Sorat_Manager : MonoBehaviour
             TakeAnimator.enabled = false;
             if (TotalPlay_Chips > 0 && !GS.Inst.Print_V && PlayerPrefs.HasKey("lastChipsSR_data") && !GS.Inst.Print_V)
             {
+                Last_BETBOX_LIST.Clear();
                 JSONObject data_BETPAD = new JSONObject(PlayerPrefs.GetString("lastChipsSR_data"));
                 JSONObject data_BET = new JSONObject(PlayerPrefs.GetString("lastBetSR_data"));
 
