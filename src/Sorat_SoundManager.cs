@@ -75,5 +75,6 @@ public class Sorat_SoundManager : MonoBehaviour
 		BGAudio.mute = tag;
 		SFXAudio.mute = tag;
 		SFXAudio_NO.mute =tag;
+		SFXAdio_spin.mute = tag;
 	}
 }
