@@ -39,7 +39,7 @@ public class SpinToWIn_PFB_CancelTicket : MonoBehaviour
     }
     public void OnDisable()
     {
-        Spintowin_EventSystem.Game_History_Row_Selected -= IM_NOT_SELECTED;
+        Spintowin_EventSystem.Game_History_Row_Selected -= IM_SELECTED;
     }
     private void IM_SELECTED(string id)
     {
