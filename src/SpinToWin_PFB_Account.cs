@@ -33,7 +33,7 @@ public class SpinToWin_PFB_Account : MonoBehaviour
     }
     public void OnDisable()
     {
-        Spintowin_EventSystem.Game_History_Row_Selected -= IM_NOT_SELECTED;
+        Spintowin_EventSystem.Game_History_Row_Selected -= IM_SELECTED;
     }
     void IM_SELECTED(string TicketID)
     {
