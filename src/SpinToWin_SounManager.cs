@@ -55,6 +55,7 @@ public class SpinToWin_SounManager : MonoBehaviour
         BGAudio.mute = tag;
         SFXAudio.mute = tag;
         SFXAudio_NO.mute = tag;
+        SFXAdio_spin.mute = tag;
     }
 
 }
