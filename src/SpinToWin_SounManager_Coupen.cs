@@ -60,5 +60,6 @@ public class SpinToWin_SounManager_Coupen : MonoBehaviour
 	{
 		BGAudio.mute = tag;
 		SFXAudio.mute = tag;
+		SFXAdio_spin.mute = tag;
 	}
 }
