@@ -67,6 +67,7 @@ public class SpinToWin_SounManager_Grand : MonoBehaviour
         BGAudio.mute = tag;
         SFXAudio.mute = tag;
         SFXAudio_NO.mute = tag;
+        SFXAdio_spin.mute = tag;
     }
 
 }
