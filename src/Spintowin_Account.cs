@@ -128,6 +128,7 @@ public class SpinToWin_Account : MonoBehaviour
 
             Scroll_START();
         }
+        dateAndTime = DateTime.Now.ToString();
         SET_VIEW_DATA_PAGE(TotalPlay.ToString(), TotalWin.ToString(),dateAndTime);
     }
     public void Destroyee_junk()
