@@ -42,7 +42,7 @@ public class Spintowin_Betselection : MonoBehaviour ,IPointerEnterHandler,IPoint
     }
     void OnDisable()
     {
-        Spintowin_EventSystem.BetSelect_Card -= IM_NOT_SELECTED;
+        Spintowin_EventSystem.BetSelect_Card -= IM_SELECTED;
     }
 
     public void IM_SELECTED(string name)
