@@ -81,6 +81,7 @@ public class Spintowin_GameInfo_Coupen : MonoBehaviour
         Scroll_HistAndReport.enabled = false;
         Destroyee_junk();
         PreeLoader.Inst.Stop_Loader();
+        RePrint_ReportData = null;
         for (int x = 0; x < data.GetField("game_lists").Count; x++)
         {
             GameObject myRow = Instantiate(PFB_GAME_REPORT, GameObject.Find("Game_InfoContent").transform);
