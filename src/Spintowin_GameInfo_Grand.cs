@@ -79,6 +79,7 @@ public class Spintowin_GameInfo_Grand : MonoBehaviour {
         Scroll_HistAndReport.enabled = false;
         Destroyee_junk();
         PreeLoader.Inst.Stop_Loader();
+        RePrint_ReportData = null;
         for (int i = 0; i < data.GetField("game_lists").Count; i++) {
             GameObject spawnedScrollee = Instantiate(PFB_GAME_REPORT, GameObject.Find("Game_InfoContent").transform);
             JunkList.Add(spawnedScrollee);
@@ -185,6 +186,7 @@ public class Spintowin_GameInfo_Grand : MonoBehaviour {
     public void CLICL_REPRINT() {
         Lucky12_SoundManager.Inst.PlaySFX(Lucky12_SoundManager.SoundName.btnClick);
         if (GS.Inst.Print_V) {
+            if (OpenedHistory == false && RePrint_ReportData == null) return;
             PreeLoader.Inst.Show();
             if (OpenedHistory == false) {
                 PrintingManager.Instance.GenerateFileForPrint_REPORT(RePrint_ReportData);
