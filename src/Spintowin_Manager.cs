@@ -605,6 +605,7 @@ public class Spintowin_Manager : MonoBehaviour
             {
                 JSONObject List = new JSONObject(PlayerPrefs.GetString("lastChipsSTW_data"));
                 JSONObject Data = new JSONObject(PlayerPrefs.GetString("lastBetSTW_data"));
+                Last_BETBOX_LIST.Clear();
                 for (int i = 0; i < List.Count; i++)
                 {
                     Last_BETBOX_LIST.Add(AllBox_LIST[int.Parse(List[i].ToString())]);
@@ -627,6 +628,7 @@ public class Spintowin_Manager : MonoBehaviour
             TakeAnimator.enabled = false;
             if (TotalPlay_Chips > 0.0 && GS.Inst.Print_V == false && PlayerPrefs.HasKey("lastChipsSTW_data"))
             {
+                Last_BETBOX_LIST.Clear();
                 JSONObject List = new JSONObject(PlayerPrefs.GetString("lastChipsSTW_data"));
                 JSONObject Data = new JSONObject(PlayerPrefs.GetString("lastBetSTW_data"));
                 for (int i = 0; i < List.Count; i++)
