@@ -409,7 +409,7 @@ public class Spintowin_Manager_Coupen : MonoBehaviour
         string GameRunMode = data.GetField("game_state").ToString().Trim(Casino_Config.Inst.trim_char_arry);
         GameID = data.GetField("game_id").ToString().Trim(Casino_Config.Inst.trim_char_arry);
 
-        if (Take == false && !PlayerPrefs.HasKey("lastWiningSTW_Number"))
+        if (Take == false || !PlayerPrefs.HasKey("lastWiningSTW_Number"))
         {
             Win_Number = data.GetField("win_card").ToString().Trim(Casino_Config.Inst.trim_char_arry);
         }
