@@ -216,7 +216,7 @@ public class Spintowin_Manager_Grand : MonoBehaviour {
         Take = false;
         string STATUS = data.GetField("game_state").ToString().Trim(Casino_Config.Inst.trim_char_arry);
         GameID = data.GetField("game_id").ToString().Trim(Casino_Config.Inst.trim_char_arry);
-        if (!Take && !PlayerPrefs.HasKey("lastWiningSTW_Number")) {
+        if (!Take || !PlayerPrefs.HasKey("lastWiningSTW_Number")) {
             Win_Number = data.GetField("win_card").ToString().Trim(Casino_Config.Inst.trim_char_arry);
         }
         else {
@@ -285,6 +285,7 @@ public class Spintowin_Manager_Grand : MonoBehaviour {
             if (PlayerPrefs.HasKey("lastChipsSTW_data")) {
                 JSONObject LastList = new JSONObject(PlayerPrefs.GetString("lastChipsSTW_data"));
                 JSONObject OLD_VALUE = new JSONObject(PlayerPrefs.GetString("lastBetSTW_data"));
+                Last_BETBOX_LIST.Clear();
                 for (int i = 0; i < LastList.Count; i++) {
                     Last_BETBOX_LIST.Add(AllBox_LIST[int.Parse(LastList[i].ToString())]);
                     Last_BETBOX_LIST[i].My_Last_BetValue = OLD_VALUE[i].ToString().Trim(Casino_Config.Inst.trim_char_arry);
@@ -302,6 +303,7 @@ public class Spintowin_Manager_Grand : MonoBehaviour {
                 if (PlayerPrefs.HasKey("lastChipsSTW_data")) {
                     JSONObject LastList = new JSONObject(PlayerPrefs.GetString("lastChipsSTW_data"));
                     JSONObject OLD_VALUE = new JSONObject(PlayerPrefs.GetString("lastBetSTW_data"));
+                    Last_BETBOX_LIST.Clear();
                     for (int i = 0; i < LastList.Count; i++) {
                         Last_BETBOX_LIST.Add(AllBox_LIST[int.Parse(LastList[i].ToString())]);
                         Last_BETBOX_LIST[i].My_Last_BetValue = OLD_VALUE[i].ToString().Trim(Casino_Config.Inst.trim_char_arry);
