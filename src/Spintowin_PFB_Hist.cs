@@ -34,7 +34,7 @@ public class Spintowin_PFB_Hist : MonoBehaviour
     {
         Spintowin_EventSystem.Game_History_Row_Selected += IM_SELECTED;
     }
-    public void OnDisable() { Spintowin_EventSystem.Game_History_Row_Selected -= IM_NOT_SELECTED; }
+    public void OnDisable() { Spintowin_EventSystem.Game_History_Row_Selected -= IM_SELECTED; }
     private void IM_SELECTED(string TickID)
     {
         if (TickID.Equals(TxtTick_ID.text))
