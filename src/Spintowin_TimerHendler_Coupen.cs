@@ -45,7 +45,7 @@ public class Spintowin_TimerHendler_Coupen : MonoBehaviour
         check = false;
         // For example, 75 seconds shows as 01:15.
         String minutes = TimeSpan.FromSeconds(TimerCountEndAmount).Minutes.ToString();
-        String seconds = TimeSpan.FromSeconds(TimerCountEndAmount).Seconds.ToString();
+        String seconds = TimeSpan.FromSeconds(TimerCountEndAmount).Seconds.ToString("00");
         TXT_Timer_Counter.text = "0" + minutes + ":" + seconds;
         InvokeRepeating("Time_Count", 1f, 1f);
     }
@@ -73,7 +73,7 @@ public class Spintowin_TimerHendler_Coupen : MonoBehaviour
         {
             TimerCountEndAmount--;
             String minutes = TimeSpan.FromSeconds(TimerCountEndAmount).Minutes.ToString();
-            String seconds = TimeSpan.FromSeconds(TimerCountEndAmount).Seconds.ToString();
+            String seconds = TimeSpan.FromSeconds(TimerCountEndAmount).Seconds.ToString("00");
             TXT_Timer_Counter.text = "0" + minutes + ":" + seconds;
             // From 10 seconds down, the buttons are disabled on every tick, but check lets the
             // spin sound start only once per round.
