@@ -8,7 +8,7 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 
-public class UB_Bet_Selection : MonoBehaviour
+public class UB_Bet_Selection : MonoBehaviour, IPointerEnterHandler, IPointerExitHandler
 {
     /// <summary>
     /// Every box assigns itself here, so this refers to whichever box ran Start last.
