@@ -21,7 +21,7 @@ public class UB_Girl_Start : MonoBehaviour
     IEnumerator dealingCardAnimation()
     {
         int under = 0;
-        GameObject lastCard = new GameObject();
+        GameObject lastCard = null;
         for (int i = 0; i < UB_Manager.Inst.ThrowCardJsonList.Count; i++)
         {
             lastCard = null;
@@ -103,6 +103,7 @@ public class UB_Girl_Start : MonoBehaviour
             {
                 Destroy(ThrowCardList[i]);
             }
+            ThrowCardList.Clear();
         }
     }
 }

@@ -121,6 +121,7 @@ namespace Games.Tests
             var thrown = UB_Girl_Start.Inst.ThrowCardList;
             Until(() => thrown.Count == deal.Count);
             Assert.Equal(deal, thrown.Select(c => SpriteName(c.GetComponent<Image>())).ToList());
+            var dealtCards = thrown.ToList();
             Assert.Equal(joker, SpriteName(AB.Center_WinCardImage));
             Assert.True(((Animator)Get(UB_Girl_Start.Inst, "Girl_Anim")).GetCurrentAnimatorStateInfo(0).IsName("GirlIdel"));
 
@@ -197,7 +198,7 @@ namespace Games.Tests
             Commands.Click("UB_GameInfo.CLOSE_INFO_SCREEN", "");
 
             // leave while the cards are dealt and come back: the last Andar and Bahar cards lie on the table
-            Until(() => thrown.Count > deal.Count, 25);
+            Until(() => thrown.Count > 0 && !dealtCards.Contains(thrown[0]), 25);
             var dealt = Enumerable.Range(0, AB.ThrowCardJsonList.Count).Select(i => AB.ThrowCardJsonList[i].ToString().Trim('"')).ToList();
             Commands.Click("UB_Manager.CLOSE_GAME", "");
             Until(() => Scene == "Home");
