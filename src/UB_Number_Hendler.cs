@@ -123,6 +123,7 @@ public class UB_Number_Hendler : MonoBehaviour
             {
                 UB_Manager.Inst.Play_Plus = true;
             }
+            UB_Manager.Inst.TxtPlayChips.text = (int.Parse(UB_Manager.Inst.TxtPlayChips.text) - UB_Manager.Inst.Selected_Bet_Amount).ToString();
             UB_Manager.Inst.TxtTotalBalance.text = (float.Parse(UB_Manager.Inst.TxtTotalBalance.text) + UB_Manager.Inst.Selected_Bet_Amount).ToString();
         }
         else
@@ -132,6 +133,7 @@ public class UB_Number_Hendler : MonoBehaviour
             BetBox.transform.localScale = Vector3.zero;
             if (Txt_MyBet.text != "")
             {
+                UB_Manager.Inst.TxtPlayChips.text = (int.Parse(UB_Manager.Inst.TxtPlayChips.text) - int.Parse(Txt_MyBet.text)).ToString();
                 UB_Manager.Inst.TxtTotalBalance.text = (float.Parse(UB_Manager.Inst.TxtTotalBalance.text) + float.Parse(Txt_MyBet.text)).ToString();
             }
             Txt_MyBet.text = "";
