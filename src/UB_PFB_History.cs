@@ -5,6 +5,7 @@
  * itself: the matching ticket turns green and sends its fields and raw JSON to the details page,
  * and all others turn white.
  */
+using System.Globalization;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -80,7 +81,7 @@ public class UB_PFB_History : MonoBehaviour
         Txt_Won.text = data.GetField("total_win_amount").ToString().Trim(Casino_Config.Inst.trim_char_arry);
         // End is played minus won: 100 played and 30 won gives 70. Both labels must parse as
         // double, or this throws.
-        Txt_End.text = (double.Parse(Txt_Played.text) - double.Parse(Txt_Won.text)).ToString();
+        Txt_End.text = (double.Parse(Txt_Played.text, CultureInfo.InvariantCulture) - double.Parse(Txt_Won.text, CultureInfo.InvariantCulture)).ToString();
         // The status must be an integer string, or int.Parse throws.
         int StatusVal = int.Parse(data.GetField("status").ToString().Trim(Casino_Config.Inst.trim_char_arry));
         Txt_Results.text = data.GetField("result_card").ToString().Trim(Casino_Config.Inst.trim_char_arry); ;
