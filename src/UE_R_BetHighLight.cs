@@ -33,7 +33,7 @@ public class UE_R_BetHighLight : MonoBehaviour, IPointerEnterHandler, IPointerEx
     public void OnPointerEnter(PointerEventData eventData)
     {
         Debug.Log("<Color=red>COllide >>>>>>>></Color>");
-        gameObject.GetComponent<Image>().color = new Color(255, 255, 255, 150);
+        gameObject.GetComponent<Image>().color = new Color32(255, 255, 255, 150);
     }
     public void OnPointerExit(PointerEventData eventData)
     {
