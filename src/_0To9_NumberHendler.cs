@@ -21,7 +21,7 @@ public class _0To9_NumberHendler : MonoBehaviour
 
     public void ON_CLICK_LEFT_MOUSE_BUTTON()
     {
-        if (BetBox.transform.localScale.x == 0 && float.Parse(Spintowin_Manager.Inst.TxtTotalBalance.text) > 0 && float.Parse(Spintowin_Manager.Inst.TxtTotalBalance.text) >= (float)Spintowin_Manager.Inst.Selected_Bet_Amount)
+        if (BetBox.transform.localScale.x == 0 && float.Parse(Spintowin_Manager.Inst.TxtTotalBalance.text) > 0 && float.Parse(Spintowin_Manager.Inst.TxtTotalBalance.text) >= (float)(Spintowin_Manager.Inst.Selected_Bet_Amount * (AdvanceDraw_Hendler.Inst.Seletced_Draw <= 0 ? 1 : AdvanceDraw_Hendler.Inst.Seletced_Draw)))
         {
             BetBox.transform.localScale = Vector3.one;
             Txt_MyBet.text = Spintowin_Manager.Inst.Selected_Bet_Amount.ToString();
@@ -42,7 +42,7 @@ public class _0To9_NumberHendler : MonoBehaviour
                 Spintowin_Manager.Inst.TxtTotalBalance.text = (float.Parse(Spintowin_Manager.Inst.TxtTotalBalance.text) - (Spintowin_Manager.Inst.Selected_Bet_Amount * AdvanceDraw_Hendler.Inst.Seletced_Draw)).ToString();
             }
         }
-        else if (float.Parse(Spintowin_Manager.Inst.TxtTotalBalance.text) > 0 && float.Parse(Spintowin_Manager.Inst.TxtTotalBalance.text) >= (float)Spintowin_Manager.Inst.Selected_Bet_Amount)
+        else if (float.Parse(Spintowin_Manager.Inst.TxtTotalBalance.text) > 0 && float.Parse(Spintowin_Manager.Inst.TxtTotalBalance.text) >= (float)(Spintowin_Manager.Inst.Selected_Bet_Amount * (AdvanceDraw_Hendler.Inst.Seletced_Draw <= 0 ? 1 : AdvanceDraw_Hendler.Inst.Seletced_Draw)))
         {
             SET_BET_BG();
             Txt_MyBet.text = (int.Parse(Txt_MyBet.text.ToString()) + Spintowin_Manager.Inst.Selected_Bet_Amount).ToString();
@@ -100,19 +100,18 @@ public class _0To9_NumberHendler : MonoBehaviour
             Txt_MyBet.text = (int.Parse(Txt_MyBet.text.ToString()) - Spintowin_Manager.Inst.Selected_Bet_Amount).ToString();
             if (!Spintowin_Manager.Inst.Play_Plus)
             {
-                Spintowin_Manager.Inst.TxtPlayChips.text = "0";
                 Spintowin_Manager.Inst.Play_Plus = true;
             }
-            Spintowin_Manager.Inst.TxtPlayChips.text = (int.Parse(Spintowin_Manager.Inst.TxtPlayChips.text) - Spintowin_Manager.Inst.Selected_Bet_Amount).ToString();
-            Spintowin_Manager.Inst.TxtTotalBalance.text = (float.Parse(Spintowin_Manager.Inst.TxtTotalBalance.text) + Spintowin_Manager.Inst.Selected_Bet_Amount).ToString();
+            Spintowin_Manager.Inst.TxtPlayChips.text = (int.Parse(Spintowin_Manager.Inst.TxtPlayChips.text) - Spintowin_Manager.Inst.Selected_Bet_Amount * (AdvanceDraw_Hendler.Inst.Seletced_Draw <= 0 ? 1 : AdvanceDraw_Hendler.Inst.Seletced_Draw)).ToString();
+            Spintowin_Manager.Inst.TxtTotalBalance.text = (float.Parse(Spintowin_Manager.Inst.TxtTotalBalance.text) + Spintowin_Manager.Inst.Selected_Bet_Amount * (AdvanceDraw_Hendler.Inst.Seletced_Draw <= 0 ? 1 : AdvanceDraw_Hendler.Inst.Seletced_Draw)).ToString();
         }
         else
         {
             BetBox.transform.localScale = Vector3.zero;
             if (Txt_MyBet.text != "")
             {
-                Spintowin_Manager.Inst.TxtPlayChips.text = (int.Parse(Spintowin_Manager.Inst.TxtPlayChips.text) - int.Parse(Txt_MyBet.text)).ToString();
-                Spintowin_Manager.Inst.TxtTotalBalance.text = (float.Parse(Spintowin_Manager.Inst.TxtTotalBalance.text) + int.Parse(Txt_MyBet.text)).ToString();
+                Spintowin_Manager.Inst.TxtPlayChips.text = (int.Parse(Spintowin_Manager.Inst.TxtPlayChips.text) - int.Parse(Txt_MyBet.text) * (AdvanceDraw_Hendler.Inst.Seletced_Draw <= 0 ? 1 : AdvanceDraw_Hendler.Inst.Seletced_Draw)).ToString();
+                Spintowin_Manager.Inst.TxtTotalBalance.text = (float.Parse(Spintowin_Manager.Inst.TxtTotalBalance.text) + int.Parse(Txt_MyBet.text) * (AdvanceDraw_Hendler.Inst.Seletced_Draw <= 0 ? 1 : AdvanceDraw_Hendler.Inst.Seletced_Draw)).ToString();
             }
 
             Txt_MyBet.text = "";

@@ -249,19 +249,22 @@ namespace Games.Tests
             Assert.All(tickets, t => Assert.Contains(" 12 Ka Power", t));
             for (int i = 0; i < tickets.Count; i++) Assert.Contains("Draw Time : " + times[slot.IndexOf(ids[i])], tickets[i]);
 
-            // every open slot with a 1000 chip is more than the balance: refused, nothing taken
+            // every open slot with a 1000 chip is more than the balance: the board refuses it, nothing taken
             OpenSlots();
             Commands.Click("AdvanceDraw_Hendler.SELECT_ALL", "true");
             Assert.Equal(open.Count, AdvanceDraw_Hendler.Inst.Seletced_Draw);
             Commands.Click("AdvanceDraw_Hendler.Close_SC", "");
             Chip("1000");
+            string shown = M.TxtTotalBalance.text;
             Mouse("7", 0);
-            Commands.Click("Spintowin_Manager.BET_SEND", "");
-            Until(() => Message.Contains("Insufficient balance"));
+            Assert.Equal("", OnCell("7"));
+            Assert.Equal(shown, M.TxtTotalBalance.text);
             Assert.Equal(start - 150, GS.Inst._userData.TotalChips);
             Commands.Click("Spintowin_Manager.CLICK_CLEAR", "");
 
-            // a chip afterwards counts once: no slot is picked any more
+            // a chip afterwards counts once: the slots opened again start with none picked
+            OpenSlots();
+            Commands.Click("AdvanceDraw_Hendler.Close_SC", "");
             Chip("10");
             Mouse("5", 0);
             Assert.Equal("10", M.TxtPlayChips.text);
