@@ -589,6 +589,7 @@ public class Spintowin_Manager : MonoBehaviour
             case "start_spin":
                 DISABLE_BUTTON_AFTER_10SEC(false);
                 GameSpinTimer = int.Parse(data.GetField("timer").ToString().Trim(Casino_Config.Inst.trim_char_arry));
+                Win_Number = data.GetField("win_card").ToString().Trim(Casino_Config.Inst.trim_char_arry);
                 if (GameSpinTimer <= 0)
                 {
                     Spinner.AutomaticStartSpinner(GameSpinTimer, int.Parse(Win_Number));              
