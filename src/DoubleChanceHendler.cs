@@ -211,6 +211,16 @@ public class DoubleChanceHendler : MonoBehaviour
 	}
     void Update()
 	{
+		if (Input.GetMouseButtonUp(0))
+		{
+			held = true;
+			
+		}
+		if (Input.GetMouseButtonUp(1))
+		{
+			held1 = true;
+		
+		}
 		if (CLICK_ACTION == true && Take == false && Tripple_GameInfoManager.Inst.transform.localScale.x <= 0)
 		{
 			
@@ -324,17 +334,6 @@ public class DoubleChanceHendler : MonoBehaviour
 						}
 					}
 				}
-			}
-
-			if (Input.GetMouseButtonUp(0))
-			{
-				held = true;
-				
-			}
-			if (Input.GetMouseButtonUp(1))
-			{
-				held1 = true;
-			
 			}
 
 		}

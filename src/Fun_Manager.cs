@@ -98,6 +98,10 @@ public class Fun_Manager : MonoBehaviour
 
     void Update()
     {
+        if (Input.GetMouseButtonUp(0))
+        {
+            held = true;
+        }
         if (CLICK_ACTION && !Take && Fun_GameInfo.Inst.transform.localScale.x <= 0f)
         {
             if (Input.GetMouseButtonDown(0) && held)
@@ -174,11 +178,6 @@ public class Fun_Manager : MonoBehaviour
                     }
                 }
 
-            }
-
-            if (Input.GetMouseButtonUp(0))
-            {
-                held = true;
             }
         }
     }

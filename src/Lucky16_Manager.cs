@@ -99,6 +99,8 @@ public class Lucky16_Manager : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
+        if (Input.GetMouseButtonUp(0))
+            held = true;
         if (CLICK_ACTION && !Take && Lucky16_GameInfo_Manager.Inst.transform.localScale.x <= 0)
         {
             if (Input.GetMouseButtonDown(0) && held)
@@ -163,8 +165,6 @@ public class Lucky16_Manager : MonoBehaviour
                     }
                 }
             }
-            if (Input.GetMouseButtonUp(0))
-                held = true;
 
         }
     }

@@ -99,6 +99,10 @@ public class Roullate_0_Manager : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
+        if (Input.GetMouseButtonUp(0))
+        {
+            held = true;
+        }
 
         if (CLICK_ACTION && Take == false && Roullate_0_GameInfo_Manager.Inst.transform.localScale.x <= 0)
         {
@@ -165,10 +169,6 @@ public class Roullate_0_Manager : MonoBehaviour
                         }
                     }
                 }
-            }
-            if (Input.GetMouseButtonUp(0))
-            {
-                held = true;
             }
         }
     }

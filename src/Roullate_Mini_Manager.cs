@@ -66,6 +66,10 @@ public class Roullate_Mini_Manager : MonoBehaviour
     }
     private void Update()
     {
+        if (Input.GetMouseButtonUp(0))
+        {
+            held = true;
+        }
         if (CLICK_ACTION)
         {
             if (!Take && Roullate_Mini_GameInfo_Manager.Inst.transform.localScale.x <= 0f)
@@ -122,10 +126,6 @@ public class Roullate_Mini_Manager : MonoBehaviour
                             }
                         }
                     }
-                }
-                if (Input.GetMouseButtonUp(0))
-                {
-                    held = true;
                 }
             }
         }

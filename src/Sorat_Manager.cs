@@ -129,6 +129,10 @@ public class Sorat_Manager : MonoBehaviour
 
     void Update()
     {
+        if (Input.GetMouseButtonUp(0))
+        {
+            held = true;
+        }
         if (CLICK_ACTION)
         {
             if (!Take && Sorat_GameInfo.Inst.transform.localScale.x <= 0)
@@ -200,10 +204,6 @@ public class Sorat_Manager : MonoBehaviour
                             }
                         }
                     }
-                }
-                if (Input.GetMouseButtonUp(0))
-                {
-                    held = true;
                 }
             }
         }

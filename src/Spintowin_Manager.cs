@@ -112,6 +112,10 @@ public class Spintowin_Manager : MonoBehaviour
 
     private void Update()
     {
+        if (Input.GetMouseButtonUp(0))
+        {
+            held = true;
+        }
         if (GS.Inst.GetCurrentScene.Equals("SpinToWin"))
         {
             if (CLICK_ACTION && !Take
@@ -190,11 +194,6 @@ public class Spintowin_Manager : MonoBehaviour
                         }
                     }
                 }
-
-                if (Input.GetMouseButtonUp(0))
-                {
-                    held = true;
-                }
             }
         }
         else
@@ -271,11 +270,6 @@ public class Spintowin_Manager : MonoBehaviour
                             }
                         }
                     }
-                }
-
-                if (Input.GetMouseButtonUp(0))
-                {
-                    held = true;
                 }
             }
         }

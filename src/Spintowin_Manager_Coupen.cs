@@ -162,6 +162,10 @@ public class Spintowin_Manager_Coupen : MonoBehaviour
 
     private void Update()
     {
+        if (Input.GetMouseButtonUp(0))
+        {
+            held = true;
+        }
 
         Txt_SPIN_DROW_TIME.text = System.DateTime.Now.ToString();
 
@@ -262,10 +266,6 @@ public class Spintowin_Manager_Coupen : MonoBehaviour
             }
 
             //---1.4--- Mouse Press Up 
-            if (Input.GetMouseButtonUp(0))
-            {
-                held = true;
-            }
         }
    
 

@@ -79,6 +79,9 @@ public class Spintowin_Manager_Grand : MonoBehaviour {
     }
     bool Box_Blank;
     void Update() {
+        if (Input.GetMouseButtonUp(0)) {
+            held = true; // stops the mouse from counting when released, also resets it for later use
+        }
         if (CLICK_ACTION && !Take) {
             if (Spintowin_GameInfo_Grand.Inst.transform.localScale.x <= 0) {
                 if (Input.GetMouseButtonDown(0)) {
@@ -129,9 +132,6 @@ public class Spintowin_Manager_Grand : MonoBehaviour {
                             }
                         }
                     }
-                }
-                if (Input.GetMouseButtonUp(0)) {
-                    held = true; // stops the mouse from counting when released, also resets it for later use
                 }
             }
         }

@@ -113,6 +113,10 @@ public class UB_Manager : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
+        if (Input.GetMouseButtonUp(0))
+        {
+            held = true;
+        }
         if (CLICK_ACTION == true && Take == false && UB_GameInfo.Inst.transform.localScale.x <= 0)
         {
             if (Input.GetMouseButtonDown(0) && held == true)
@@ -201,11 +205,6 @@ public class UB_Manager : MonoBehaviour
             }
             //HOLD INPUT BEHAVIOUR END
 
-
-            if (Input.GetMouseButtonUp(0))
-            {
-                held = true;
-            }
         }
     }
 
