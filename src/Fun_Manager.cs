@@ -441,6 +441,7 @@ public class Fun_Manager : MonoBehaviour
             {
                 JSONObject Last_JsonData = new JSONObject(PlayerPrefs.GetString("lastChipsfun_data"));
                 JSONObject Last_betJsonData = new JSONObject(PlayerPrefs.GetString("lastBetfun_data"));
+                Last_BETBOX_LIST.Clear();
                 for (int i = 0; i < Last_JsonData.Count; i++)
                 {
                     Last_BETBOX_LIST.Add(AllBox_LIST[int.Parse(Last_JsonData[i].ToString())]);
@@ -465,6 +466,7 @@ public class Fun_Manager : MonoBehaviour
                     
                         JSONObject Last_JsonData = new JSONObject(PlayerPrefs.GetString("lastChipsfun_data"));
                         JSONObject Last_betJsonData = new JSONObject(PlayerPrefs.GetString("lastBetfun_data"));
+                        Last_BETBOX_LIST.Clear();
                         for (int i = 0; i < Last_JsonData.Count; i++)
                         {
                             Last_BETBOX_LIST.Add(AllBox_LIST[int.Parse(Last_JsonData[i].ToString())]);

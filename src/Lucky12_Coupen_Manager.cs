@@ -465,6 +465,7 @@ public class Lucky12_Coupen_Manager : MonoBehaviour
         {
             JSONObject index_arr = new JSONObject(PlayerPrefs.GetString("lastChips12card_data"));
             JSONObject chips_arr = new JSONObject(PlayerPrefs.GetString("lastBet12card_data"));
+            Last_BETBOX_LIST.Clear();
             for (int i = 0; i < index_arr.Count; i++)
             {
                 Last_BETBOX_LIST.Add(AllBox_LIST[int.Parse(index_arr[i].ToString())]);

@@ -423,6 +423,7 @@ public class Roullate00_Manager : MonoBehaviour
             {
                 JSONObject tttt = new JSONObject(PlayerPrefs.GetString("lastChips_data"));
                 JSONObject tttt2 = new JSONObject(PlayerPrefs.GetString("lastBet_data"));
+                Last_BETBOX_LIST.Clear();
                 for (int i = 0; i < tttt.Count; i++)
                 {
                     Last_BETBOX_LIST.Add(AllBox_LIST[int.Parse(tttt[i].ToString())]);
@@ -447,6 +448,7 @@ public class Roullate00_Manager : MonoBehaviour
                 {
                     JSONObject tttt = new JSONObject(PlayerPrefs.GetString("lastChips_data"));
                     JSONObject tttt2 = new JSONObject(PlayerPrefs.GetString("lastBet_data"));
+                    Last_BETBOX_LIST.Clear();
                     for (int i = 0; i < tttt.Count; i++)
                     {
                         Last_BETBOX_LIST.Add(AllBox_LIST[int.Parse(tttt[i].ToString())]);

@@ -518,6 +518,7 @@ public class Spintowin_Manager_Coupen : MonoBehaviour
                 JSONObject CHIPSDATAOBJ = new JSONObject(PlayerPrefs.GetString("lastChipsSTW_data"));
                 JSONObject BETDATAOBJ = new JSONObject(PlayerPrefs.GetString("lastBetSTW_data"));
 
+                Last_BETBOX_LIST.Clear();
                 for (int i = 0; i < CHIPSDATAOBJ.Count; i++)
                 {
                     Last_BETBOX_LIST.Add(AllBox_LIST[int.Parse(CHIPSDATAOBJ[i].ToString())]);
@@ -545,6 +546,7 @@ public class Spintowin_Manager_Coupen : MonoBehaviour
                         JSONObject CHIPSDATAOBJ = new JSONObject(PlayerPrefs.GetString("lastChipsSTW_data"));
                         JSONObject BETDATAOBJ = new JSONObject(PlayerPrefs.GetString("lastBetSTW_data"));
 
+                        Last_BETBOX_LIST.Clear();
                         for (int o = 0; o < CHIPSDATAOBJ.Count; o++)
                         {
                             Last_BETBOX_LIST.Add(AllBox_LIST[int.Parse(CHIPSDATAOBJ[o].ToString())]);

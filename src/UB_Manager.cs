@@ -378,6 +378,7 @@ public class UB_Manager : MonoBehaviour
                 JSONObject temp = new JSONObject(PlayerPrefs.GetString("lastChipsUB_data"));
                 JSONObject temp1 = new JSONObject(PlayerPrefs.GetString("lastBetUB_data"));
 
+                Last_BETBOX_LIST.Clear();
                 for (int i = 0; i < temp.Count; i++)
                 {
                     Last_BETBOX_LIST.Add(AllBox_LIST[int.Parse(temp[i].ToString())]);
@@ -409,6 +410,7 @@ public class UB_Manager : MonoBehaviour
                     JSONObject temp = new JSONObject(PlayerPrefs.GetString("lastChipsUB_data"));
                     JSONObject temp1 = new JSONObject(PlayerPrefs.GetString("lastBetUB_data"));
 
+                    Last_BETBOX_LIST.Clear();
                     for (int i = 0; i < temp.Count; i++)
                     {
                         Last_BETBOX_LIST.Add(AllBox_LIST[int.Parse(temp[i].ToString())]);
