@@ -59,8 +59,8 @@ public class Lucky12_SoundManager_Coupen : MonoBehaviour
 
     internal void MuteUnmuteAudio(bool tag)
     {
-        // SFXAdio_spin is not changed here and keeps its own mute state.
         BGAudio.mute = tag;
         SFXAudio.mute = tag;
+        SFXAdio_spin.mute = tag;
     }
 }

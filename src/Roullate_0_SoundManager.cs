@@ -60,5 +60,6 @@ public class Roullate_0_SoundManager : MonoBehaviour
         BGAudio.mute = tag;
         SFXAudio.mute = tag;
         SFXAudio_NO.mute = tag;
+        SFXAdio_spin.mute = tag;
     }
 }
