@@ -5,6 +5,7 @@
  * row hears it, and the matching row turns yellow and fills the details page. The others turn
  * white.
  */
+using System.Globalization;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -85,7 +86,7 @@ public class PFB_12INFO_Coupen_HISTORY : MonoBehaviour
         Txt_Won.text = data.GetField("total_win_amount").ToString().Trim(Casino_Config.Inst.trim_char_arry);
         // End is played minus won: 100 played and 40 won gives 60. Non-numeric text makes
         // double.Parse throw.
-        Txt_End.text = (double.Parse(Txt_Played.text) - double.Parse(Txt_Won.text)).ToString();
+        Txt_End.text = (double.Parse(Txt_Played.text, CultureInfo.InvariantCulture) - double.Parse(Txt_Won.text, CultureInfo.InvariantCulture)).ToString();
         int status_val = int.Parse(data.GetField("status").ToString().Trim(Casino_Config.Inst.trim_char_arry));
         Txt_Drow_TIme.text = data.GetField("draw_time").ToString().Trim(Casino_Config.Inst.trim_char_arry);
         Txt_Ticket_Time.text = data.GetField("createdAt").ToString().Trim(Casino_Config.Inst.trim_char_arry);

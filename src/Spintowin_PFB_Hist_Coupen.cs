@@ -7,6 +7,7 @@
  * OnDisable, so a disabled row ignores selections.
  */
 using System;
+using System.Globalization;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -73,7 +74,7 @@ public class Spintowin_PFB_Hist_Coupen : MonoBehaviour
         Txt_Won.text = data.GetField("total_win_amount").ToString().Trim(Casino_Config.Inst.trim_char_arry);
         // The net amount is played minus won, so played 100 and won 30 gives 70; both texts must
         // parse as numbers or this throws.
-        Txt_End.text = (double.Parse(Txt_Played.text) - double.Parse(Txt_Won.text)).ToString();
+        Txt_End.text = (double.Parse(Txt_Played.text, CultureInfo.InvariantCulture) - double.Parse(Txt_Won.text, CultureInfo.InvariantCulture)).ToString();
         int st = int.Parse(data.GetField("status").ToString().Trim(Casino_Config.Inst.trim_char_arry));
 
         TxtResult.text = data.GetField("result_card").ToString().Trim(Casino_Config.Inst.trim_char_arry);
