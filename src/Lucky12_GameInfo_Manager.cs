@@ -122,6 +122,7 @@ public class Lucky12_GameInfo_Manager : MonoBehaviour
 
         PreeLoader.Inst.Stop_Loader();
 
+        RePrint_ReportData = null;
         for (int i = 0; i < data.GetField("game_lists").Count; i++)
         {
             GameObject PFB_12ReportListHIST = Instantiate<GameObject>(PFB_GAME_REPORT, GameObject.Find("Game_InfoContent").transform);

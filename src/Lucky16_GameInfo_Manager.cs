@@ -97,6 +97,7 @@ public class Lucky16_GameInfo_Manager : MonoBehaviour
         Scroll_HistAndReport.enabled = false;
         Destroyee_junk();
         PreeLoader.Inst.Stop_Loader();
+        RePrint_ReportData = null;
         for (int i = 0; i < data.GetField("game_lists").Count; i++)
         {
             GameObject temData = Instantiate(PFB_GAME_REPORT, GameObject.Find("Game_InfoContent").transform);

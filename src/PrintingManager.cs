@@ -794,6 +794,11 @@ public class PrintingManager : MonoBehaviour
 
     public void GenerateFileForPrint_REPORT(JSONObject data)
     {
+        if (data == null)
+        {
+            PreeLoader.Inst.Stop_Loader();
+            return;
+        }
 
         Debug.Log("GEN DATA:" + data);
         string user_Name = data.GetField("user_name").ToString().Trim(Casino_Config.Inst.trim_char_arry);

@@ -88,6 +88,7 @@ public class Roullate00_GameInfo_Manager : MonoBehaviour
         Scroll_HistAndReport.enabled = false;
         Destroyee_junk();
         PreeLoader.Inst.Stop_Loader();
+        RePrint_ReportData = null;
         for (int i = 0; i < data["game_lists"].Count; i++)
         {
             GameObject temp = Instantiate(PFB_GAME_REPORT, GameObject.Find("Game_InfoContent").transform);

@@ -96,6 +96,7 @@ public class Spintowin_GameInfo : MonoBehaviour {
 		Scroll_HistAndReport.enabled = false;
 		Destroyee_junk();
 		PreeLoader.Inst.Stop_Loader();
+		RePrint_ReportData = null;
 		if (data.GetField("game_lists").Count > 0) {
 			for (int i = 0; i < data.GetField("game_lists").Count; i++) {
 				GameObject go = Instantiate(PFB_GAME_REPORT, GameObject.Find("Game_InfoContent").transform);
