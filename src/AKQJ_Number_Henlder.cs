@@ -136,7 +136,6 @@ public class AKQJ_Number_Henlder : MonoBehaviour
                 {
                     if (!Lucky16_Manager.Inst.Play_Plus)
                     {
-                        Lucky16_Manager.Inst.TxtPlayChips.text = "0";
                         Lucky16_Manager.Inst.Play_Plus = true;
                     }
                     Lucky16_Manager.Inst.TxtPlayChips.text = (int.Parse(Lucky16_Manager.Inst.TxtPlayChips.text) - Lucky16_Manager.Inst.Selected_Bet_Amount).ToString();

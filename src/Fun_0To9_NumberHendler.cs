@@ -82,7 +82,6 @@ public class Fun_0To9_NumberHendler : MonoBehaviour
 
             if (!Fun_Manager.Inst.Play_Plus)
             {
-                Fun_Manager.Inst.TxtPlayChips.text = "0";
                 Fun_Manager.Inst.Play_Plus = true;
             }
 

@@ -82,7 +82,6 @@ public class KQJ_Coupen_Number_Henlder : MonoBehaviour
             {
                 if (!Lucky12_Coupen_Manager.Inst.Play_Plus)
                 {
-                    Lucky12_Coupen_Manager.Inst.TxtPlayChips.text = "0";
                     Lucky12_Coupen_Manager.Inst.Play_Plus = true;
                 }
                 Lucky12_Coupen_Manager.Inst.TxtPlayChips.text = (int.Parse(Lucky12_Coupen_Manager.Inst.TxtPlayChips.text) - Lucky12_Coupen_Manager.Inst.Selected_Bet_Amount).ToString();

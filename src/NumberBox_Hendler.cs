@@ -122,7 +122,6 @@ public class NumberBox_Hendler : MonoBehaviour
                 {
                     if (DoubleChanceHendler.Inst.Play_Plus == false)
                     {
-                        DoubleChanceHendler.Inst.TxtPlayChips.text = "0";
                         DoubleChanceHendler.Inst.Play_Plus = true;
                     }
                     DoubleChanceHendler.Inst.TxtPlayChips.text = (int.Parse(DoubleChanceHendler.Inst.TxtPlayChips.text) - DoubleChanceHendler.Inst.Selected_Bet_Amount).ToString();

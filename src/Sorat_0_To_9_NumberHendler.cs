@@ -84,7 +84,6 @@ public class Sorat_0_To_9_NumberHendler : MonoBehaviour
             Txt_MyBet.text = (int.Parse(Txt_MyBet.text + "") - Sorat_Manager.Inst.Selected_Bet_Amount).ToString();
             if(!Sorat_Manager.Inst.Play_Plus)
             {
-                 Sorat_Manager.Inst.TxtPlayChips.text = "0";
                 Sorat_Manager.Inst.Play_Plus = true;
             }
            Sorat_Manager.Inst.TxtPlayChips.text = (int.Parse(Sorat_Manager.Inst.TxtPlayChips.text) - Sorat_Manager.Inst.Selected_Bet_Amount).ToString();

@@ -97,7 +97,6 @@ public class _0To9_NumberHendler_Coupen : MonoBehaviour
 
             if (!Spintowin_Manager_Coupen.Inst.Play_Plus)
             {
-                Spintowin_Manager_Coupen.Inst.TxtPlayChips.text = "0".ToString();
                 Spintowin_Manager_Coupen.Inst.Play_Plus = true;
             }
             Spintowin_Manager_Coupen.Inst.TxtPlayChips.text = (int.Parse(Spintowin_Manager_Coupen.Inst.TxtPlayChips.text) - Spintowin_Manager_Coupen.Inst.Selected_Bet_Amount).ToString();

@@ -86,7 +86,6 @@ public class _0To9_NumberHendler_Grand : MonoBehaviour
             Txt_MyBet.text = ((int.Parse(Txt_MyBet.text.ToString()) - Spintowin_Manager_Grand.Inst.Selected_Bet_Amount)).ToString();
             if (!Spintowin_Manager_Grand.Inst.Play_Plus)
             {
-                Spintowin_Manager_Grand.Inst.TxtPlayChips.text = "0";
                 Spintowin_Manager_Grand.Inst.Play_Plus = true;
             }
             Spintowin_Manager_Grand.Inst.TxtPlayChips.text = (int.Parse(Spintowin_Manager_Grand.Inst.TxtPlayChips.text) - Spintowin_Manager_Grand.Inst.Selected_Bet_Amount).ToString();
