@@ -517,6 +517,10 @@ public class Lucky12_Manager : MonoBehaviour
                
             }
         }
+        if (BoxData.Count == 0)
+        {
+            return;
+        }
         
         if (GS.Inst.GetCurrentScene.Equals("12LuckyCards"))
         {
