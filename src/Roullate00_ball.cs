@@ -37,7 +37,7 @@ public class Roullate00_ball : MonoBehaviour
             }
             else
             {
-                transform.localPosition = Vector3.Lerp(transform.localPosition, new Vector3(step_Pos.x, step_Pos.y, -4f), Time.fixedDeltaTime * bollSpeed);
+                transform.localPosition = Vector3.Lerp(transform.localPosition, new Vector3(step_Pos.x, step_Pos.y, -4f), Time.deltaTime * bollSpeed);
             }
 
             if (Vector3.Distance(transform.localPosition, new Vector3(step_Pos.x, step_Pos.y, -4f)) < 10)
