@@ -127,7 +127,7 @@ public class AdvanceDraw_Hendler : MonoBehaviour
         JunkList.Clear();
         JunkList = new List<GameObject>();
 
-        GS.Inst.iTwin_Open(this.gameObject);
+        GS.Inst.iTween_Open(this.gameObject);
 
         for (int i = 0; i < data.GetField("time_slot").Count; i++)
         {

@@ -18,11 +18,11 @@ public class EU_Congratulation : MonoBehaviour
     }
     private void OPEN_CONGO()
     {
-        GS.Inst.iTwin_Open(gameObject);
+        GS.Inst.iTween_Open(gameObject);
     }
     public void CLOSE_CONGRATS()
     {
         TXT_WON_AMOUNT.text = "";
-        GS.Inst.iTwin_Close(this.gameObject, 0.3f);
+        GS.Inst.iTween_Close(this.gameObject, 0.3f);
     }
 }

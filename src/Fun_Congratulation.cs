@@ -15,18 +15,18 @@ public class Fun_Congratulation : MonoBehaviour
     public void OPEN_CONGRATS(string amount)
     {
         TXT_WON_AMOUNT.text = amount;
-        GS.Inst.iTwin_Open(gameObject);
+        GS.Inst.iTween_Open(gameObject);
         Invoke("CLOSE_CONGRATS", 2f);
     }
 
     void OPEN_CONGO()
     {
-        GS.Inst.iTwin_Open(gameObject);
+        GS.Inst.iTween_Open(gameObject);
     }
 
     public void CLOSE_CONGRATS()
     {
-        GS.Inst.iTwin_Close(gameObject, 0.3f);
+        GS.Inst.iTween_Close(gameObject, 0.3f);
     }
 
 }

@@ -109,7 +109,7 @@ public class Fun_GameInfo : MonoBehaviour
         Lucky12_SoundManager.Inst.PlaySFX(Enum_Sound.ButtonClick);
         Destroyee_junk();
         CalendarController.Inst._calendarPanel.SetActive(false);
-        GS.Inst.iTwin_Close(gameObject, 0.3f);
+        GS.Inst.iTween_Close(gameObject, 0.3f);
 
     }
     public void OPEN_INFO_SCREEN()
@@ -123,7 +123,7 @@ public class Fun_GameInfo : MonoBehaviour
         else
             SocketHandler.Inst.SendData(SocketEventManager.Inst.FUN_GAME_HISTORY_THREE(false, "", ""));
 
-        GS.Inst.iTwin_Open(gameObject);
+        GS.Inst.iTween_Open(gameObject);
 
         SEE_GAME_HISTORY();
     }
@@ -272,7 +272,7 @@ public class Fun_GameInfo : MonoBehaviour
     public void OPEN_FULL_DETAILS()
     {
         Lucky12_SoundManager.Inst.PlaySFX(Enum_Sound.ButtonClick);
-        GS.Inst.iTwin_Open(GameObject.Find("FullDetailsBox").gameObject);
+        GS.Inst.iTween_Open(GameObject.Find("FullDetailsBox").gameObject);
 
     }
     public void SET_DetailsPAGE(string ticketid, string gameid, string totplayed, string result, string mainWon, JSONObject Data)
@@ -287,7 +287,7 @@ public class Fun_GameInfo : MonoBehaviour
     public void CLOSE_DETAILS_POP()
     {
         Lucky12_SoundManager.Inst.PlaySFX(Enum_Sound.ButtonClick);
-        GS.Inst.iTwin_Close(GameObject.Find("FullDetailsBox").gameObject, 0.3f);
+        GS.Inst.iTween_Close(GameObject.Find("FullDetailsBox").gameObject, 0.3f);
     }
     #endregion
 }

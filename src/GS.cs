@@ -28,23 +28,23 @@ public class GS : MonoBehaviour
         Print_V = !PlayerPrefs.HasKey("printV") || PlayerPrefs.GetInt("printV").Equals(1);
     }
 
-    internal void iTwin_Open(GameObject panel)
+    internal void iTween_Open(GameObject panel)
     {
         iTween.ScaleTo(panel, iTween.Hash("x", 1, "y", 1, "z", 1, "time", 0.3f, "easetype", iTween.EaseType.easeOutExpo));
     }
 
-    internal void iTwin_Close(GameObject panel, float time)
+    internal void iTween_Close(GameObject panel, float time)
     {
         iTween.ScaleTo(panel, iTween.Hash("x", 0, "y", 0, "z", 0, "time", time, "easetype", iTween.EaseType.easeOutExpo));
     }
 
-    internal void mimeRia_Open(GameObject popup)
+    internal void iTween_PopOpen(GameObject popup)
     {
         popup.transform.localScale = Vector3.zero;
         iTween.ScaleTo(popup, iTween.Hash("x", 1, "y", 1, "z", 1, "time", 0.5f, "easetype", iTween.EaseType.easeOutExpo));
     }
 
-    internal void mimeRia_Close(GameObject popup, float time)
+    internal void iTween_PopClose(GameObject popup, float time)
     {
         iTween.ScaleTo(popup, iTween.Hash("x", 0, "y", 0, "z", 0, "time", time, "easetype", iTween.EaseType.linear));
     }

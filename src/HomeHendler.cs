@@ -245,7 +245,7 @@ public class HomeHendler : MonoBehaviour
     }
     public void Btn_Close_History()
     {
-        GS.Inst.iTwin_Close(GameObject.Find("History").gameObject, 0.3f);
+        GS.Inst.iTween_Close(GameObject.Find("History").gameObject, 0.3f);
 
         SET_DEFOULT_DATE();
     }

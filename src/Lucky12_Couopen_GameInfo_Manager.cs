@@ -105,7 +105,7 @@ public class Lucky12_Couopen_GameInfo_Manager : MonoBehaviour
         Lucky12_SoundManager_Coupen.Inst.PlaySFX(0);
         Destroyee_junk();
         CalendarController.Inst._calendarPanel.SetActive(false);
-        GS.Inst.iTwin_Close(gameObject, .3f);
+        GS.Inst.iTween_Close(gameObject, .3f);
     }
     //--OPEN INFO BOARD--
     public void OPEN_INFO_SCREEN()
@@ -113,7 +113,7 @@ public class Lucky12_Couopen_GameInfo_Manager : MonoBehaviour
         Lucky12_SoundManager_Coupen.Inst.PlaySFX(0);
         OpenedHistory = true;
         SocketHandler.Inst.SendData(SocketEventManager.Inst.LUCKY_CARD_12_THREE_GAME_HISTORY(false, "", ""));
-        GS.Inst.iTwin_Open(gameObject);
+        GS.Inst.iTween_Open(gameObject);
         SEE_GAME_HISTORY();
     }
     void SEE_GAME_HISTORY()
@@ -140,7 +140,7 @@ public class Lucky12_Couopen_GameInfo_Manager : MonoBehaviour
         Lucky12_SoundManager_Coupen.Inst.PlaySFX(0);
         SocketHandler.Inst.SendData(SocketEventManager.Inst.LUCKY_CARD_12_THREE_REPORT(false, "", ""));
         SEE_GAME_REPORT();
-        GS.Inst.iTwin_Open(gameObject);
+        GS.Inst.iTween_Open(gameObject);
     }
     public void CLICK_GAME_HISTORY()
     {
@@ -233,7 +233,7 @@ public class Lucky12_Couopen_GameInfo_Manager : MonoBehaviour
     public void OPEN_FULL_DETAILS()
     {
         Lucky12_SoundManager_Coupen.Inst.PlaySFX(0);
-        GS.Inst.iTwin_Open(GameObject.Find("FullDetailsBox").gameObject);
+        GS.Inst.iTween_Open(GameObject.Find("FullDetailsBox").gameObject);
     }
 
     //--BIG BILLING DETAILS--
@@ -249,6 +249,6 @@ public class Lucky12_Couopen_GameInfo_Manager : MonoBehaviour
     public void CLOSE_DETAILS_POP()
     {
         Lucky12_SoundManager_Coupen.Inst.PlaySFX(0);
-        GS.Inst.iTwin_Close(GameObject.Find("FullDetailsBox").gameObject, .3f);
+        GS.Inst.iTween_Close(GameObject.Find("FullDetailsBox").gameObject, .3f);
     }
 }

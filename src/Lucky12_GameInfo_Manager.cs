@@ -164,7 +164,7 @@ public class Lucky12_GameInfo_Manager : MonoBehaviour
         Lucky12_SoundManager.Inst.PlaySFX(0);
         Destroyee_junk();
         CalendarController.Inst._calendarPanel.SetActive(false);
-        GS.Inst.iTwin_Close(this.gameObject, 0.3f);
+        GS.Inst.iTween_Close(this.gameObject, 0.3f);
     }
 
     public void OPEN_INFO_SCREEN()
@@ -175,7 +175,7 @@ public class Lucky12_GameInfo_Manager : MonoBehaviour
         if (GS.Inst.GetCurrentScene.Equals("12LuckyCards")) SocketHandler.Inst.SendData(SocketEventManager.Inst.LUCKY_CARD_12_ONE_GAME_HISTORY(false, "", ""));
         else SocketHandler.Inst.SendData(SocketEventManager.Inst.LUCKY_CARD_12_TWO_GAME_HISTORY(false, "", ""));
 
-        GS.Inst.iTwin_Open(this.gameObject);
+        GS.Inst.iTween_Open(this.gameObject);
 
 
         SEE_GAME_HISTORY();
@@ -322,7 +322,7 @@ public class Lucky12_GameInfo_Manager : MonoBehaviour
     public void OPEN_FULL_DETAILS()
     {
         Lucky12_SoundManager.Inst.PlaySFX(0);
-        GS.Inst.iTwin_Open(GameObject.Find("FullDetailsBox").gameObject);
+        GS.Inst.iTween_Open(GameObject.Find("FullDetailsBox").gameObject);
     }
 
     public void SET_DetailsPAGE(string ticketid, string gameid, string totplayed, Sprite resultName, Sprite resultIcon, string mainWon, JSONObject Data)
@@ -342,7 +342,7 @@ public class Lucky12_GameInfo_Manager : MonoBehaviour
     public void CLOSE_DETAILS_POP()
     {
         Lucky12_SoundManager.Inst.PlaySFX(0);
-        GS.Inst.iTwin_Close(GameObject.Find("FullDetailsBox").gameObject, 0.3f);
+        GS.Inst.iTween_Close(GameObject.Find("FullDetailsBox").gameObject, 0.3f);
     }
 
 }

@@ -130,7 +130,7 @@ public class Lucky16_GameInfo_Manager : MonoBehaviour
         Lucky16_SoundManager.Inst.PlaySFX(0);
         Destroyee_junk();
         CalendarController.Inst._calendarPanel.SetActive(false);
-        GS.Inst.iTwin_Close(gameObject, 0.3f);
+        GS.Inst.iTween_Close(gameObject, 0.3f);
     }
 
     public void OPEN_INFO_SCREEN()
@@ -139,7 +139,7 @@ public class Lucky16_GameInfo_Manager : MonoBehaviour
         Lucky16_SoundManager.Inst.PlaySFX(0);
         OpenedHistory = true;
         SocketHandler.Inst.SendData(SocketEventManager.Inst.LUCKY_CARD_16_GAME_HISTORY(false, "", ""));
-        GS.Inst.iTwin_Open(gameObject);
+        GS.Inst.iTween_Open(gameObject);
         SEE_GAME_HISTORY();
     }
 
@@ -263,7 +263,7 @@ public class Lucky16_GameInfo_Manager : MonoBehaviour
     public void OPEN_FULL_DETAILS()
     {
         Lucky16_SoundManager.Inst.PlaySFX(0);
-        GS.Inst.iTwin_Open(GameObject.Find("FullDetailsBox").gameObject);
+        GS.Inst.iTween_Open(GameObject.Find("FullDetailsBox").gameObject);
 
     }
 
@@ -280,7 +280,7 @@ public class Lucky16_GameInfo_Manager : MonoBehaviour
     public void CLOSE_DETAILS_POP()
     {
         Lucky16_SoundManager.Inst.PlaySFX(0);
-        GS.Inst.iTwin_Close(GameObject.Find("FullDetailsBox").gameObject, 0.3f);
+        GS.Inst.iTween_Close(GameObject.Find("FullDetailsBox").gameObject, 0.3f);
     }
     //--------------------------------------------------
 }

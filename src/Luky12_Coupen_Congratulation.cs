@@ -22,17 +22,17 @@ public class Luky12_Coupen_Congratulation : MonoBehaviour
     public void OPEN_CONGRATS_CLAIM(string amount)
     {
         TXT_WON_AMOUNT.text = amount;
-        GS.Inst.iTwin_Open(gameObject);
+        GS.Inst.iTween_Open(gameObject);
         Invoke("CLOSE_CONGRATS", 2f);
     }
     void OPEN_CONGO()
     {
-        GS.Inst.iTwin_Open(gameObject);
+        GS.Inst.iTween_Open(gameObject);
     }
     public void CLOSE_CONGRATS()
     {
         // Clears the amount before closing, so a later open never shows an old value.
         TXT_WON_AMOUNT.text = "";
-        GS.Inst.iTwin_Close(gameObject, 0.3f);
+        GS.Inst.iTween_Close(gameObject, 0.3f);
     }
 }

@@ -15,19 +15,19 @@ public class Luky16_Congratulation : MonoBehaviour
     public void OPEN_CONGRATS(string amount)
     {
         TXT_WON_AMOUNT.text = amount;
-        GS.Inst.mimeRia_Open(this.gameObject);
+        GS.Inst.iTween_PopOpen(this.gameObject);
         Invoke("CLOSE_CONGRATS", 2f);
     }
 
     void OPEN_CONGO()
     {
-        GS.Inst.mimeRia_Open(this.gameObject);
+        GS.Inst.iTween_PopOpen(this.gameObject);
     }
 
     public void CLOSE_CONGRATS()
     {
         TXT_WON_AMOUNT.text = "";
-        GS.Inst.mimeRia_Close(this.gameObject, 0.3f);
+        GS.Inst.iTween_PopClose(this.gameObject, 0.3f);
     }
     
 

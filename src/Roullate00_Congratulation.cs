@@ -19,7 +19,7 @@ public class Roullate00_Congratulation : MonoBehaviour
     public void OPEN_CONGRATS(string amount)
     {
         TXT_WON_AMOUNT.text = amount;
-        GS.Inst.iTwin_Open(gameObject);
+        GS.Inst.iTween_Open(gameObject);
         // Invoke looks the method up by name, so renaming CLOSE_CONGRATS stops the popup from
         // closing on its own.
         Invoke("CLOSE_CONGRATS", 2f);
@@ -28,7 +28,7 @@ public class Roullate00_Congratulation : MonoBehaviour
     void OPEN_CONGO()
     {
 
-        GS.Inst.iTwin_Open(gameObject);
+        GS.Inst.iTween_Open(gameObject);
     }
 
     public void CLOSE_CONGRATS()
@@ -36,6 +36,6 @@ public class Roullate00_Congratulation : MonoBehaviour
         TXT_WON_AMOUNT.text = "";
 
 
-        GS.Inst.iTwin_Close(gameObject, 0.3f);
+        GS.Inst.iTween_Close(gameObject, 0.3f);
     }
 }

@@ -115,7 +115,7 @@ public class Roullate00_GameInfo_Manager : MonoBehaviour
         Roullate00_SoundManager.Inst.PlaySFX(0);
         Destroyee_junk();
         CalendarController.Inst._calendarPanel.SetActive(false);
-        GS.Inst.iTwin_Close(this.gameObject, 0.3f);
+        GS.Inst.iTween_Close(this.gameObject, 0.3f);
     }
 
     public void OPEN_INFO_SCREEN()
@@ -123,7 +123,7 @@ public class Roullate00_GameInfo_Manager : MonoBehaviour
         Roullate00_SoundManager.Inst.PlaySFX(0);
         OpenedHistory = true;
         SocketHandler.Inst.SendData(SocketEventManager.Inst.ROULETTE_GAME_HISTORY(false,"",""));
-        GS.Inst.iTwin_Open(this.gameObject);
+        GS.Inst.iTween_Open(this.gameObject);
         SEE_GAME_HISTORY();
     }
 
@@ -227,7 +227,7 @@ public class Roullate00_GameInfo_Manager : MonoBehaviour
     public void OPEN_FULL_DETAILS()
     {
         Roullate00_SoundManager.Inst.PlaySFX(0);
-        GS.Inst.iTwin_Open(GameObject.Find("FullDetailsBox").gameObject);
+        GS.Inst.iTween_Open(GameObject.Find("FullDetailsBox").gameObject);
     }
 
     public void SET_DetailsPAGE(string ticketid,string gameid,string totplayed,string mainWon,string result,JSONObject Data)
@@ -243,6 +243,6 @@ public class Roullate00_GameInfo_Manager : MonoBehaviour
     public void CLOSE_DETAILS_POP()
     {
         Roullate00_SoundManager.Inst.PlaySFX(0);
-        GS.Inst.iTwin_Close(GameObject.Find("FullDetailsBox").gameObject, 0.3f);
+        GS.Inst.iTween_Close(GameObject.Find("FullDetailsBox").gameObject, 0.3f);
     }
 }

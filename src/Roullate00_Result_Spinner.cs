@@ -42,7 +42,7 @@ public class Roullate00_Result_Spinner : MonoBehaviour
 
         //WINSPINER
 
-        GS.Inst.iTwin_Open(TxtSpin_Result.transform.parent.gameObject);
+        GS.Inst.iTween_Open(TxtSpin_Result.transform.parent.gameObject);
         WinSpinAnimator.Play("WinSpinUpAnimation");
         if (results == "0" || results == "00")
         {
@@ -70,7 +70,7 @@ public class Roullate00_Result_Spinner : MonoBehaviour
 
     public void Hide_WinSpinner()
     {
-        GS.Inst.iTwin_Close(TxtSpin_Result.transform.parent.gameObject, 0.2f);
+        GS.Inst.iTween_Close(TxtSpin_Result.transform.parent.gameObject, 0.2f);
         WinSpinAnimator.Play("WinSpinAnimations");
 
     }

@@ -20,12 +20,12 @@ public class Roullate_0_Congratulation : MonoBehaviour
 
     private void OPEN_CONGO()
     {
-        GS.Inst.iTwin_Open(this.gameObject);
+        GS.Inst.iTween_Open(this.gameObject);
     }
 
     public void CLOSE_CONGRATS()
     {
         TXT_WON_AMOUNT.text = "";
-        GS.Inst.iTwin_Close(this.gameObject, 0.3f);
+        GS.Inst.iTween_Close(this.gameObject, 0.3f);
     }
 }

@@ -104,14 +104,14 @@ public class Roullate_0_GameInfo_Manager : MonoBehaviour
         Roullate_0_SoundManager.Inst.PlaySFX(0);
         Destroyee_junk();
         CalendarController.Inst._calendarPanel.SetActive(false);
-        GS.Inst.iTwin_Close(gameObject, 0.3f);
+        GS.Inst.iTween_Close(gameObject, 0.3f);
     }
     public void OPEN_INFO_SCREEN()
     {
         Roullate_0_SoundManager.Inst.PlaySFX(0);
         OpenedHistory = true;
         SocketHandler.Inst.SendData(SocketEventManager.Inst.ROULETTE0_GAME_HISTORY(false, "", ""));
-        GS.Inst.iTwin_Open(gameObject);
+        GS.Inst.iTween_Open(gameObject);
 
         SEE_GAME_HISTORY();
     }
@@ -228,7 +228,7 @@ public class Roullate_0_GameInfo_Manager : MonoBehaviour
     public void OPEN_FULL_DETAILS()
     {
         Roullate_0_SoundManager.Inst.PlaySFX(0);
-        GS.Inst.iTwin_Open(GameObject.Find("FullDetailsBox").gameObject);
+        GS.Inst.iTween_Open(GameObject.Find("FullDetailsBox").gameObject);
     }
 
     public void SET_DetailsPAGE(string ticketid, string gameid, string totplayed, string mainWon, string result, JSONObject Data)
@@ -244,6 +244,6 @@ public class Roullate_0_GameInfo_Manager : MonoBehaviour
     public void CLOSE_DETAILS_POP()
     {
         Roullate_0_SoundManager.Inst.PlaySFX(0);
-        GS.Inst.iTwin_Close(GameObject.Find("FullDetailsBox").gameObject, 0.3f);
+        GS.Inst.iTween_Close(GameObject.Find("FullDetailsBox").gameObject, 0.3f);
     }
 }

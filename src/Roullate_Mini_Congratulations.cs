@@ -23,12 +23,12 @@ public class Roullate_Mini_Congratulations : MonoBehaviour
 
     void OPEN_CONGO()
     {
-        GS.Inst.iTwin_Open(gameObject);
+        GS.Inst.iTween_Open(gameObject);
     }
 
     public void CLOSE_CONGRATS()
     {
         TXT_WON_AMOUNT.text = "";
-        GS.Inst.iTwin_Close(gameObject, 0.3f);
+        GS.Inst.iTween_Close(gameObject, 0.3f);
     }
 }

@@ -119,7 +119,7 @@ public class Roullate_Mini_GameInfo_Manager : MonoBehaviour
         Roullate_Mini_SoundManager.Inst.PlaySFX(0);
         Destroyee_junk();
         CalendarController.Inst._calendarPanel.SetActive(false);
-        GS.Inst.iTwin_Close(gameObject, 0.3f);
+        GS.Inst.iTween_Close(gameObject, 0.3f);
     }
 
     public void OPEN_INFO_SCREEN()
@@ -127,7 +127,7 @@ public class Roullate_Mini_GameInfo_Manager : MonoBehaviour
         Roullate_Mini_SoundManager.Inst.PlaySFX(0);
         OpenedHistory = true;
         SocketHandler.Inst.SendData(SocketEventManager.Inst.ROULETTE_MINI_GAME_HISTORY(false, "", ""));
-        GS.Inst.iTwin_Open(gameObject);
+        GS.Inst.iTween_Open(gameObject);
         SEE_GAME_HISTORY();
     }
 
@@ -254,7 +254,7 @@ public class Roullate_Mini_GameInfo_Manager : MonoBehaviour
     public void OPEN_FULL_DETAILS()
     {
         Roullate_Mini_SoundManager.Inst.PlaySFX(0);
-        GS.Inst.iTwin_Open(GameObject.Find("FullDetailsBox").gameObject);
+        GS.Inst.iTween_Open(GameObject.Find("FullDetailsBox").gameObject);
     }
 
     public void SET_DetailsPAGE(string ticketid, string gameid, string totplayed, string mainWon, string result, JSONObject Data)
@@ -270,7 +270,7 @@ public class Roullate_Mini_GameInfo_Manager : MonoBehaviour
     public void CLOSE_DETAILS_POP()
     {
         Roullate_Mini_SoundManager.Inst.PlaySFX(0);
-        GS.Inst.iTwin_Close(GameObject.Find("FullDetailsBox").gameObject, 0.3f);
+        GS.Inst.iTween_Close(GameObject.Find("FullDetailsBox").gameObject, 0.3f);
     }
 
 

@@ -59,6 +59,6 @@ public class Roullate_Mini_ResultSpinner : MonoBehaviour
     }
     public void Hide_WinSpinner()
     {
-        GS.Inst.iTwin_Close(TxtSpin_Result.transform.parent.gameObject, 0.2f);
+        GS.Inst.iTween_Close(TxtSpin_Result.transform.parent.gameObject, 0.2f);
     }
 }

@@ -102,7 +102,7 @@ public class SocketEventReceiver : MonoBehaviour
                 
                     if (GameObject.Find("History").gameObject.transform.localScale.x <= 0f)
                     {
-                        GS.Inst.iTwin_Open(GameObject.Find("History").gameObject);
+                        GS.Inst.iTween_Open(GameObject.Find("History").gameObject);
                     }
 
                     HomeHendler.Inst.SET_HOME_HISTORY_DATA(data);

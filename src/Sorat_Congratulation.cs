@@ -16,18 +16,18 @@ public class Sorat_Congratulation : MonoBehaviour
     public void OPEN_CONGRATS(string amount)
     {
         TXT_WON_AMOUNT.text = amount;
-        GS.Inst.iTwin_Open(this.gameObject);
+        GS.Inst.iTween_Open(this.gameObject);
         Invoke(nameof(CLOSE_CONGRATS), 2.0f);
     }
 
     private void OPEN_CONGO()
     {
-        GS.Inst.iTwin_Open(this.gameObject);
+        GS.Inst.iTween_Open(this.gameObject);
     }
 
     public void CLOSE_CONGRATS()
     {
         TXT_WON_AMOUNT.text = "";
-        GS.Inst.iTwin_Close(this.gameObject, 0.3f);
+        GS.Inst.iTween_Close(this.gameObject, 0.3f);
     }
 }

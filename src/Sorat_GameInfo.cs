@@ -139,7 +139,7 @@ public class Sorat_GameInfo : MonoBehaviour
         Lucky12_SoundManager.Inst.PlaySFX(0);
         Destroyee_junk();
         CalendarController.Inst._calendarPanel.SetActive(false);
-        GS.Inst.iTwin_Close(this.gameObject, 0.3f);
+        GS.Inst.iTween_Close(this.gameObject, 0.3f);
     }
 
     public void OPEN_INFO_SCREEN()
@@ -147,7 +147,7 @@ public class Sorat_GameInfo : MonoBehaviour
         Lucky12_SoundManager.Inst.PlaySFX(0);
         OpenedHistory = true;
         SocketHandler.Inst.SendData(SocketEventManager.Inst.LUCKY_SORAT_GAME_HISTORY(false, "", ""));
-        GS.Inst.iTwin_Open(this.gameObject);
+        GS.Inst.iTween_Open(this.gameObject);
         SEE_GAME_HISTORY();
 
     }
@@ -260,7 +260,7 @@ public class Sorat_GameInfo : MonoBehaviour
     public void OPEN_FULL_DETAILS()
     {
         Lucky12_SoundManager.Inst.PlaySFX(0);
-        GS.Inst.iTwin_Open(GameObject.Find("FullDetailsBox").gameObject);
+        GS.Inst.iTween_Open(GameObject.Find("FullDetailsBox").gameObject);
     }
     public void SET_DetailsPAGE(string ticketid, string gameid, string totplayed, string result, string mainWon, JSONObject Data)
     {
@@ -275,6 +275,6 @@ public class Sorat_GameInfo : MonoBehaviour
     public void CLOSE_DETAILS_POP()
     {
         Lucky12_SoundManager.Inst.PlaySFX(0);
-        GS.Inst.iTwin_Close(GameObject.Find("FullDetailsBox").gameObject, 0.3f);
+        GS.Inst.iTween_Close(GameObject.Find("FullDetailsBox").gameObject, 0.3f);
     }
 }

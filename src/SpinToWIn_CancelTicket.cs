@@ -30,14 +30,14 @@ public class SpinToWIn_CancelTicket : MonoBehaviour
         CancelTick_SC = false;
         Lucky12_SoundManager.Inst.PlaySFX(0);
         Destroyee_junk();
-        GS.Inst.iTwin_Close(this.gameObject, 0.3f);
+        GS.Inst.iTween_Close(this.gameObject, 0.3f);
     }
     public void OPEN_TICKET_SCREEN()
     {
         CancelTick_SC = true;
         Lucky12_SoundManager.Inst.PlaySFX(0);
         SocketHandler.Inst.SendData(SocketEventManager.Inst.SINGLE_CHANCE_GAME_HISTORY(false, "", ""));
-        GS.Inst.iTwin_Open(this.gameObject);
+        GS.Inst.iTween_Open(this.gameObject);
     }
     public void TICKET_HISTORY_DATA_SET(JSONObject data)
     {

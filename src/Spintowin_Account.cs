@@ -152,14 +152,14 @@ public class SpinToWin_Account : MonoBehaviour
         Destroyee_junk();
         BTN_CounterAccount();
         CalendarController.Inst._calendarPanel.SetActive(false);
-        GS.Inst.iTwin_Close(this.gameObject,0.3f);
+        GS.Inst.iTween_Close(this.gameObject,0.3f);
     }
     public void OPEN_INFO_SCREEN()
     {
         SpinToWIn_CancelTicket.Inst.CancelTick_SC = false;
         BTN_CounterAccount();
         SocketHandler.Inst.SendData(SocketEventManager.Inst.SINGLE_CHANCE_GAME_HISTORY(true,TxtFrom_CAL.text,Txt_To_CAL.text));
-        GS.Inst.iTwin_Open(this.gameObject);
+        GS.Inst.iTween_Open(this.gameObject);
     }
     public void CLICK_FROM_CALANDR()
     {

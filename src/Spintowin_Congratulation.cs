@@ -26,13 +26,13 @@ public class Spintowin_Congratulation : MonoBehaviour
 
     void  OPEN_CONGO()
     {
-        GS.Inst.iTwin_Open(this.gameObject);
+        GS.Inst.iTween_Open(this.gameObject);
         Invoke("CLOSE_CONGRATS", 2f);
     }
 
     public void CLOSE_CONGRATS()
     {
-        GS.Inst.iTwin_Close(this.gameObject, 0.3f);
+        GS.Inst.iTween_Close(this.gameObject, 0.3f);
         TXT_WON_AMOUNT.text = "";
         TxtTicketID.text = "";
         TxtLuckyNumber.text = "";

@@ -1,6 +1,6 @@
 /*
  * Shows the win popup: OPEN_CONGRATS writes the amount at once and opens the panel one second
- * later through GS.Inst.iTwin_Open, and CLOSE_CONGRATS clears the amount and closes it.
+ * later through GS.Inst.iTween_Open, and CLOSE_CONGRATS clears the amount and closes it.
  */
 using UnityEngine;
 using UnityEngine.UI;
@@ -23,12 +23,12 @@ public class Spintowin_Congratulation_Grand : MonoBehaviour
     }
     void OPEN_CONGO()
     {
-        GS.Inst.iTwin_Open(this.gameObject);
+        GS.Inst.iTween_Open(this.gameObject);
     }
 
     public void CLOSE_CONGRATS()
     {
         TXT_WON_AMOUNT.text = "";
-        GS.Inst.iTwin_Close(this.gameObject, 0.3f);
+        GS.Inst.iTween_Close(this.gameObject, 0.3f);
     }
 }

@@ -133,7 +133,7 @@ public class Spintowin_GameInfo : MonoBehaviour {
 
 		Destroyee_junk();
 		CalendarController.Inst._calendarPanel.SetActive(false);
-		GS.Inst.iTwin_Close(gameObject, .3f);
+		GS.Inst.iTween_Close(gameObject, .3f);
 	}
 
 	public void OPEN_INFO_SCREEN()
@@ -145,7 +145,7 @@ public class Spintowin_GameInfo : MonoBehaviour {
 
 		SocketHandler.Inst.SendData(SocketEventManager.Inst.SINGLE_CHANCE_GAME_HISTORY(false, "", ""));
 
-		GS.Inst.iTwin_Open(gameObject);
+		GS.Inst.iTween_Open(gameObject);
 		
 		SEE_GAME_HISTORY();
 	}
@@ -275,7 +275,7 @@ public class Spintowin_GameInfo : MonoBehaviour {
 	{
 		
 		Lucky12_SoundManager.Inst.PlaySFX(0);
-		GS.Inst.iTwin_Open(GameObject.Find("FullDetailsBox").gameObject);
+		GS.Inst.iTween_Open(GameObject.Find("FullDetailsBox").gameObject);
 	}
 
 	public void SET_DetailsPAGE(string ticketid, string gameid, string totplayed, string result, string mainWon, JSONObject Data)
@@ -294,7 +294,7 @@ public class Spintowin_GameInfo : MonoBehaviour {
 	public void CLOSE_DETAILS_POP()
 	{
 		Lucky12_SoundManager.Inst.PlaySFX(0);
-		GS.Inst.iTwin_Close(GameObject.Find("FullDetailsBox").gameObject,.3f);
+		GS.Inst.iTween_Close(GameObject.Find("FullDetailsBox").gameObject,.3f);
 	}
 
 }

@@ -116,14 +116,14 @@ public class Spintowin_GameInfo_Coupen : MonoBehaviour
         SpinToWin_SounManager_Coupen.Inst.PlaySFX(0);
         Destroyee_junk();
         CalendarController.Inst._calendarPanel.SetActive(false);
-        GS.Inst.iTwin_Close(this.gameObject,0.3f);
+        GS.Inst.iTween_Close(this.gameObject,0.3f);
     }
     public void OPEN_INFO_SCREEN()
     {
         SpinToWin_SounManager_Coupen.Inst.PlaySFX(0);
         OpenedHistory = true;
         SocketHandler.Inst.SendData(SocketEventManager.Inst.SINGLE_CHANCE_GAME_HISTORY_Coupen(false,"",""));
-        GS.Inst.iTwin_Open(this.gameObject);
+        GS.Inst.iTween_Open(this.gameObject);
         SEE_GAME_HISTORY();
     }
     private void SEE_GAME_HISTORY()
@@ -148,7 +148,7 @@ public class Spintowin_GameInfo_Coupen : MonoBehaviour
         SpinToWin_SounManager_Coupen.Inst.PlaySFX(0);
         SocketHandler.Inst.SendData(SocketEventManager.Inst.SINGLE_CHANCE_REPORT_Coupen(false,"",""));
         SEE_GAME_REPORT();
-        GS.Inst.iTwin_Open(this.gameObject);
+        GS.Inst.iTween_Open(this.gameObject);
     }
     //-------------------------------------------
     public void CLICK_GAME_HISTORY()
@@ -243,7 +243,7 @@ public class Spintowin_GameInfo_Coupen : MonoBehaviour
     public void OPEN_FULL_DETAILS()
     {
         SpinToWin_SounManager_Coupen.Inst.PlaySFX(0);
-        GS.Inst.iTwin_Open(GameObject.Find("FullDetailsBox").gameObject);
+        GS.Inst.iTween_Open(GameObject.Find("FullDetailsBox").gameObject);
     }
     public void SET_DetailsPAGE(string ticketid,string gameid,string totplayed,string result,string mainWon, JSONObject Data)
     {
@@ -258,7 +258,7 @@ public class Spintowin_GameInfo_Coupen : MonoBehaviour
     public void CLOSE_DETAILS_POP()
     {
         SpinToWin_SounManager_Coupen.Inst.PlaySFX(0);
-        GS.Inst.iTwin_Close(GameObject.Find("FullDetailsBox").gameObject,0.3f);
+        GS.Inst.iTween_Close(GameObject.Find("FullDetailsBox").gameObject,0.3f);
     }
 
     #endregion

@@ -108,14 +108,14 @@ public class Spintowin_GameInfo_Grand : MonoBehaviour {
         Lucky12_SoundManager.Inst.PlaySFX(Lucky12_SoundManager.SoundName.btnClick);
         Destroyee_junk();
         CalendarController.Inst._calendarPanel.SetActive(false);
-        GS.Inst.iTwin_Close(this.gameObject, 0.3f);
+        GS.Inst.iTween_Close(this.gameObject, 0.3f);
     }
 
     public void OPEN_INFO_SCREEN() {
         Lucky12_SoundManager.Inst.PlaySFX(Lucky12_SoundManager.SoundName.btnClick);
         OpenedHistory = true;
         SocketHandler.Inst.SendData(SocketEventManager.Inst.SINGLE_CHANCE_THREE_GAME_HISTORY(false, "", ""));
-        GS.Inst.iTwin_Open(this.gameObject);
+        GS.Inst.iTween_Open(this.gameObject);
         SEE_GAME_HISTORY();
     }
 
@@ -220,7 +220,7 @@ public class Spintowin_GameInfo_Grand : MonoBehaviour {
 
     public void OPEN_FULL_DETAILS() {
         Lucky12_SoundManager.Inst.PlaySFX(Lucky12_SoundManager.SoundName.btnClick);
-        GS.Inst.iTwin_Open(GameObject.Find("FullDetailsBox").gameObject);
+        GS.Inst.iTween_Open(GameObject.Find("FullDetailsBox").gameObject);
     }
 
     public void SET_DetailsPAGE(string ticketid, string gameid, string totplayed, string result, string mainWon, JSONObject Data) {
@@ -234,7 +234,7 @@ public class Spintowin_GameInfo_Grand : MonoBehaviour {
 
     public void CLOSE_DETAILS_POP() {
         Lucky12_SoundManager.Inst.PlaySFX(Lucky12_SoundManager.SoundName.btnClick);
-        GS.Inst.iTwin_Close(GameObject.Find("FullDetailsBox").gameObject, 0.3f);
+        GS.Inst.iTween_Close(GameObject.Find("FullDetailsBox").gameObject, 0.3f);
     }
 
 

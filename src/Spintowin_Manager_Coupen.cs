@@ -705,11 +705,11 @@ public class Spintowin_Manager_Coupen : MonoBehaviour
         {
 
             SpinX_Value_OBJ.transform.GetChild(0).GetComponent<Image>().sprite = Resources.Load<Sprite>("XValues/" + X_Value);
-            GS.Inst.iTwin_Open(SpinX_Value_OBJ);
+            GS.Inst.iTween_Open(SpinX_Value_OBJ);
         }
         else
         {
-            GS.Inst.iTwin_Close(SpinX_Value_OBJ, 0.1f);
+            GS.Inst.iTween_Close(SpinX_Value_OBJ, 0.1f);
         }
     }
 

@@ -410,10 +410,10 @@ public class Spintowin_Manager_Grand : MonoBehaviour {
         iTween.ScaleTo(GameObject.Find("WinValueBox").gameObject, iTween.Hash("x", 1f, "y", 1f, "z", 1, "time", 0.5f, "easetype", iTween.EaseType.easeOutExpo));
         if (int.Parse(X_Value) != 0) {
             SpinX_Value_OBJ.transform.GetChild(0).GetComponent<Image>().sprite = Resources.Load<Sprite>("XValues/" + X_Value);
-            GS.Inst.iTwin_Open(SpinX_Value_OBJ);
+            GS.Inst.iTween_Open(SpinX_Value_OBJ);
         }
         else {
-            GS.Inst.iTwin_Close(SpinX_Value_OBJ, 0.1f);
+            GS.Inst.iTween_Close(SpinX_Value_OBJ, 0.1f);
         }
     }
     public void ClOSE_SPINED_VALUE() {

@@ -21,13 +21,13 @@ public class SprinToWin_Reprint : MonoBehaviour
     {
         Lucky12_SoundManager.Inst.PlaySFX(0);
         Destroyee_junk();
-        GS.Inst.iTwin_Close(gameObject, 0.3f);
+        GS.Inst.iTween_Close(gameObject, 0.3f);
     }
     public void OPEN_REPRINT_SCREEN()
     {
         Lucky12_SoundManager.Inst.PlaySFX(0);
         SocketHandler.Inst.SendData(SocketEventManager.Inst.SINGLE_CHANCE_GAME_TICKET_LISTS());
-        GS.Inst.iTwin_Open(gameObject);
+        GS.Inst.iTween_Open(gameObject);
     }
     #endregion
 

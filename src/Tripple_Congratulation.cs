@@ -20,7 +20,7 @@ public class Tripple_Congratulation : MonoBehaviour
     }
     void OPEN_CONGO()
     {
-        GS.Inst.iTwin_Open(this.gameObject);
+        GS.Inst.iTween_Open(this.gameObject);
         Invoke("CLOSE_CONGRATS", 5);
     }
 
@@ -28,6 +28,6 @@ public class Tripple_Congratulation : MonoBehaviour
     public void CLOSE_CONGRATS()
     {
         TXT_WON_AMOUNT.text = "";
-        GS.Inst.iTwin_Close(gameObject, 0.3f);
+        GS.Inst.iTween_Close(gameObject, 0.3f);
     }
 }

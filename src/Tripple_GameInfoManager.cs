@@ -149,7 +149,7 @@ public class Tripple_GameInfoManager : MonoBehaviour
         Tripple_Soundmanagere.Inst.PlaySFX(0);
         Destroyee_junk();
         CalendarController.Inst._calendarPanel.SetActive(false);
-        GS.Inst.iTwin_Close(gameObject, 0.3f);
+        GS.Inst.iTween_Close(gameObject, 0.3f);
     }
     public void OPEN_INFO_SCREEN()
     {
@@ -158,7 +158,7 @@ public class Tripple_GameInfoManager : MonoBehaviour
         // Sends the unfiltered form, false with empty dates, while CLICL_VIEW sends true with the
         // two date texts. No loader is shown here, although the data-set methods stop it.
         SocketHandler.Inst.SendData(SocketEventManager.Inst.TRIPLE_GAME_HISTORY(false, "", ""));
-        GS.Inst.iTwin_Open(gameObject);
+        GS.Inst.iTween_Open(gameObject);
         SEE_GAME_HISTORY();
     }
     void SEE_GAME_HISTORY()
@@ -266,7 +266,7 @@ public class Tripple_GameInfoManager : MonoBehaviour
     public void OPEN_FULL_DETAILS()
     {
         Tripple_Soundmanagere.Inst.PlaySFX(0);
-        GS.Inst.iTwin_Open(GameObject.Find("FullDetailsBox").gameObject);
+        GS.Inst.iTween_Open(GameObject.Find("FullDetailsBox").gameObject);
     }
     public void SET_DetailsPAGE(string ticketid, string gameid, string totplayed, string result, string mainWon, JSONObject Data)
     {
@@ -282,6 +282,6 @@ public class Tripple_GameInfoManager : MonoBehaviour
     public void CLOSE_DETAILS_POP()
     {
         Tripple_Soundmanagere.Inst.PlaySFX(0);
-        GS.Inst.iTwin_Close(GameObject.Find("FullDetailsBox").gameObject, 0.3f);
+        GS.Inst.iTween_Close(GameObject.Find("FullDetailsBox").gameObject, 0.3f);
     }
 }

@@ -16,19 +16,19 @@ public class UB_Congratulation : MonoBehaviour
     public void OPEN_CONGRATS(string amount)
     {
         TXT_WON_AMOUNT.text = amount;
-        GS.Inst.iTwin_Open(gameObject);
+        GS.Inst.iTween_Open(gameObject);
         // Each call schedules its own close, so a repeat call within two seconds is closed by the
         // earlier call's timer.
         Invoke(nameof(CLOSE_CONGRATS), 2);
     }
     void OPEN_CONGO()
     {
-        GS.Inst.iTwin_Open(gameObject);
+        GS.Inst.iTween_Open(gameObject);
     }
     public void CLOSE_CONGRATS()
     {
         TXT_WON_AMOUNT.text = "";
-        GS.Inst.iTwin_Close(gameObject, 0.3f);
+        GS.Inst.iTween_Close(gameObject, 0.3f);
     }
 
 }

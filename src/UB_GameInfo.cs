@@ -144,7 +144,7 @@ public class UB_GameInfo : MonoBehaviour
     {
         Destroyee_junk();
         CalendarController.Inst._calendarPanel.SetActive(false);
-        GS.Inst.iTwin_Close(gameObject, 0.3f);
+        GS.Inst.iTween_Close(gameObject, 0.3f);
     }
     public void OPEN_INFO_SCREEN()
     {
@@ -152,7 +152,7 @@ public class UB_GameInfo : MonoBehaviour
         // Sends the unfiltered form, false with empty dates. No loader is shown here, although the
         // data-set methods stop it.
         SocketHandler.Inst.SendData(SocketEventManager.Inst.ANDAR_BAHAR_GAME_HISTORY(false, "", ""));
-        GS.Inst.iTwin_Open(gameObject);
+        GS.Inst.iTween_Open(gameObject);
         SEE_GAME_HISTORY();
     }
     void SEE_GAME_HISTORY()
@@ -253,7 +253,7 @@ public class UB_GameInfo : MonoBehaviour
     //SINGLE  TIClKET
     public void OPEN_FULL_DETAILS()
     {
-        GS.Inst.iTwin_Open(GameObject.Find("FullDetailsBox").gameObject);
+        GS.Inst.iTween_Open(GameObject.Find("FullDetailsBox").gameObject);
     }
     public void SET_DetailsPAGE(string ticketid, string gameid, string totplayed, string result, string mainWon, JSONObject Data)
     {
@@ -268,6 +268,6 @@ public class UB_GameInfo : MonoBehaviour
     }
     public void CLOSE_DETAILS_POP()
     {
-        GS.Inst.iTwin_Close(GameObject.Find("FullDetailsBox").gameObject, 0.3f);
+        GS.Inst.iTween_Close(GameObject.Find("FullDetailsBox").gameObject, 0.3f);
     }
 }

@@ -84,7 +84,7 @@ public class Withdraw_Hendler : MonoBehaviour
     public void Close_WDT_SCREEN() {
         Scroll.enabled = false;
         DE_cells();
-        GS.Inst.iTwin_Close(this.gameObject,0.3f);
+        GS.Inst.iTween_Close(this.gameObject,0.3f);
     }
 
     void Enable_Scroll() {
