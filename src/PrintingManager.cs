@@ -743,7 +743,7 @@ public class PrintingManager : MonoBehaviour
         DateTime ticketTime = DateTime.Parse(System.DateTime.Now.ToString());
 
         currticketId = TickID;
-        SaveTextureAsPNG(generateQR(TickID), barcodePath + "\\barPlay" + currticketId + ".png");
+        SaveTextureAsPNG(generateBarcode(TickID), barcodePath + "\\barPlay" + currticketId + ".png");
         TicketText.text = "";
         Item1.text = "";
         Item2.text = "";
@@ -779,7 +779,7 @@ public class PrintingManager : MonoBehaviour
     public void Generate(string ticketId, float betPoints, string terminal, DateTime ticketTime, string adv_time)
     {
         currticketId = ticketId;
-        SaveTextureAsPNG(generateQR(ticketId), barcodePath + "\\barPlay" + currticketId + ".png");
+        SaveTextureAsPNG(generateBarcode(ticketId), barcodePath + "\\barPlay" + currticketId + ".png");
 
         if (adv_time == "")
         {
@@ -815,7 +815,7 @@ public class PrintingManager : MonoBehaviour
         string tdate = ticketTime.ToString();
 
         currticketId = "AAA122AA";
-        Texture2D _texture = generateQR(currticketId);
+        Texture2D _texture = generateBarcode(currticketId);
         Debug.Log(barcodePath + "\\barPlay" + currticketId + ".png");
         SaveTextureAsPNG(_texture, barcodePath + "\\barPlay" + currticketId + ".png");
 
@@ -885,13 +885,13 @@ public class PrintingManager : MonoBehaviour
     public void Generate(string ticketId, float betPoints, string terminal, DateTime ticketTime)
     {
         currticketId = ticketId;
-        Texture2D _texture = generateQR(ticketId);
+        Texture2D _texture = generateBarcode(ticketId);
         Debug.Log(barcodePath + "\\barPlay" + currticketId + ".png");
         SaveTextureAsPNG(_texture, barcodePath + "\\barPlay" + currticketId + ".png");
         GenerateFileForPrint(ticketId, betPoints, terminal, ticketTime);
     }
 
-    #region QRCodeGenerator
+    #region BarcodeGenerator
     public static void SaveTextureAsPNG(Texture2D _texture, string _fullPath)
     {
 
@@ -928,7 +928,7 @@ public class PrintingManager : MonoBehaviour
         return writer.Write(textForEncoding);
     }
 
-    public Texture2D generateQR(string text)
+    public Texture2D generateBarcode(string text)
     {
         var encoded = new Texture2D(256, 50);
         var color32 = Encode(text, encoded.width, encoded.height);
