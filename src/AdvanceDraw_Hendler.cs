@@ -31,15 +31,15 @@ public class AdvanceDraw_Hendler : MonoBehaviour
             {
                 for (int i = 0; i < TimeSloteParent.transform.childCount; i++)
                 {
-                    var youScript = TimeSloteParent.transform.GetChild(i).transform.GetComponent<PFB_AdvanceDraw>();
-                    if (youScript.status != "completed" && value2 < value)
+                    var slot = TimeSloteParent.transform.GetChild(i).transform.GetComponent<PFB_AdvanceDraw>();
+                    if (slot.status != "completed" && value2 < value)
                     {
                         value2 += 1;
-                        youScript.Time_Toggle.isOn = true;
+                        slot.Time_Toggle.isOn = true;
                     }
                     else
                     {
-                        youScript.Time_Toggle.isOn = false;
+                        slot.Time_Toggle.isOn = false;
                     }
                 }
             }
@@ -47,10 +47,10 @@ public class AdvanceDraw_Hendler : MonoBehaviour
             {
                 for (int i = 0; i < TimeSloteParent.transform.childCount; i++)
                 {
-                    var youScript = TimeSloteParent.transform.GetChild(i).transform.GetComponent<PFB_AdvanceDraw>();
-                    if (youScript.status != "completed")
+                    var slot = TimeSloteParent.transform.GetChild(i).transform.GetComponent<PFB_AdvanceDraw>();
+                    if (slot.status != "completed")
                     {
-                        youScript.Time_Toggle.isOn = false;
+                        slot.Time_Toggle.isOn = false;
                     }                 
                 }
             }
@@ -61,10 +61,10 @@ public class AdvanceDraw_Hendler : MonoBehaviour
             Input_NoOfTicks.text = "";
             for (int i = 0; i < TimeSloteParent.transform.childCount; i++)
             {
-                var youScript = TimeSloteParent.transform.GetChild(i).transform.GetComponent<PFB_AdvanceDraw>();
-                if (youScript.status != "completed")
+                var slot = TimeSloteParent.transform.GetChild(i).transform.GetComponent<PFB_AdvanceDraw>();
+                if (slot.status != "completed")
                 {
-                    youScript.Time_Toggle.isOn = false;
+                    slot.Time_Toggle.isOn = false;
                 }                 
             }
         }
@@ -75,14 +75,14 @@ public class AdvanceDraw_Hendler : MonoBehaviour
         {
             for (int i = 0; i < TimeSloteParent.transform.childCount; i++)
             {
-                var youScript = TimeSloteParent.transform.GetChild(i).transform.GetComponent<PFB_AdvanceDraw>();
-                if (youScript.status != "completed")
+                var slot = TimeSloteParent.transform.GetChild(i).transform.GetComponent<PFB_AdvanceDraw>();
+                if (slot.status != "completed")
                 {
-                    youScript.Time_Toggle.isOn = true;
+                    slot.Time_Toggle.isOn = true;
                 }
                 else
                 {
-                    youScript.Time_Toggle.isOn = false;
+                    slot.Time_Toggle.isOn = false;
                 }
             }
         }
@@ -91,14 +91,14 @@ public class AdvanceDraw_Hendler : MonoBehaviour
 
             for (int i = 0; i < TimeSloteParent.transform.childCount; i++)
             {
-                var youScript = TimeSloteParent.transform.GetChild(i).transform.GetComponent<PFB_AdvanceDraw>();
-                if (youScript.status != "completed")
+                var slot = TimeSloteParent.transform.GetChild(i).transform.GetComponent<PFB_AdvanceDraw>();
+                if (slot.status != "completed")
                 {
-                    youScript.Time_Toggle.isOn = false;
+                    slot.Time_Toggle.isOn = false;
                 }
                 else
                 {
-                    youScript.Time_Toggle.isOn = false;
+                    slot.Time_Toggle.isOn = false;
                 }                
             }
         }
@@ -131,10 +131,10 @@ public class AdvanceDraw_Hendler : MonoBehaviour
 
         for (int i = 0; i < data.GetField("time_slot").Count; i++)
         {
-            PFB_AdvanceDraw ADVX = Instantiate(_AdvanceDraw);
-            ADVX.transform.SetParent(TimeSloteParent, false);
-            ADVX.SET_Draw_Data(data.GetField("time_slot")[i]);
-            JunkList.Add(ADVX.gameObject);
+            PFB_AdvanceDraw drawRow = Instantiate(_AdvanceDraw);
+            drawRow.transform.SetParent(TimeSloteParent, false);
+            drawRow.SET_Draw_Data(data.GetField("time_slot")[i]);
+            JunkList.Add(drawRow.gameObject);
         }
         DataParent.anchoredPosition = new Vector2(DataParent.GetComponent<RectTransform>().anchoredPosition.x, 0);
         DataParent.transform.parent.parent.GetComponent<ScrollRect>().enabled = true;
@@ -159,12 +159,12 @@ public class AdvanceDraw_Hendler : MonoBehaviour
         tempData.Clear();
         for (int i = 0; i < TimeSloteParent.transform.childCount; i++)
         {
-            var youScript = TimeSloteParent.transform.GetChild(i).transform.GetComponent<PFB_AdvanceDraw>();
-            if (youScript.status != "completed")
+            var slot = TimeSloteParent.transform.GetChild(i).transform.GetComponent<PFB_AdvanceDraw>();
+            if (slot.status != "completed")
             {
-                if (youScript.Time_Toggle.isOn == true)
+                if (slot.Time_Toggle.isOn == true)
                 {
-                    tempData.Add(youScript.TxtTime.text);
+                    tempData.Add(slot.TxtTime.text);
                 }
             }
         }

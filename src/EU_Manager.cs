@@ -476,8 +476,8 @@ public class EU_Manager : MonoBehaviour
         if (!Take)
         {
             EU_10Card_History.Inst.SET_HISTO(data);
-            string wnb = data.GetField("last_win_cards")[4].ToString().Trim(Casino_Config.Inst.trim_char_arry).Split('|')[0];
-            Win_wheel_Number = wnb;
+            string winNumber = data.GetField("last_win_cards")[4].ToString().Trim(Casino_Config.Inst.trim_char_arry).Split('|')[0];
+            Win_wheel_Number = winNumber;
             
             if (Game_State.Equals("start_spin"))
             {
@@ -488,23 +488,23 @@ public class EU_Manager : MonoBehaviour
                 Set_WinHendle(false);
             }
 
-            EU_Ball.Inst.SET_BALL_ON_START(wnb);
+            EU_Ball.Inst.SET_BALL_ON_START(winNumber);
             
         }
         else
         {
-            JSONObject data_AA;
+            JSONObject historyData;
             if (PlayerPrefs.HasKey("LastHistEU_Data") && PlayerPrefs.GetString("LastHistEU_Data") != "null")
             {
-                data_AA = new JSONObject(PlayerPrefs.GetString("LastHistEU_Data"));
+                historyData = new JSONObject(PlayerPrefs.GetString("LastHistEU_Data"));
             }
             else
             {
-                data_AA = data;
+                historyData = data;
             }
 
-            string wnb = data_AA.GetField("last_win_cards")[4].ToString().Trim(Casino_Config.Inst.trim_char_arry).Split('|')[0];
-            Win_wheel_Number = wnb;
+            string winNumber = historyData.GetField("last_win_cards")[4].ToString().Trim(Casino_Config.Inst.trim_char_arry).Split('|')[0];
+            Win_wheel_Number = winNumber;
             
             if (Game_State.Equals("start_spin"))
             {
@@ -515,9 +515,9 @@ public class EU_Manager : MonoBehaviour
                 Set_WinHendle(false);
             }
 
-            EU_Ball.Inst.SET_BALL_ON_START(wnb);
+            EU_Ball.Inst.SET_BALL_ON_START(winNumber);
 
-            EU_10Card_History.Inst.SET_HISTO(data_AA);
+            EU_10Card_History.Inst.SET_HISTO(historyData);
         }
 
             Board_TEXT_DATA_SET();
@@ -568,13 +568,13 @@ public class EU_Manager : MonoBehaviour
             
             if (PlayerPrefs.HasKey("lastChipsEU_data"))
             {
-                JSONObject abc = new JSONObject(PlayerPrefs.GetString("lastChipsEU_data"));
-                JSONObject xyz = new JSONObject(PlayerPrefs.GetString("lastBetEU_data"));
+                JSONObject savedIndexes = new JSONObject(PlayerPrefs.GetString("lastChipsEU_data"));
+                JSONObject savedAmounts = new JSONObject(PlayerPrefs.GetString("lastBetEU_data"));
                 Last_BETBOX_LIST.Clear();
-                for (int i = 0; i < abc.Count; i++)
+                for (int i = 0; i < savedIndexes.Count; i++)
                 {
-                    Last_BETBOX_LIST.Add(AllBox_LIST[int.Parse(abc[i].ToString())]);
-                    Last_BETBOX_LIST[i].My_Last_BetValue = xyz[i].ToString().Trim(Casino_Config.Inst.trim_char_arry);
+                    Last_BETBOX_LIST.Add(AllBox_LIST[int.Parse(savedIndexes[i].ToString())]);
+                    Last_BETBOX_LIST[i].My_Last_BetValue = savedAmounts[i].ToString().Trim(Casino_Config.Inst.trim_char_arry);
 
                 }
                 TxtPlayChips.text = "0";
@@ -594,13 +594,13 @@ public class EU_Manager : MonoBehaviour
             {
                 if (PlayerPrefs.HasKey("lastChipsEU_data"))
                 {
-                    JSONObject abc = new JSONObject(PlayerPrefs.GetString("lastChipsEU_data"));
-                    JSONObject xyz = new JSONObject(PlayerPrefs.GetString("lastBetEU_data"));
+                    JSONObject savedIndexes = new JSONObject(PlayerPrefs.GetString("lastChipsEU_data"));
+                    JSONObject savedAmounts = new JSONObject(PlayerPrefs.GetString("lastBetEU_data"));
                     Last_BETBOX_LIST.Clear();
-                    for (int i = 0; i < abc.Count; i++)
+                    for (int i = 0; i < savedIndexes.Count; i++)
                     {
-                        Last_BETBOX_LIST.Add(AllBox_LIST[int.Parse(abc[i].ToString())]);
-                        Last_BETBOX_LIST[i].My_Last_BetValue = xyz[i].ToString().Trim(Casino_Config.Inst.trim_char_arry);
+                        Last_BETBOX_LIST.Add(AllBox_LIST[int.Parse(savedIndexes[i].ToString())]);
+                        Last_BETBOX_LIST[i].My_Last_BetValue = savedAmounts[i].ToString().Trim(Casino_Config.Inst.trim_char_arry);
 
                     }
                     TxtPlayChips.text = "0";

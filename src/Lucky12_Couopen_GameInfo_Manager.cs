@@ -24,8 +24,8 @@ public class Lucky12_Couopen_GameInfo_Manager : MonoBehaviour
     private void Start()
     {
         Inst = this;
-        System.DateTime UIDt = System.DateTime.Now;
-        TxtFrom_CAL.text = Txt_To_CAL.text = UIDt.ToString("d/M/yyyy");
+        System.DateTime today = System.DateTime.Now;
+        TxtFrom_CAL.text = Txt_To_CAL.text = today.ToString("d/M/yyyy");
     }
 
     void BUTON_HIDE(bool action)
@@ -55,11 +55,11 @@ public class Lucky12_Couopen_GameInfo_Manager : MonoBehaviour
         PreeLoader.Inst.Stop_Loader();
         for (int i = 0; i < data.GetField("game_lists").Count; i++)
         {
-            GameObject SpawnPFB = Instantiate(PFB_GAME_HIST, GameObject.Find("Game_InfoContent").transform);
-            JunkList.Add(SpawnPFB);
+            GameObject row = Instantiate(PFB_GAME_HIST, GameObject.Find("Game_InfoContent").transform);
+            JunkList.Add(row);
 
-            SpawnPFB.GetComponent<PFB_12INFO_Coupen_HISTORY>().SET_DATA(data.GetField("game_lists")[i]);
-            if (i.Equals(0)) SpawnPFB.GetComponent<PFB_12INFO_Coupen_HISTORY>().ON_ROW_Click();
+            row.GetComponent<PFB_12INFO_Coupen_HISTORY>().SET_DATA(data.GetField("game_lists")[i]);
+            if (i.Equals(0)) row.GetComponent<PFB_12INFO_Coupen_HISTORY>().ON_ROW_Click();
         }
         Scroll_START();
     }
@@ -71,10 +71,10 @@ public class Lucky12_Couopen_GameInfo_Manager : MonoBehaviour
         RePrint_ReportData = null;
         for (int i = 0; i < data.GetField("game_lists").Count; i++)
         {
-            GameObject SpawnPFB = Instantiate(PFB_GAME_REPORT, GameObject.Find("Game_InfoContent").transform);
-            JunkList.Add(SpawnPFB);
+            GameObject row = Instantiate(PFB_GAME_REPORT, GameObject.Find("Game_InfoContent").transform);
+            JunkList.Add(row);
 
-            SpawnPFB.GetComponent<PFB_12ReportList_Coupen>().SET_DATA(data.GetField("game_lists")[i]);
+            row.GetComponent<PFB_12ReportList_Coupen>().SET_DATA(data.GetField("game_lists")[i]);
             if (i.Equals(0)) RePrint_ReportData = data.GetField("game_lists")[i];
         }
         Scroll_START();
@@ -221,8 +221,8 @@ public class Lucky12_Couopen_GameInfo_Manager : MonoBehaviour
             SocketHandler.Inst.SendData(SocketEventManager.Inst.LUCKY_CARD_12_THREE_REPORT(false, "", ""));
         }
 
-        System.DateTime UIDt = System.DateTime.Now;
-        TxtFrom_CAL.text = Txt_To_CAL.text = UIDt.ToString("d/M/yyyy");
+        System.DateTime today = System.DateTime.Now;
+        TxtFrom_CAL.text = Txt_To_CAL.text = today.ToString("d/M/yyyy");
     }
     public void CLICK_CENCEL_BET()
     {

@@ -81,12 +81,12 @@ public class Lucky16_GameInfo_Manager : MonoBehaviour
         PreeLoader.Inst.Stop_Loader();
         for (int i = 0; i < data.GetField("game_lists").Count; i++)
         {
-            GameObject temData = Instantiate(PFB_GAME_HIST, GameObject.Find("Game_InfoContent").transform);
-            JunkList.Add(temData);
-            temData.GetComponent<PFB_16INFO_HISTORY>().SET_DATA(data.GetField("game_lists")[i]);
+            GameObject row = Instantiate(PFB_GAME_HIST, GameObject.Find("Game_InfoContent").transform);
+            JunkList.Add(row);
+            row.GetComponent<PFB_16INFO_HISTORY>().SET_DATA(data.GetField("game_lists")[i]);
             if (i.Equals(0))
             {
-                temData.GetComponent<PFB_16INFO_HISTORY>().ON_ROW_Click();
+                row.GetComponent<PFB_16INFO_HISTORY>().ON_ROW_Click();
             }
         }
         Scroll_START();
@@ -100,9 +100,9 @@ public class Lucky16_GameInfo_Manager : MonoBehaviour
         RePrint_ReportData = null;
         for (int i = 0; i < data.GetField("game_lists").Count; i++)
         {
-            GameObject temData = Instantiate(PFB_GAME_REPORT, GameObject.Find("Game_InfoContent").transform);
-            JunkList.Add(temData);
-            temData.GetComponent<PFB_16ReportList>().SET_DATA(data.GetField("game_lists")[i]);
+            GameObject row = Instantiate(PFB_GAME_REPORT, GameObject.Find("Game_InfoContent").transform);
+            JunkList.Add(row);
+            row.GetComponent<PFB_16ReportList>().SET_DATA(data.GetField("game_lists")[i]);
             if (i.Equals(0))
             {
                 RePrint_ReportData = data.GetField("game_lists")[i];

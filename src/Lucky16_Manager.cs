@@ -611,12 +611,12 @@ public class Lucky16_Manager : MonoBehaviour
             JSONObject data1 = new JSONObject();
             JSONObject card_details = new JSONObject();
 
-            JSONObject LastARR = new JSONObject();
-            JSONObject LastARR2 = new JSONObject();
+            JSONObject clickedIndexes = new JSONObject();
+            JSONObject betAmounts = new JSONObject();
             Last_BETBOX_LIST.Clear();
 
-            LastARR.Clear();
-            LastARR2.Clear();
+            clickedIndexes.Clear();
+            betAmounts.Clear();
             for (int i = 0; i < AllBox_LIST.Count; i++)
             {
                 if (AllBox_LIST[i].Txt_MyBet.text != "" && AllBox_LIST[i].BoxType != "Row" && AllBox_LIST[i].BoxType != "Column")
@@ -624,8 +624,8 @@ public class Lucky16_Manager : MonoBehaviour
                     card_details.AddField(AllBox_LIST[i].BoxType, int.Parse(AllBox_LIST[i].Txt_MyBet.text));
                     AllBox_LIST[i].My_Last_BetValue = AllBox_LIST[i].Txt_MyBet.text;
                     Last_BETBOX_LIST.Add(AllBox_LIST[i]);
-                    LastARR.Add(i);
-                    LastARR2.Add(AllBox_LIST[i].Txt_MyBet.text);
+                    clickedIndexes.Add(i);
+                    betAmounts.Add(AllBox_LIST[i].Txt_MyBet.text);
                 }
             }
 
@@ -639,8 +639,8 @@ public class Lucky16_Manager : MonoBehaviour
 
                 SocketHandler.Inst.SendData(data);
 
-                PlayerPrefs.SetString("lastChips16card_data", LastARR.ToString());
-                PlayerPrefs.SetString("lastBet16card_data", LastARR2.ToString());
+                PlayerPrefs.SetString("lastChips16card_data", clickedIndexes.ToString());
+                PlayerPrefs.SetString("lastBet16card_data", betAmounts.ToString());
                 PlayerPrefs.SetString("lastWining16card", WinCard);
 
                 if (GS.Inst.Print_V) Clear_Old_Bet_List();

@@ -55,13 +55,13 @@ public class PFB_12INFO_HISTORY : MonoBehaviour
     public void SET_DATA(JSONObject data)
     {
         DATA = data;
-        string rsult = data.GetField("result_card").ToString().Trim(Casino_Config.Inst.trim_char_arry);
+        string resultCard = data.GetField("result_card").ToString().Trim(Casino_Config.Inst.trim_char_arry);
 
-        if (!rsult.Equals(""))
+        if (!resultCard.Equals(""))
         {
-            string[] qw = rsult.Split('-');
-            string type = qw[0];
-            int number = int.Parse(qw[1]);
+            string[] parts = resultCard.Split('-');
+            string type = parts[0];
+            int number = int.Parse(parts[1]);
 
             //---------------Digit-----------
             if (number.Equals(11))

@@ -59,20 +59,20 @@ public class PFB_16INFO_HISTORY : MonoBehaviour
         {
             string[] str1 = resultcard.Split('-');
             string cardtype = str1[0];
-            int iii = int.Parse(str1[1]);
-            if (iii.Equals(11))
+            int rank = int.Parse(str1[1]);
+            if (rank.Equals(11))
             {
                 c_name = "J";
             }
-            else if (iii.Equals(12))
+            else if (rank.Equals(12))
             {
                 c_name = "Q";
             }
-            else if (iii.Equals(13))
+            else if (rank.Equals(13))
             {
                 c_name = "K";
             }
-            else if (iii.Equals(14))
+            else if (rank.Equals(14))
             {
                 c_name = "A";
             }

@@ -853,11 +853,11 @@ public class PrintingManager : MonoBehaviour
 
     public void PrintBarcode()
     {
-        string shareddFolderPath1 = PlayerPrefs.GetString("PrinterNameCutter", "").Replace("\"", "");
-        string shareddFolderPath = "C:\\Users\\" + PlayerPrefs.GetString("FolderName", "").Replace("\"", "") + "\\barcode.png";
-        string printerName = "\"" + shareddFolderPath1 + "\"";
+        string cutterPrinterName = PlayerPrefs.GetString("PrinterNameCutter", "").Replace("\"", "");
+        string barcodeImagePath = "C:\\Users\\" + PlayerPrefs.GetString("FolderName", "").Replace("\"", "") + "\\barcode.png";
+        string printerName = "\"" + cutterPrinterName + "\"";
 
-        string arguments = "/pt " + "\"" + shareddFolderPath + "\"" + " " + printerName;
+        string arguments = "/pt " + "\"" + barcodeImagePath + "\"" + " " + printerName;
         string command = "mspaint " + arguments;
 
         Debug.Log(command);

@@ -421,13 +421,13 @@ public class Roullate00_Manager : MonoBehaviour
             BTN_TAKE.interactable = true;
             if (PlayerPrefs.HasKey("lastChips_data"))
             {
-                JSONObject tttt = new JSONObject(PlayerPrefs.GetString("lastChips_data"));
-                JSONObject tttt2 = new JSONObject(PlayerPrefs.GetString("lastBet_data"));
+                JSONObject savedIndexes = new JSONObject(PlayerPrefs.GetString("lastChips_data"));
+                JSONObject savedAmounts = new JSONObject(PlayerPrefs.GetString("lastBet_data"));
                 Last_BETBOX_LIST.Clear();
-                for (int i = 0; i < tttt.Count; i++)
+                for (int i = 0; i < savedIndexes.Count; i++)
                 {
-                    Last_BETBOX_LIST.Add(AllBox_LIST[int.Parse(tttt[i].ToString())]);
-                    Last_BETBOX_LIST[i].My_Last_BetValue = tttt2[i].ToString().Trim(Casino_Config.Inst.trim_char_arry);
+                    Last_BETBOX_LIST.Add(AllBox_LIST[int.Parse(savedIndexes[i].ToString())]);
+                    Last_BETBOX_LIST[i].My_Last_BetValue = savedAmounts[i].ToString().Trim(Casino_Config.Inst.trim_char_arry);
                 }
 
                 TxtPlayChips.text = "0";
@@ -446,13 +446,13 @@ public class Roullate00_Manager : MonoBehaviour
             {
                 if (PlayerPrefs.HasKey("lastChips_data"))
                 {
-                    JSONObject tttt = new JSONObject(PlayerPrefs.GetString("lastChips_data"));
-                    JSONObject tttt2 = new JSONObject(PlayerPrefs.GetString("lastBet_data"));
+                    JSONObject savedIndexes = new JSONObject(PlayerPrefs.GetString("lastChips_data"));
+                    JSONObject savedAmounts = new JSONObject(PlayerPrefs.GetString("lastBet_data"));
                     Last_BETBOX_LIST.Clear();
-                    for (int i = 0; i < tttt.Count; i++)
+                    for (int i = 0; i < savedIndexes.Count; i++)
                     {
-                        Last_BETBOX_LIST.Add(AllBox_LIST[int.Parse(tttt[i].ToString())]);
-                        Last_BETBOX_LIST[i].My_Last_BetValue = tttt2[i].ToString().Trim(Casino_Config.Inst.trim_char_arry);
+                        Last_BETBOX_LIST.Add(AllBox_LIST[int.Parse(savedIndexes[i].ToString())]);
+                        Last_BETBOX_LIST[i].My_Last_BetValue = savedAmounts[i].ToString().Trim(Casino_Config.Inst.trim_char_arry);
                     }
 
                     TxtPlayChips.text = "0";

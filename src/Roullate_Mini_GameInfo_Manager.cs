@@ -69,12 +69,12 @@ public class Roullate_Mini_GameInfo_Manager : MonoBehaviour
         PreeLoader.Inst.Stop_Loader();
         for (int i = 0; i < data.GetField("game_lists").Count; i++)
         {
-            var ob = Instantiate(PFB_GAME_HIST, GameObject.Find("Game_InfoContent").transform);
-            JunkList.Add(ob);
-            ob.GetComponent<Roullate_Mini_PFB_History>().SET_DATA(data.GetField("game_lists")[i]);
+            var row = Instantiate(PFB_GAME_HIST, GameObject.Find("Game_InfoContent").transform);
+            JunkList.Add(row);
+            row.GetComponent<Roullate_Mini_PFB_History>().SET_DATA(data.GetField("game_lists")[i]);
             if (i.Equals(0))
             {
-                ob.GetComponent<Roullate_Mini_PFB_History>().ON_ROW_Click();
+                row.GetComponent<Roullate_Mini_PFB_History>().ON_ROW_Click();
             }
         }
         Scroll_START();
@@ -88,9 +88,9 @@ public class Roullate_Mini_GameInfo_Manager : MonoBehaviour
         RePrint_ReportData = null;
         for (int i = 0; i < data.GetField("game_lists").Count; i++)
         {
-            var ob = Instantiate(PFB_GAME_REPORT, GameObject.Find("Game_InfoContent").transform);
-            JunkList.Add(ob);
-            ob.GetComponent<Roullate_Mini_PFB_Report>().SET_DATA(data.GetField("game_lists")[i]);
+            var row = Instantiate(PFB_GAME_REPORT, GameObject.Find("Game_InfoContent").transform);
+            JunkList.Add(row);
+            row.GetComponent<Roullate_Mini_PFB_Report>().SET_DATA(data.GetField("game_lists")[i]);
             if (i.Equals(0))
             {
                 RePrint_ReportData = data.GetField("game_lists")[i];

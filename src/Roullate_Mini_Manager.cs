@@ -350,8 +350,8 @@ public class Roullate_Mini_Manager : MonoBehaviour
         if (!Take)
         {
             Roullate_Mini_10CardHiistory.Inst.SET_HISTO(data);
-            string[] arry2 = data.GetField("last_win_cards")[9].ToString().Trim(Casino_Config.Inst.trim_char_arry).Split('|');
-            Win_wheel_Number = arry2[0];
+            string[] lastWin = data.GetField("last_win_cards")[9].ToString().Trim(Casino_Config.Inst.trim_char_arry).Split('|');
+            Win_wheel_Number = lastWin[0];
             if (STATE.Equals("start_spin"))
             {
                 Set_WinHendle(true);
@@ -360,8 +360,8 @@ public class Roullate_Mini_Manager : MonoBehaviour
             {
                 Set_WinHendle(false);
             }
-            Roullate_Mini_Ball.Inst.SET_BALL_ON_START(arry2[0]);
-            Roullate_Mini_ResultSpinner.Inst.ResultBallSwap(arry2[0]);
+            Roullate_Mini_Ball.Inst.SET_BALL_ON_START(lastWin[0]);
+            Roullate_Mini_ResultSpinner.Inst.ResultBallSwap(lastWin[0]);
         }
         else
         {
@@ -374,8 +374,8 @@ public class Roullate_Mini_Manager : MonoBehaviour
             {
                 JSON_data = data;
             }
-            string[] arry2 = JSON_data.GetField("last_win_cards")[9].ToString().Trim(Casino_Config.Inst.trim_char_arry).Split('|');
-            Win_wheel_Number = arry2[0];
+            string[] lastWin = JSON_data.GetField("last_win_cards")[9].ToString().Trim(Casino_Config.Inst.trim_char_arry).Split('|');
+            Win_wheel_Number = lastWin[0];
             if (STATE.Equals("start_spin"))
             {
                 Set_WinHendle(true);
@@ -384,8 +384,8 @@ public class Roullate_Mini_Manager : MonoBehaviour
             {
                 Set_WinHendle(false);
             }
-            Roullate_Mini_Ball.Inst.SET_BALL_ON_START(arry2[0]);
-            Roullate_Mini_ResultSpinner.Inst.ResultBallSwap(arry2[0]);
+            Roullate_Mini_Ball.Inst.SET_BALL_ON_START(lastWin[0]);
+            Roullate_Mini_ResultSpinner.Inst.ResultBallSwap(lastWin[0]);
             Roullate_Mini_10CardHiistory.Inst.SET_HISTO(JSON_data);
         }
 
@@ -574,11 +574,11 @@ public class Roullate_Mini_Manager : MonoBehaviour
             JSONObject SEND_BET_DATA = new JSONObject();
             JSONObject JData = new JSONObject();
             JSONObject JData2 = new JSONObject();
-            JSONObject JData3 = new JSONObject();
-            JSONObject JData4 = new JSONObject();
+            JSONObject clickedIndexes = new JSONObject();
+            JSONObject betAmounts = new JSONObject();
             Last_BETBOX_LIST.Clear();
-            JData3.Clear();
-            JData4.Clear();
+            clickedIndexes.Clear();
+            betAmounts.Clear();
             for (int i = 0; i < AllBox_LIST.Count; i++)
             {
                 if (AllBox_LIST[i].Txt_MyBet.text != "")
@@ -586,8 +586,8 @@ public class Roullate_Mini_Manager : MonoBehaviour
                     JData2.AddField(AllBox_LIST[i].name, int.Parse(AllBox_LIST[i].Txt_MyBet.text));
                     AllBox_LIST[i].My_Last_BetValue = AllBox_LIST[i].Txt_MyBet.text;
                     Last_BETBOX_LIST.Add(AllBox_LIST[i]);
-                    JData3.Add(i);
-                    JData4.Add(AllBox_LIST[i].Txt_MyBet.text);
+                    clickedIndexes.Add(i);
+                    betAmounts.Add(AllBox_LIST[i].Txt_MyBet.text);
                 }
 
             }
@@ -601,8 +601,8 @@ public class Roullate_Mini_Manager : MonoBehaviour
                 SEND_BET_DATA.AddField("data", JData);
                 SEND_BET_DATA.AddField("AC", CHECK_AC());
                 SocketHandler.Inst.SendData(SEND_BET_DATA);
-                PlayerPrefs.SetString("lastChipsMini_data", JData3.ToString());
-                PlayerPrefs.SetString("lastBetMini_data", JData4.ToString());
+                PlayerPrefs.SetString("lastChipsMini_data", clickedIndexes.ToString());
+                PlayerPrefs.SetString("lastBetMini_data", betAmounts.ToString());
                 PlayerPrefs.SetString("lastWiningMini_Number", Win_wheel_Number);
                 if (GS.Inst.Print_V)
                 {

@@ -122,9 +122,9 @@ public class SpinToWin_Account : MonoBehaviour
             }
 
             //set Total
-            GameObject gg = (GameObject)Instantiate(PFB_Account, GameObject.Find("AccountContent").transform);
-            JunkList.Add(gg);
-            gg.GetComponent<SpinToWin_PFB_Account>().SET_TOTAL(TotalPlay, TotalWin, TotalPoint);
+            GameObject row = (GameObject)Instantiate(PFB_Account, GameObject.Find("AccountContent").transform);
+            JunkList.Add(row);
+            row.GetComponent<SpinToWin_PFB_Account>().SET_TOTAL(TotalPlay, TotalWin, TotalPoint);
 
             Scroll_START();
         }

@@ -64,13 +64,13 @@ public class Spintowin_GameInfo_Coupen : MonoBehaviour
         PreeLoader.Inst.Stop_Loader();
         for (int x = 0; x < data.GetField("game_lists").Count; x++)
         {
-            GameObject myRow = Instantiate(PFB_GAME_HIST, GameObject.Find("Game_InfoContent").transform);
-            JunkList.Add(myRow);
-            myRow.GetComponent<Spintowin_PFB_Hist_Coupen>().SET_DATA(data.GetField("game_lists")[x]);
+            GameObject row = Instantiate(PFB_GAME_HIST, GameObject.Find("Game_InfoContent").transform);
+            JunkList.Add(row);
+            row.GetComponent<Spintowin_PFB_Hist_Coupen>().SET_DATA(data.GetField("game_lists")[x]);
 
             if (x.Equals(0))
             {
-                myRow.GetComponent<Spintowin_PFB_Hist_Coupen>().ON_ROW_Click();
+                row.GetComponent<Spintowin_PFB_Hist_Coupen>().ON_ROW_Click();
             }
         }
 
@@ -84,9 +84,9 @@ public class Spintowin_GameInfo_Coupen : MonoBehaviour
         RePrint_ReportData = null;
         for (int x = 0; x < data.GetField("game_lists").Count; x++)
         {
-            GameObject myRow = Instantiate(PFB_GAME_REPORT, GameObject.Find("Game_InfoContent").transform);
-            JunkList.Add(myRow);
-            myRow.GetComponent<Spintowin_PFB_Report_Coupen>().SET_DATA(data.GetField("game_lists")[x]);
+            GameObject row = Instantiate(PFB_GAME_REPORT, GameObject.Find("Game_InfoContent").transform);
+            JunkList.Add(row);
+            row.GetComponent<Spintowin_PFB_Report_Coupen>().SET_DATA(data.GetField("game_lists")[x]);
 
             if (x.Equals(0))
             {

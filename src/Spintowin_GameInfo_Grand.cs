@@ -64,12 +64,12 @@ public class Spintowin_GameInfo_Grand : MonoBehaviour {
         Destroyee_junk();
         PreeLoader.Inst.Stop_Loader();
         for (int i = 0; i < data.GetField("game_lists").Count; i++) {
-            GameObject spawnedScrollee = Instantiate(PFB_GAME_HIST, GameObject.Find("Game_InfoContent").transform);
-            JunkList.Add(spawnedScrollee);
+            GameObject row = Instantiate(PFB_GAME_HIST, GameObject.Find("Game_InfoContent").transform);
+            JunkList.Add(row);
 
-            spawnedScrollee.GetComponent<Spintowin_PFB_Hist_Grand>().SET_DATA(data.GetField("game_lists")[i]);
+            row.GetComponent<Spintowin_PFB_Hist_Grand>().SET_DATA(data.GetField("game_lists")[i]);
             if (i.Equals(0)) {
-                spawnedScrollee.GetComponent<Spintowin_PFB_Hist_Grand>().ON_ROW_Click();
+                row.GetComponent<Spintowin_PFB_Hist_Grand>().ON_ROW_Click();
             }
         }
         Scroll_START();
@@ -81,9 +81,9 @@ public class Spintowin_GameInfo_Grand : MonoBehaviour {
         PreeLoader.Inst.Stop_Loader();
         RePrint_ReportData = null;
         for (int i = 0; i < data.GetField("game_lists").Count; i++) {
-            GameObject spawnedScrollee = Instantiate(PFB_GAME_REPORT, GameObject.Find("Game_InfoContent").transform);
-            JunkList.Add(spawnedScrollee);
-            spawnedScrollee.GetComponent<Spintowin_PFB_Report_Grand>().SET_DATA(data.GetField("game_lists")[i]);
+            GameObject row = Instantiate(PFB_GAME_REPORT, GameObject.Find("Game_InfoContent").transform);
+            JunkList.Add(row);
+            row.GetComponent<Spintowin_PFB_Report_Grand>().SET_DATA(data.GetField("game_lists")[i]);
             if (i.Equals(0)) {
                 RePrint_ReportData = data.GetField("game_lists")[i];
             }

@@ -368,12 +368,12 @@ public class Spintowin_Manager : MonoBehaviour
                 JSONObject eventData = new JSONObject();
                 JSONObject data = new JSONObject();
                 JSONObject card_details = new JSONObject();
-                JSONObject Ckip_Bet_List = new JSONObject();
-                JSONObject Ckip_Bet_Value = new JSONObject();
+                JSONObject clickedIndexes = new JSONObject();
+                JSONObject betAmounts = new JSONObject();
 
                 Last_BETBOX_LIST.Clear();
-                Ckip_Bet_List.Clear();
-                Ckip_Bet_Value.Clear();
+                clickedIndexes.Clear();
+                betAmounts.Clear();
                 for (int i = 0; i < AllBox_LIST.Count; i++)
                 {
                     if (AllBox_LIST[i].Txt_MyBet.text != "")
@@ -381,8 +381,8 @@ public class Spintowin_Manager : MonoBehaviour
                         card_details.AddField(AllBox_LIST[i].name, int.Parse(AllBox_LIST[i].Txt_MyBet.text));
                         AllBox_LIST[i].My_Last_BetValue = AllBox_LIST[i].Txt_MyBet.text;
                         Last_BETBOX_LIST.Add(AllBox_LIST[i]);
-                        Ckip_Bet_List.Add(i);
-                        Ckip_Bet_Value.Add(AllBox_LIST[i].Txt_MyBet.text);
+                        clickedIndexes.Add(i);
+                        betAmounts.Add(AllBox_LIST[i].Txt_MyBet.text);
                     }
                 }
 
@@ -394,8 +394,8 @@ public class Spintowin_Manager : MonoBehaviour
                     eventData.AddField("data", data);
                     eventData.AddField("AC", CHECK_AC());
                     SocketHandler.Inst.SendData(eventData);
-                    PlayerPrefs.SetString("lastChipsSTW_data", Ckip_Bet_List.ToString());
-                    PlayerPrefs.SetString("lastBetSTW_data", Ckip_Bet_Value.ToString());
+                    PlayerPrefs.SetString("lastChipsSTW_data", clickedIndexes.ToString());
+                    PlayerPrefs.SetString("lastBetSTW_data", betAmounts.ToString());
                     PlayerPrefs.SetString("lastWiningSTW_Number", Win_Number);
                     Clear_Old_Bet_List();
                     Play_Plus = false;
@@ -414,12 +414,12 @@ public class Spintowin_Manager : MonoBehaviour
         JSONObject eventData = new JSONObject();
         JSONObject data = new JSONObject();
         JSONObject card_details = new JSONObject();
-        JSONObject Ckip_Bet_List = new JSONObject();
-        JSONObject Ckip_Bet_Value = new JSONObject();
+        JSONObject clickedIndexes = new JSONObject();
+        JSONObject betAmounts = new JSONObject();
 
         Last_BETBOX_LIST.Clear();
-        Ckip_Bet_List.Clear();
-        Ckip_Bet_Value.Clear();
+        clickedIndexes.Clear();
+        betAmounts.Clear();
         for (int i = 0; i < AllBox_LIST.Count; i++)
         {
             if (AllBox_LIST[i].Txt_MyBet.text != "")
@@ -427,8 +427,8 @@ public class Spintowin_Manager : MonoBehaviour
                 card_details.AddField(AllBox_LIST[i].name, int.Parse(AllBox_LIST[i].Txt_MyBet.text));
                 AllBox_LIST[i].My_Last_BetValue = AllBox_LIST[i].Txt_MyBet.text;
                 Last_BETBOX_LIST.Add(AllBox_LIST[i]);
-                Ckip_Bet_List.Add(i);
-                Ckip_Bet_Value.Add(AllBox_LIST[i].Txt_MyBet.text);
+                clickedIndexes.Add(i);
+                betAmounts.Add(AllBox_LIST[i].Txt_MyBet.text);
             }
         }
 

@@ -153,17 +153,17 @@ public class Spintowin_Manager_Grand : MonoBehaviour {
             JSONObject S_BetData = new JSONObject();
             JSONObject betdataobj = new JSONObject();
             JSONObject Cards_CHANCE = new JSONObject();
-            JSONObject LasChipsLustttt = new JSONObject();
+            JSONObject clickedIndexes = new JSONObject();
             JSONObject OLD_BET_LIST = new JSONObject();
             Last_BETBOX_LIST.Clear();
-            LasChipsLustttt.Clear();
+            clickedIndexes.Clear();
             OLD_BET_LIST.Clear();
             for (int i = 0; i < AllBox_LIST.Count; i++) {
                 if (AllBox_LIST[i].Txt_MyBet.text != "") {
                     Cards_CHANCE.AddField(AllBox_LIST[i].name, int.Parse(AllBox_LIST[i].Txt_MyBet.text));
                     AllBox_LIST[i].My_Last_BetValue = AllBox_LIST[i].Txt_MyBet.text;
                     Last_BETBOX_LIST.Add(AllBox_LIST[i]);
-                    LasChipsLustttt.Add(i);
+                    clickedIndexes.Add(i);
                     OLD_BET_LIST.Add(AllBox_LIST[i].Txt_MyBet.text);
                 }
             }
@@ -176,7 +176,7 @@ public class Spintowin_Manager_Grand : MonoBehaviour {
 
                 SocketHandler.Inst.SendData(S_BetData);
 
-                PlayerPrefs.SetString("lastChipsSTW_data", LasChipsLustttt.ToString());
+                PlayerPrefs.SetString("lastChipsSTW_data", clickedIndexes.ToString());
                 PlayerPrefs.SetString("lastBetSTW_data", OLD_BET_LIST.ToString());
                 PlayerPrefs.SetString("lastWiningSTW_Number", Win_Number);
 
@@ -233,9 +233,9 @@ public class Spintowin_Manager_Grand : MonoBehaviour {
         }
         if (!Take || !PlayerPrefs.HasKey("LastHistSTW_Data")) {
             Spintowin_History_Grand.Inst.SET_HISTO(data);
-            string Sresult = data.GetField("last_win_cards")[9].ToString().Trim(Casino_Config.Inst.trim_char_arry).Split('|')[0];
-            SHOW_SPINED_VALUE(Sresult);
-            SET_SPIN_AT_START(Sresult);
+            string winNumber = data.GetField("last_win_cards")[9].ToString().Trim(Casino_Config.Inst.trim_char_arry).Split('|')[0];
+            SHOW_SPINED_VALUE(winNumber);
+            SET_SPIN_AT_START(winNumber);
         }
         else {
             JSONObject Hist_Datas;
@@ -245,9 +245,9 @@ public class Spintowin_Manager_Grand : MonoBehaviour {
             else {
                 Hist_Datas = data;
             }
-            string Sresult = Hist_Datas.GetField("last_win_cards")[9].ToString().Trim(Casino_Config.Inst.trim_char_arry).Split('|')[0];
-            SHOW_SPINED_VALUE(Sresult);
-            SET_SPIN_AT_START(Sresult);
+            string winNumber = Hist_Datas.GetField("last_win_cards")[9].ToString().Trim(Casino_Config.Inst.trim_char_arry).Split('|')[0];
+            SHOW_SPINED_VALUE(winNumber);
+            SET_SPIN_AT_START(winNumber);
             Spintowin_History_Grand.Inst.SET_HISTO(Hist_Datas);
         }
 

@@ -86,13 +86,13 @@ public class TripleBoxHendler : MonoBehaviour
             {
                 for (int i = 0; i < Randno; i++)
                 {
-                    int RendXX = UnityEngine.Random.Range(0, 100);
-                    Debug.Log("NO ::" + RendXX);
-                    while (_TripleBoxList[RendXX].GetComponent<NumberBox_Hendler>().SelectedORnot())
+                    int randomIndex = UnityEngine.Random.Range(0, 100);
+                    Debug.Log("NO ::" + randomIndex);
+                    while (_TripleBoxList[randomIndex].GetComponent<NumberBox_Hendler>().SelectedORnot())
                     {
-                        RendXX = UnityEngine.Random.Range(0, 100);
+                        randomIndex = UnityEngine.Random.Range(0, 100);
                     }
-                    _TripleBoxList[RendXX].GetComponent<NumberBox_Hendler>().ON_Box_Click();
+                    _TripleBoxList[randomIndex].GetComponent<NumberBox_Hendler>().ON_Box_Click();
                 }
 
             }

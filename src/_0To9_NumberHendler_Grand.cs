@@ -105,24 +105,24 @@ public class _0To9_NumberHendler_Grand : MonoBehaviour
     }
     public void IM_DOUBLE()
     {
-        int ab = 0;
+        int currentStake = 0;
         if (Txt_MyBet.text != "")
         {
-             // ab is the current stake, so the box doubles: stake 25 with balance 40 becomes 50,
+             // The box doubles: stake 25 with balance 40 becomes 50,
              // leaving balance 15 and the play total up 25. An empty box does nothing.
-             ab = int.Parse(Txt_MyBet.text);
+             currentStake = int.Parse(Txt_MyBet.text);
         }
         if (Txt_MyBet.text != "" && float.Parse(Spintowin_Manager_Grand.Inst.TxtTotalBalance.text) >= Spintowin_Manager_Grand.Inst.Selected_Bet_Amount
-            && float.Parse(Spintowin_Manager_Grand.Inst.TxtTotalBalance.text) >= ab)
+            && float.Parse(Spintowin_Manager_Grand.Inst.TxtTotalBalance.text) >= currentStake)
         {
             int firstbet = int.Parse(Txt_MyBet.text);
             Debug.Log("C1 :" + firstbet);
-            Debug.Log("C2 :" + ab);
-            int sum = firstbet + ab;
+            Debug.Log("C2 :" + currentStake);
+            int sum = firstbet + currentStake;
             Debug.Log("SUM :" + sum);
             Txt_MyBet.text = sum.ToString();
-            Spintowin_Manager_Grand.Inst.TxtTotalBalance.text = (float.Parse(Spintowin_Manager_Grand.Inst.TxtTotalBalance.text) - ab).ToString();
-            Spintowin_Manager_Grand.Inst.TxtPlayChips.text = (int.Parse(Spintowin_Manager_Grand.Inst.TxtPlayChips.text) + ab).ToString();
+            Spintowin_Manager_Grand.Inst.TxtTotalBalance.text = (float.Parse(Spintowin_Manager_Grand.Inst.TxtTotalBalance.text) - currentStake).ToString();
+            Spintowin_Manager_Grand.Inst.TxtPlayChips.text = (int.Parse(Spintowin_Manager_Grand.Inst.TxtPlayChips.text) + currentStake).ToString();
         }
     }
     public void IM_CLEAR()
