@@ -55,12 +55,12 @@ public class Fun_GameInfo : MonoBehaviour
         PreeLoader.Inst.Stop_Loader();
         for (int i = 0; i < data.GetField("game_lists").Count; i++)
         {
-            GameObject G = Instantiate(PFB_GAME_HIST, GameObject.Find("Game_InfoContent").transform);
-            JunkList.Add(G);
-            G.GetComponent<Fun_PFB_History>().SET_DATA(data.GetField("game_lists")[i]);
+            GameObject row = Instantiate(PFB_GAME_HIST, GameObject.Find("Game_InfoContent").transform);
+            JunkList.Add(row);
+            row.GetComponent<Fun_PFB_History>().SET_DATA(data.GetField("game_lists")[i]);
             if (i.Equals(0))
             {
-                G.GetComponent<Fun_PFB_History>().ON_ROW_Click();
+                row.GetComponent<Fun_PFB_History>().ON_ROW_Click();
             }
 
         }
@@ -74,9 +74,9 @@ public class Fun_GameInfo : MonoBehaviour
         RePrint_ReportData = null;
         for (int i = 0; i < data.GetField("game_lists").Count; i++)
         {
-            GameObject G = Instantiate(PFB_GAME_REPORT, GameObject.Find("Game_InfoContent").transform);
-            JunkList.Add(G);
-            G.GetComponent<Fun_PFB_Report>().SET_DATA(data.GetField("game_lists")[i]);
+            GameObject row = Instantiate(PFB_GAME_REPORT, GameObject.Find("Game_InfoContent").transform);
+            JunkList.Add(row);
+            row.GetComponent<Fun_PFB_Report>().SET_DATA(data.GetField("game_lists")[i]);
             if (i.Equals(0))
             {
 

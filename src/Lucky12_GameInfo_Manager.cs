@@ -102,14 +102,14 @@ public class Lucky12_GameInfo_Manager : MonoBehaviour
         PreeLoader.Inst.Stop_Loader();
         for (int i = 0; i < data.GetField("game_lists").Count; i++)
         {
-            GameObject PFB_12INFO_HISTORY = Instantiate<GameObject>(PFB_GAME_HIST, GameObject.Find("Game_InfoContent").transform);
+            GameObject row = Instantiate<GameObject>(PFB_GAME_HIST, GameObject.Find("Game_InfoContent").transform);
 
-            JunkList.Add(PFB_12INFO_HISTORY);
+            JunkList.Add(row);
 
-            PFB_12INFO_HISTORY.GetComponent<global::PFB_12INFO_HISTORY>().SET_DATA(data.GetField("game_lists")[i]);
+            row.GetComponent<PFB_12INFO_HISTORY>().SET_DATA(data.GetField("game_lists")[i]);
 
 
-            if (i.Equals(0)) PFB_12INFO_HISTORY.GetComponent<global::PFB_12INFO_HISTORY>().ON_ROW_Click();
+            if (i.Equals(0)) row.GetComponent<PFB_12INFO_HISTORY>().ON_ROW_Click();
         }
 
         Scroll_START();
@@ -125,11 +125,11 @@ public class Lucky12_GameInfo_Manager : MonoBehaviour
         RePrint_ReportData = null;
         for (int i = 0; i < data.GetField("game_lists").Count; i++)
         {
-            GameObject PFB_12ReportListHIST = Instantiate<GameObject>(PFB_GAME_REPORT, GameObject.Find("Game_InfoContent").transform);
+            GameObject row = Instantiate<GameObject>(PFB_GAME_REPORT, GameObject.Find("Game_InfoContent").transform);
 
-            JunkList.Add(PFB_12ReportListHIST);
+            JunkList.Add(row);
 
-            PFB_12ReportListHIST.GetComponent<PFB_12ReportList>().SET_DATA(data.GetField("game_lists")[i]);
+            row.GetComponent<PFB_12ReportList>().SET_DATA(data.GetField("game_lists")[i]);
 
             if (i.Equals(0)) RePrint_ReportData = data.GetField("game_lists")[i];
 

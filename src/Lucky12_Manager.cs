@@ -272,14 +272,14 @@ public class Lucky12_Manager : MonoBehaviour
         }
         if (TotalPlay_Chips > 0 &&!GS.Inst.Print_V && PlayerPrefs.HasKey("lastChips12card_data")&& !GS.Inst.Print_V)
         {
-            JSONObject j = new JSONObject(PlayerPrefs.GetString("lastChips12card_data"));
-            JSONObject k= new JSONObject(PlayerPrefs.GetString("lastBet12card_data"));
+            JSONObject savedIndexes = new JSONObject(PlayerPrefs.GetString("lastChips12card_data"));
+            JSONObject savedAmounts= new JSONObject(PlayerPrefs.GetString("lastBet12card_data"));
             
             Last_BETBOX_LIST.Clear();
-            for (int a = 0; a < j.Count; a++)
+            for (int a = 0; a < savedIndexes.Count; a++)
             {
-                Last_BETBOX_LIST.Add(AllBox_LIST[int.Parse(j[a].ToString())]);
-                Last_BETBOX_LIST[a].My_Last_BetValue = k[a].ToString().Trim(Casino_Config.Inst.trim_char_arry);
+                Last_BETBOX_LIST.Add(AllBox_LIST[int.Parse(savedIndexes[a].ToString())]);
+                Last_BETBOX_LIST[a].My_Last_BetValue = savedAmounts[a].ToString().Trim(Casino_Config.Inst.trim_char_arry);
 
             }
             TxtPlayChips.text = "0";

@@ -73,11 +73,11 @@ public class Roullate00_GameInfo_Manager : MonoBehaviour
         PreeLoader.Inst.Stop_Loader();
         for (int i = 0; i < data["game_lists"].Count; i++)
         {
-            GameObject temp = Instantiate(PFB_GAME_HIST, GameObject.Find("Game_InfoContent").transform);
-            JunkList.Add(temp);
-            temp.GetComponent<Roullate00_PFB_History>().SET_DATA(data["game_lists"][i]);
+            GameObject row = Instantiate(PFB_GAME_HIST, GameObject.Find("Game_InfoContent").transform);
+            JunkList.Add(row);
+            row.GetComponent<Roullate00_PFB_History>().SET_DATA(data["game_lists"][i]);
 
-            if (i.Equals(0)) { temp.GetComponent<Roullate00_PFB_History>().ON_ROW_Click(); }
+            if (i.Equals(0)) { row.GetComponent<Roullate00_PFB_History>().ON_ROW_Click(); }
         }
 
         Scroll_START();
@@ -91,9 +91,9 @@ public class Roullate00_GameInfo_Manager : MonoBehaviour
         RePrint_ReportData = null;
         for (int i = 0; i < data["game_lists"].Count; i++)
         {
-            GameObject temp = Instantiate(PFB_GAME_REPORT, GameObject.Find("Game_InfoContent").transform);
-            JunkList.Add(temp);
-            temp.GetComponent<Roullate00_PFB_Report>().SET_DATA(data["game_lists"][i]);
+            GameObject row = Instantiate(PFB_GAME_REPORT, GameObject.Find("Game_InfoContent").transform);
+            JunkList.Add(row);
+            row.GetComponent<Roullate00_PFB_Report>().SET_DATA(data["game_lists"][i]);
 
             if (i.Equals(0)) { RePrint_ReportData = data["game_lists"][i]; }
         }

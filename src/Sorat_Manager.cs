@@ -232,12 +232,12 @@ public class Sorat_Manager : MonoBehaviour
             JSONObject sendData = new JSONObject();
             JSONObject withCardDetailsAmount = new JSONObject();
             JSONObject OneCard_details = new JSONObject();
-            JSONObject BETBOXER = new JSONObject();
+            JSONObject clickedIndexes = new JSONObject();
             JSONObject BETBOX_Value = new JSONObject();
 
 
             Last_BETBOX_LIST.Clear();
-            BETBOXER.Clear();
+            clickedIndexes.Clear();
             BETBOX_Value.Clear();
 
 
@@ -250,7 +250,7 @@ public class Sorat_Manager : MonoBehaviour
                     Last_BETBOX_LIST.Add(AllBox_LIST[i]);
 
                     BETBOX_Value.Add(AllBox_LIST[i].Txt_MyBet.text);
-                    BETBOXER.Add(i);
+                    clickedIndexes.Add(i);
 
                 }
             }
@@ -264,7 +264,7 @@ public class Sorat_Manager : MonoBehaviour
                 sendData.AddField("AC", CHECK_AC());
 
                 SocketHandler.Inst.SendData(sendData);
-                PlayerPrefs.SetString("lastChipsSR_data", BETBOXER.ToString());
+                PlayerPrefs.SetString("lastChipsSR_data", clickedIndexes.ToString());
                 PlayerPrefs.SetString("lastBetSR_data", BETBOX_Value.ToString());
                 PlayerPrefs.SetString("lastWiningSR_Number", Win_Number);
                 if (GS.Inst.Print_V)

@@ -23,32 +23,32 @@ public class Spintowin_History : MonoBehaviour {
 			for (int i = data.GetField("last_win_cards").Count; i >0 ; i--)
 			{
 				DataCard = data.GetField("last_win_cards")[i-1].ToString().Trim(Casino_Config.Inst.trim_char_arry);
-				string[] abc = DataCard.Split('|');
-				string q = abc[0];
-				string r = abc[1];
-				string s = abc[2].Substring(0, 5);
-				WIn_History_List[i-1].GetComponent<Spintowin_histCard>().TxtCard_No.text = q;
-				WIn_History_List[i-1].GetComponent<Spintowin_histCard>().TxtTime.text = s;
-				if(int.Parse(r) != 0)
+				string[] parts = DataCard.Split('|');
+				string cardNo = parts[0];
+				string multiplier = parts[1];
+				string time = parts[2].Substring(0, 5);
+				WIn_History_List[i-1].GetComponent<Spintowin_histCard>().TxtCard_No.text = cardNo;
+				WIn_History_List[i-1].GetComponent<Spintowin_histCard>().TxtTime.text = time;
+				if(int.Parse(multiplier) != 0)
 				{
-					WIn_History_List[i-1].GetComponent<Spintowin_histCard>().OPEN_X_IMAGE(Resources.Load<Sprite>("XValues/" + r));
+					WIn_History_List[i-1].GetComponent<Spintowin_histCard>().OPEN_X_IMAGE(Resources.Load<Sprite>("XValues/" + multiplier));
 					WIn_History_List[i-1].GetComponent<Spintowin_histCard>().START_ANIM();
 				}
 				else
 				{
-					WIn_History_List[i-1].GetComponent<Spintowin_histCard>().OPEN_X_IMAGE(Resources.Load<Sprite>("XValues/" + r));
+					WIn_History_List[i-1].GetComponent<Spintowin_histCard>().OPEN_X_IMAGE(Resources.Load<Sprite>("XValues/" + multiplier));
 					WIn_History_List[i-1].GetComponent<Spintowin_histCard>().stop_Anim();
 				}
 
-				if(q =="1" || q=="5" || q=="9")
+				if(cardNo =="1" || cardNo=="5" || cardNo=="9")
 				{
 					WIn_History_List[i-1].GetComponent<Spintowin_histCard>().MyBG.color = new Color32(119,175,116,255);
 				}
-				else if(q =="2" || q =="6" || q == "10")
+				else if(cardNo =="2" || cardNo =="6" || cardNo == "10")
 				{
 					WIn_History_List[i-1].GetComponent<Spintowin_histCard>().MyBG.color = new Color32(202,33,131,255);
 				}
-				else if(q =="3" || q =="7" || q =="11")
+				else if(cardNo =="3" || cardNo =="7" || cardNo =="11")
 				{
 					WIn_History_List[i-1].GetComponent<Spintowin_histCard>().MyBG.color = new Color32(189,146,50,255);
 				}

@@ -375,14 +375,14 @@ public class UB_Manager : MonoBehaviour
             BTN_TAKE.interactable = true;
             if (PlayerPrefs.HasKey("lastChipsUB_data"))
             {
-                JSONObject temp = new JSONObject(PlayerPrefs.GetString("lastChipsUB_data"));
-                JSONObject temp1 = new JSONObject(PlayerPrefs.GetString("lastBetUB_data"));
+                JSONObject savedIndexes = new JSONObject(PlayerPrefs.GetString("lastChipsUB_data"));
+                JSONObject savedAmounts = new JSONObject(PlayerPrefs.GetString("lastBetUB_data"));
 
                 Last_BETBOX_LIST.Clear();
-                for (int i = 0; i < temp.Count; i++)
+                for (int i = 0; i < savedIndexes.Count; i++)
                 {
-                    Last_BETBOX_LIST.Add(AllBox_LIST[int.Parse(temp[i].ToString())]);
-                    Last_BETBOX_LIST[i].My_Last_BetValue = temp1[i].ToString().Trim(Casino_Config.Inst.trim_char_arry);
+                    Last_BETBOX_LIST.Add(AllBox_LIST[int.Parse(savedIndexes[i].ToString())]);
+                    Last_BETBOX_LIST[i].My_Last_BetValue = savedAmounts[i].ToString().Trim(Casino_Config.Inst.trim_char_arry);
                 }
 
                 TxtPlayChips.text = "0";
@@ -393,9 +393,9 @@ public class UB_Manager : MonoBehaviour
                 BTN_REPET.interactable = false;
             }
           
-            JSONObject temp2 = new JSONObject(PlayerPrefs.GetString("LastHistUB_Data"));
+            JSONObject lastHistory = new JSONObject(PlayerPrefs.GetString("LastHistUB_Data"));
 
-            string Last_Win_Card = temp2["last_win_cards"][0].ToString().Trim(Casino_Config.Inst.trim_char_arry);
+            string Last_Win_Card = lastHistory["last_win_cards"][0].ToString().Trim(Casino_Config.Inst.trim_char_arry);
             string[] ABWinCard= Last_Win_Card.Split('|');
             Center_WinCardImage.sprite = Resources.Load("UnderBahar/CenterCardAnimation/"+ABWinCard[0], typeof(Sprite)) as Sprite;
 
@@ -407,14 +407,14 @@ public class UB_Manager : MonoBehaviour
             {
                 if (PlayerPrefs.HasKey("lastChipsUB_data") && GS.Inst.Print_V == false)
                 {
-                    JSONObject temp = new JSONObject(PlayerPrefs.GetString("lastChipsUB_data"));
-                    JSONObject temp1 = new JSONObject(PlayerPrefs.GetString("lastBetUB_data"));
+                    JSONObject savedIndexes = new JSONObject(PlayerPrefs.GetString("lastChipsUB_data"));
+                    JSONObject savedAmounts = new JSONObject(PlayerPrefs.GetString("lastBetUB_data"));
 
                     Last_BETBOX_LIST.Clear();
-                    for (int i = 0; i < temp.Count; i++)
+                    for (int i = 0; i < savedIndexes.Count; i++)
                     {
-                        Last_BETBOX_LIST.Add(AllBox_LIST[int.Parse(temp[i].ToString())]);
-                        Last_BETBOX_LIST[i].My_Last_BetValue = temp1[i].ToString().Trim(Casino_Config.Inst.trim_char_arry);
+                        Last_BETBOX_LIST.Add(AllBox_LIST[int.Parse(savedIndexes[i].ToString())]);
+                        Last_BETBOX_LIST[i].My_Last_BetValue = savedAmounts[i].ToString().Trim(Casino_Config.Inst.trim_char_arry);
                     }
                     TxtPlayChips.text = "0";
                     for (int i = 0; i < Last_BETBOX_LIST.Count; i++)
