@@ -67,10 +67,9 @@ public class EU_Ball : MonoBehaviour
        // on the path.
        if (Ball_Ratation)
         {
-            Vector3 MyBallPath = Vector3.zero;
             // The target is re-read from the current index every frame, so the ball follows the
             // path one point at a time.
-            MyBallPath = Ball_Path_List[entryIndex].transform.localPosition;
+            Vector3 MyBallPath = Ball_Path_List[entryIndex].transform.localPosition;
             if (entryIndex == 0)
             {
                 // Vector3.Lerp clamps its fraction to 1. With Unity's default fixed step of 0.02,

@@ -26,7 +26,7 @@ public class Fun_History : MonoBehaviour
             {
                 if (int.Parse(Mul_value) != 0)
 
-                    WIn_History_List[i - 1].GetComponent<Fun_HistCard>().OPEN_X_IMAGE(Resources.Load<Sprite>("XValues/" + Mul_value) as Sprite);
+                    WIn_History_List[i - 1].GetComponent<Fun_HistCard>().OPEN_X_IMAGE(Resources.Load<Sprite>("XValues/" + Mul_value));
 
                 else
                     WIn_History_List[i - 1].GetComponent<Fun_HistCard>().HIDE_X_IMAGE();
@@ -34,7 +34,7 @@ public class Fun_History : MonoBehaviour
             else
             {
 
-                WIn_History_List[i - 1].GetComponent<Fun_HistCard>().OPEN_X_IMAGE(Resources.Load<Sprite>("XValues/" + Mul_value) as Sprite);
+                WIn_History_List[i - 1].GetComponent<Fun_HistCard>().OPEN_X_IMAGE(Resources.Load<Sprite>("XValues/" + Mul_value));
             }
         }
 

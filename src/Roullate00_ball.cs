@@ -29,8 +29,7 @@ public class Roullate00_ball : MonoBehaviour
     {
         if (Ball_Ratation)
         {
-            Vector3 step_Pos = Vector3.zero;
-            step_Pos = Ball_Path_List[entryIndex].transform.localPosition;
+            Vector3 step_Pos = Ball_Path_List[entryIndex].transform.localPosition;
             if (entryIndex == 0)
             {
                 transform.localPosition = Vector3.Lerp(transform.localPosition, new Vector3(step_Pos.x, step_Pos.y, -4f), 100f);

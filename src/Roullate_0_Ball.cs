@@ -39,24 +39,23 @@ public class Roullate_0_Ball : MonoBehaviour
     {
         if (Ball_Ratation)
         {
-            Vector3 a = Vector3.zero;
-            a = Ball_Path_List[entryIndex].transform.localPosition;
+            Vector3 pathPoint = Ball_Path_List[entryIndex].transform.localPosition;
             if (entryIndex == 0)
             {
                 base.transform.localPosition =
                     Vector3.Lerp(base.transform.localPosition,
-                    new Vector3(a.x, a.y, -4f),
+                    new Vector3(pathPoint.x, pathPoint.y, -4f),
                     Time.deltaTime * 100f);
             }
             else
             {
                 base.transform.localPosition =
                     Vector3.Lerp(base.transform.localPosition,
-                    new Vector3(a.x, a.y, -4f),
+                    new Vector3(pathPoint.x, pathPoint.y, -4f),
                     Time.deltaTime * bollSpeed);
             }
             if (Vector3.Distance(base.transform.localPosition,
-                new Vector3(a.x, a.y, -4f)) < 10f)
+                new Vector3(pathPoint.x, pathPoint.y, -4f)) < 10f)
             {
                 if (MyMoingLocation.Equals(Ball_Path_List[entryIndex].name))
                 {

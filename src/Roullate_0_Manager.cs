@@ -654,7 +654,7 @@ public class Roullate_0_Manager : MonoBehaviour
             {
                 if (AllBox_LIST[i].Txt_MyBet.text != "")
                 {
-                    child.AddField(((UnityEngine.Object)AllBox_LIST[i]).name, (int.Parse(AllBox_LIST[i].Txt_MyBet.text)));
+                    child.AddField(AllBox_LIST[i].name, (int.Parse(AllBox_LIST[i].Txt_MyBet.text)));
                     AllBox_LIST[i].My_Last_BetValue = AllBox_LIST[i].Txt_MyBet.text;
                     Last_BETBOX_LIST.Add(AllBox_LIST[i]);
                     Chips.Add(i);

@@ -23,8 +23,7 @@ public class Roullate_Inner_ballActive : MonoBehaviour
     {
         if (Ball_Ratation)
         {
-            Vector3 step_Pos = Vector3.zero;
-            step_Pos = Ball_Path_List[entryIndex].transform.localPosition;
+            Vector3 step_Pos = Ball_Path_List[entryIndex].transform.localPosition;
             transform.localPosition = Vector3.Lerp(transform.localPosition, new Vector3(step_Pos.x, step_Pos.y, -4f), Time.deltaTime * bollSpeed);
 
             if (Vector3.Distance(transform.localPosition, new Vector3(step_Pos.x, step_Pos.y, -4f)) < 10)

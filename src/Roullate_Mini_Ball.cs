@@ -28,17 +28,16 @@ public class Roullate_Mini_Ball : MonoBehaviour
     {
         if (Ball_Ratation)
         {
-            Vector3 local_scale = Vector3.zero;
-            local_scale = Ball_Path_List[entryIndex].transform.localPosition;
+            Vector3 pathPoint = Ball_Path_List[entryIndex].transform.localPosition;
             if (entryIndex == 0)
             {
-                transform.localPosition = Vector3.Lerp(transform.localPosition, new Vector3(local_scale.x, local_scale.y, -4), (Time.deltaTime * 100));
+                transform.localPosition = Vector3.Lerp(transform.localPosition, new Vector3(pathPoint.x, pathPoint.y, -4), (Time.deltaTime * 100));
             }
             else
             {
-                transform.localPosition = Vector3.Lerp(transform.localPosition, new Vector3(local_scale.x, local_scale.y, -4), (Time.deltaTime * bollSpeed));
+                transform.localPosition = Vector3.Lerp(transform.localPosition, new Vector3(pathPoint.x, pathPoint.y, -4), (Time.deltaTime * bollSpeed));
             }
-            if (Vector3.Distance(transform.localPosition, new Vector3(local_scale.x, local_scale.y, -4)) < 10)
+            if (Vector3.Distance(transform.localPosition, new Vector3(pathPoint.x, pathPoint.y, -4)) < 10)
             {
                 if (MyMoingLocation.Equals(Ball_Path_List[entryIndex].name))
                 {

@@ -93,7 +93,7 @@ public class Sorat_GameInfo : MonoBehaviour
 
         for (int i = 0; i < data.GetField("game_lists").Count; i++)
         {
-            GameObject HistGO = (GameObject)GameObject.Instantiate(PFB_GAME_HIST, GameObject.Find("Game_InfoContent").transform);
+            GameObject HistGO = GameObject.Instantiate(PFB_GAME_HIST, GameObject.Find("Game_InfoContent").transform);
             JunkList.Add(HistGO);
             HistGO.GetComponent<Sorat_PFB_Hist>().SET_DATA(data.GetField("game_lists")[i]);
             if (i.Equals(0))
@@ -109,7 +109,7 @@ public class Sorat_GameInfo : MonoBehaviour
         RePrint_ReportData = null;
         for (int i = 0; i < data.GetField("game_lists").Count; i++)
         {
-            GameObject HistGO = (GameObject)GameObject.Instantiate(PFB_GAME_REPORT, GameObject.Find("Game_InfoContent").transform);
+            GameObject HistGO = GameObject.Instantiate(PFB_GAME_REPORT, GameObject.Find("Game_InfoContent").transform);
             JunkList.Add(HistGO);
             HistGO.GetComponent<Sorat_PFB_Report>().SET_DATA(data.GetField("game_lists")[i]);
             if (i.Equals(0))

@@ -112,7 +112,7 @@ public class SpinToWin_Account : MonoBehaviour
         {
             for (int i = 0; i < data.GetField("game_lists").Count; i++)
             {
-                GameObject g = (GameObject)Instantiate(PFB_Account, GameObject.Find("AccountContent").transform);
+                GameObject g = Instantiate(PFB_Account, GameObject.Find("AccountContent").transform);
                 JunkList.Add(g);
                 g.GetComponent<SpinToWin_PFB_Account>().SET_DATA(data.GetField("game_lists")[i],i+1);
                 if (i.Equals(0))
@@ -122,7 +122,7 @@ public class SpinToWin_Account : MonoBehaviour
             }
 
             //set Total
-            GameObject row = (GameObject)Instantiate(PFB_Account, GameObject.Find("AccountContent").transform);
+            GameObject row = Instantiate(PFB_Account, GameObject.Find("AccountContent").transform);
             JunkList.Add(row);
             row.GetComponent<SpinToWin_PFB_Account>().SET_TOTAL(TotalPlay, TotalWin, TotalPoint);
 

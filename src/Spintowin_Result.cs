@@ -30,7 +30,7 @@ public class SpinToWin_Result: MonoBehaviour
         {
             for (int i = 0; i < data.GetField("game_lists").Count; i++)
             {
-                GameObject g = (GameObject)Instantiate(PFB_Result, GameObject.Find("ResultContent").transform);
+                GameObject g = Instantiate(PFB_Result, GameObject.Find("ResultContent").transform);
                 JunkList.Add(g);
                 g.GetComponent<SpinToWIn_PFB_Result>().SET_RESULT_DATA(data.GetField("game_lists")[i]);
             }

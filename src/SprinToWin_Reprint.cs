@@ -40,7 +40,7 @@ public class SprinToWin_Reprint : MonoBehaviour
         {
             for (int i = 0; i < data.GetField("game_lists").Count; i++)
             {
-                GameObject temp = Instantiate(PFB_CancelTicket, Scroll_Content.transform) as GameObject;
+                GameObject temp = Instantiate(PFB_CancelTicket, Scroll_Content.transform);
                 JunkList.Add(temp);
                 temp.GetComponent<SpintToWin_PFB_Reprint>().SET_DATA(data.GetField("game_lists")[i], i+1);
             }

@@ -21,7 +21,7 @@ public class _0To9_NumberHendler : MonoBehaviour
 
     public void ON_CLICK_LEFT_MOUSE_BUTTON()
     {
-        if (BetBox.transform.localScale.x == 0 && float.Parse(Spintowin_Manager.Inst.TxtTotalBalance.text) > 0 && float.Parse(Spintowin_Manager.Inst.TxtTotalBalance.text) >= (float)(Spintowin_Manager.Inst.Selected_Bet_Amount * (AdvanceDraw_Hendler.Inst.Seletced_Draw <= 0 ? 1 : AdvanceDraw_Hendler.Inst.Seletced_Draw)))
+        if (BetBox.transform.localScale.x == 0 && float.Parse(Spintowin_Manager.Inst.TxtTotalBalance.text) > 0 && float.Parse(Spintowin_Manager.Inst.TxtTotalBalance.text) >= Spintowin_Manager.Inst.Selected_Bet_Amount * (AdvanceDraw_Hendler.Inst.Seletced_Draw <= 0 ? 1 : AdvanceDraw_Hendler.Inst.Seletced_Draw))
         {
             BetBox.transform.localScale = Vector3.one;
             Txt_MyBet.text = Spintowin_Manager.Inst.Selected_Bet_Amount.ToString();
@@ -42,7 +42,7 @@ public class _0To9_NumberHendler : MonoBehaviour
                 Spintowin_Manager.Inst.TxtTotalBalance.text = (float.Parse(Spintowin_Manager.Inst.TxtTotalBalance.text) - (Spintowin_Manager.Inst.Selected_Bet_Amount * AdvanceDraw_Hendler.Inst.Seletced_Draw)).ToString();
             }
         }
-        else if (float.Parse(Spintowin_Manager.Inst.TxtTotalBalance.text) > 0 && float.Parse(Spintowin_Manager.Inst.TxtTotalBalance.text) >= (float)(Spintowin_Manager.Inst.Selected_Bet_Amount * (AdvanceDraw_Hendler.Inst.Seletced_Draw <= 0 ? 1 : AdvanceDraw_Hendler.Inst.Seletced_Draw)))
+        else if (float.Parse(Spintowin_Manager.Inst.TxtTotalBalance.text) > 0 && float.Parse(Spintowin_Manager.Inst.TxtTotalBalance.text) >= Spintowin_Manager.Inst.Selected_Bet_Amount * (AdvanceDraw_Hendler.Inst.Seletced_Draw <= 0 ? 1 : AdvanceDraw_Hendler.Inst.Seletced_Draw))
         {
             SET_BET_BG();
             Txt_MyBet.text = (int.Parse(Txt_MyBet.text.ToString()) + Spintowin_Manager.Inst.Selected_Bet_Amount).ToString();
@@ -127,7 +127,7 @@ public class _0To9_NumberHendler : MonoBehaviour
         {
             previousBet = int.Parse(Txt_MyBet.text);
         }
-        if (Txt_MyBet.text != ""  && float.Parse(Spintowin_Manager.Inst.TxtTotalBalance.text) >= (float)Spintowin_Manager.Inst.Selected_Bet_Amount && float.Parse(Spintowin_Manager.Inst.TxtTotalBalance.text) >= previousBet)
+        if (Txt_MyBet.text != ""  && float.Parse(Spintowin_Manager.Inst.TxtTotalBalance.text) >= Spintowin_Manager.Inst.Selected_Bet_Amount && float.Parse(Spintowin_Manager.Inst.TxtTotalBalance.text) >= previousBet)
         {
             int currentBet = int.Parse(Txt_MyBet.text);
             Debug.Log("C1 :" + currentBet);
