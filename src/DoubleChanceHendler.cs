@@ -1797,32 +1797,7 @@ public class DoubleChanceHendler : MonoBehaviour
 		}
 		
 
-		for (int i = 0; i < AllBox_LIST.Count; i++)
-		{
-
-			if (AllBox_LIST[i].BoxType.Equals("SNO"))
-			{
-				List<string> selectedBets = GET_SELECTED_TRIPPLE_LIST();
-
-				for (int j = 0; j < selectedBets.Count; j++)
-				{
-					string[] bet_Data = selectedBets[j].Split('-');
-					string key = bet_Data[0].ToString();
-					string value = bet_Data[1].ToString();
-
-
-
-					if (AllBox_LIST[i].TxtMyBox_Number.text.Equals(key))
-					{
-
-						AllBox_LIST[i].TxtMyBox_Number.text = AllBox_LIST[i].TxtMyBox_Number.text + "\n";
-						AllBox_LIST[i].Txt_MyBet.text = value.ToString();
-						AllBox_LIST[i].GetComponent<Image>().sprite = Resources.Load<Sprite>("DOUBLECHANCE/Selected");
-						AllBox_LIST[i].TxtMyBox_Number.color = Color.white;
-					}
-				}
-			}
-		}
+		CHECK_AND_SET_ALREDY_CLICKET_BOX();
 	}
 
 
@@ -2240,23 +2215,6 @@ public class DoubleChanceHendler : MonoBehaviour
 
 		
     }
-
-	private List<string> GET_SELECTED_TRIPPLE_LIST()
-	{
-		switch (selected_Tripple_TopNo)
-		{
-			case "100": return Tripple100;
-			case "200": return Tripple200;
-			case "300": return Tripple300;
-			case "400": return Tripple400;
-			case "500": return Tripple500;
-			case "600": return Tripple600;
-			case "700": return Tripple700;
-			case "800": return Tripple800;
-			case "900": return Tripple900;
-			default: return Tripple000;
-		}
-	}
 
     private void BTN_CLEAR()
     {
