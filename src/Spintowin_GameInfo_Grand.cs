@@ -186,7 +186,6 @@ public class Spintowin_GameInfo_Grand : MonoBehaviour {
     public void CLICL_REPRINT() {
         Lucky12_SoundManager.Inst.PlaySFX(Lucky12_SoundManager.SoundName.btnClick);
         if (GS.Inst.Print_V) {
-            if (OpenedHistory == false && RePrint_ReportData == null) return;
             PreeLoader.Inst.Show();
             if (OpenedHistory == false) {
                 PrintingManager.Instance.GenerateFileForPrint_REPORT(RePrint_ReportData);
