@@ -204,7 +204,7 @@ public class HomeHendler : MonoBehaviour
                 if(Input_NewPass.text == Input_ConfPass.text)
                 {
                     PreeLoader.Inst.Show();
-                    SocketHandler.Inst.SendData(SocketEventManager.Inst.ResetPassword(Input_NewPass.text));
+                    SocketHandler.Inst.SendData(SocketEventManager.Inst.ResetPassword(Input_OldPass.text, Input_NewPass.text));
                 }
                 else
                 {

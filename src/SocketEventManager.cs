@@ -20,12 +20,13 @@ public class SocketEventManager : MonoBehaviour
 
         return O;
     }
-    internal JSONObject ResetPassword(string Password)
+    internal JSONObject ResetPassword(string OldPassword, string Password)
     {
         JSONObject O = new JSONObject();
         JSONObject Data = new JSONObject();
 
         O.AddField("en", "ResetPassword");
+        Data.AddField("Old_password", OldPassword);
         Data.AddField("New_password", Password);
 
         O.AddField("data", Data);

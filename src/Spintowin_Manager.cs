@@ -900,7 +900,7 @@ public class Spintowin_Manager : MonoBehaviour
                 if (Input_NewPass.text == Input_ConfPass.text)
                 {
                     PreeLoader.Inst.Show();
-                    SocketHandler.Inst.SendData(SocketEventManager.Inst.ResetPassword(Input_NewPass.text));
+                    SocketHandler.Inst.SendData(SocketEventManager.Inst.ResetPassword(Input_OldPass.text, Input_NewPass.text));
                 }
                 else
                 {

@@ -232,7 +232,9 @@ namespace GameServer
         {
             string pass = Str(data["New_password"]);
             string message = "Password can not be empty";
-            if (pass.Trim() != "")
+            if (Str(data["Old_password"]) != c.User.Password)
+                message = "Current password is incorrect";
+            else if (pass.Trim() != "")
             {
                 c.User.Password = pass;
                 message = "Password changed successfully";

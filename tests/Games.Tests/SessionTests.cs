@@ -125,7 +125,14 @@ namespace Games.Tests
             Commands.Type("HomeHendler.Input_NewPass", "lobby123");
             Commands.Type("HomeHendler.Input_ConfPass", "lobby123");
             Commands.Click("HomeHendler.Btn_ChangePassword", "");
-            Until(() => Message.Contains("PASSWORD RESET"));
+            Until(() => Message.Contains("Password changed successfully"));
+            // a wrong current password changes nothing
+            Commands.Click("HomeHendler.Open_ChangePass_SC", "");
+            Commands.Type("HomeHendler.Input_OldPass", "wrong123");
+            Commands.Type("HomeHendler.Input_NewPass", "lobby456");
+            Commands.Type("HomeHendler.Input_ConfPass", "lobby456");
+            Commands.Click("HomeHendler.Btn_ChangePassword", "");
+            Until(() => Message.Contains("Current password is incorrect"));
 
             Commands.Click("HomeHendler.Open_History", "");
             Until(() => Show("HomeHendler").Contains("Txt_TotalPlay = 0"));

@@ -356,11 +356,11 @@ namespace Games.Tests
             // change password in the game: the game's own panel closes
             Commands.Click("Spintowin_Manager.Open_ChangePass_SC", "");
             Assert.Equal(1f, Scale("PassScreen"));
-            foreach (string pass in new[] { "spin456", "spin123" })
+            foreach (var pass in new[] { new[] { "spin123", "spin456" }, new[] { "spin456", "spin123" } })
             {
-                Commands.Type("Spintowin_Manager.Input_OldPass", "spin123");
-                Commands.Type("Spintowin_Manager.Input_NewPass", pass);
-                Commands.Type("Spintowin_Manager.Input_ConfPass", pass);
+                Commands.Type("Spintowin_Manager.Input_OldPass", pass[0]);
+                Commands.Type("Spintowin_Manager.Input_NewPass", pass[1]);
+                Commands.Type("Spintowin_Manager.Input_ConfPass", pass[1]);
                 Commands.Click("Spintowin_Manager.Btn_ChangePassword", "");
                 Until(() => Scale("PassScreen") == 0f && Message.Contains("Password changed successfully"));
                 Commands.Click("Spintowin_Manager.Open_ChangePass_SC", "");
