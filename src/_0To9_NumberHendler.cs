@@ -76,12 +76,11 @@ public class _0To9_NumberHendler : MonoBehaviour
             }
             else
             {
-                Spintowin_Manager.Inst.TxtPlayChips.text = (int.Parse(Spintowin_Manager.Inst.TxtPlayChips.text) - (Spintowin_Manager.Inst.Selected_Bet_Amount * AdvanceDraw_Hendler.Inst.Seletced_Draw)).ToString();
+                Spintowin_Manager.Inst.TxtPlayChips.text = (int.Parse(Spintowin_Manager.Inst.TxtPlayChips.text) - int.Parse(Txt_MyBet.text) * AdvanceDraw_Hendler.Inst.Seletced_Draw).ToString();
                 Spintowin_Manager.Inst.TxtTotalBalance.text = (float.Parse(Spintowin_Manager.Inst.TxtTotalBalance.text) + int.Parse(Txt_MyBet.text) * AdvanceDraw_Hendler.Inst.Seletced_Draw).ToString();
             }
             
             Txt_MyBet.text = "";
-            Spintowin_Manager.Inst.TxtPlayChips.text = "0";
             Spintowin_Manager.Inst.Play_Plus = true;
         }
         else

@@ -99,6 +99,7 @@ namespace Games.Tests
             Mouse("3", 0);
             Mouse("8", 0);
             Mouse("8", 1);
+            Assert.Equal("40", M.TxtPlayChips.text);
             Assert.Equal("40", OnCell("3"));
             Assert.Equal("", OnCell("8"));
             Assert.Equal((start - 40).ToString(), M.TxtTotalBalance.text);
@@ -236,6 +237,13 @@ namespace Games.Tests
             Assert.All(open.Take(5), x => Assert.True(x.Time_Toggle.isOn));
             Commands.Click("AdvanceDraw_Hendler.Close_SC", "");
             Chip("10");
+            // two chips on 4 and one on 6 for the 5 draws; taking 4 off leaves 6's stake
+            Mouse("4", 0);
+            Mouse("4", 0);
+            Mouse("6", 0);
+            Mouse("4", 1);
+            Assert.Equal("50", M.TxtPlayChips.text);
+            Commands.Click("Spintowin_Manager.CLICK_CLEAR", "");
             Mouse("4", 0);
             Assert.Equal("50", M.TxtPlayChips.text);
             int printed = Prints.Length;
