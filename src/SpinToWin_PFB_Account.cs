@@ -67,21 +67,18 @@ public class SpinToWin_PFB_Account : MonoBehaviour
             + data.GetField("deal_time").ToString().Trim(Casino_Config.Inst.trim_char_arry);
         Txt_Play.text = data.GetField("total_bet_amount").ToString().Trim(Casino_Config.Inst.trim_char_arry);
         Txt_Win.text = data.GetField("total_win_amount").ToString().Trim(Casino_Config.Inst.trim_char_arry);
-        if (Txt_Win.text != "")
+        if (Txt_Win.text != "" && int.Parse(Txt_Win.text) > 0)
         {
-            if (int.Parse(Txt_Win.text) > 0)
-            {
-                Txt_Point.text = (int.Parse(Txt_Play.text) - int.Parse(Txt_Win.text)).ToString();
-            }
-            else
-            {
-                Txt_Point.text = data.GetField("total_bet_amount").ToString().Trim(Casino_Config.Inst.trim_char_arry);
-            }
+            Txt_Point.text = (int.Parse(Txt_Play.text) - int.Parse(Txt_Win.text)).ToString();
+        }
+        else
+        {
+            Txt_Point.text = data.GetField("total_bet_amount").ToString().Trim(Casino_Config.Inst.trim_char_arry);
         }
         //calculation purpose
         SpinToWin_Account.Inst.TotalPoint = SpinToWin_Account.Inst.TotalPoint + int.Parse(Txt_Point.text);
         SpinToWin_Account.Inst.TotalPlay = SpinToWin_Account.Inst.TotalPlay + int.Parse(data.GetField("total_bet_amount").ToString().Trim(Casino_Config.Inst.trim_char_arry));
-        if (int.Parse(Txt_Win.text) > 0)
+        if (Txt_Win.text != "" && int.Parse(Txt_Win.text) > 0)
         {
             SpinToWin_Account.Inst.TotalWin = SpinToWin_Account.Inst.TotalWin + int.Parse(Txt_Win.text);
         }
