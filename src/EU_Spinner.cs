@@ -53,11 +53,11 @@ public class EU_Spinner : MonoBehaviour
             Spin_Rect.eulerAngles = new Vector3(42f, 0f, angle + startAngle);
             if (timer < 65.0f)
             {
-                timer += 0.15f;
+                timer += 9f * Time.deltaTime;
             }
             else
             {
-                timer += 0.10f;
+                timer += 6f * Time.deltaTime;
             }
             yield return 0;
         }

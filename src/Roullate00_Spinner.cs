@@ -61,11 +61,11 @@ public class Roullate00_Spinner : MonoBehaviour
             Spin_Rect.eulerAngles = new Vector3(58f, 0f, angle + startAngle);
             if (timer < 65)
             {
-                timer += 0.15f;
+                timer += 9f * Time.deltaTime;
             }
             else
             {
-                timer += 0.1f;
+                timer += 6f * Time.deltaTime;
             }
 
 

@@ -70,11 +70,11 @@ public class Roullate_0_Spinner : MonoBehaviour
 
             if (timer < 65)
             {
-                timer = timer + 0.15f;            
+                timer = timer + 9f * Time.deltaTime;            
             }                
             else
             {
-                timer = timer + 0.1f;         
+                timer = timer + 6f * Time.deltaTime;         
             }
 
             yield return 0;

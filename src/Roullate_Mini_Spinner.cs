@@ -54,11 +54,11 @@ public class Roullate_Mini_Spinner : MonoBehaviour
             Spin_Rect.eulerAngles = new Vector3(58, 0, angle + startAngle);
             if (timer < 65)
             {
-                timer += 0.15f;
+                timer += 9f * Time.deltaTime;
             }
             else
             {
-                timer += 0.1f;
+                timer += 6f * Time.deltaTime;
             }
             yield return 0;
         }

@@ -298,6 +298,11 @@ namespace Games.Tests
             // the spin: the ball runs round the wheel and stops on the pocket that the wheel's turn brings under the result
             var ball = (Component)Commands.Instance(G.Ball);
             Until(() => (bool)Get(ball, "Ball_Ratation"), 30);
+            // the wheel turns as long as it did at 60 frames a second (about 8.9 s), here at 30
+            float started = Time.time;
+            var wheel = Commands.Instance(G.Mgr.Replace("Manager", "Spinner"));
+            Until(() => !(bool)Get(wheel, "spinning"));
+            Assert.InRange(Time.time - started, 8.5f, 9.5f);
             string win = (string)Get(M, "Win_wheel_Number");
             var path = (List<GameObject>)Get(ball, "Ball_Path_List");
             string stop = (string)Get(ball, "MyMoingLocation");
