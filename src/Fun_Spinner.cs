@@ -44,7 +44,7 @@ public class Fun_Spinner : MonoBehaviour
         {
             float angle = maxAngle * animationCurves[animationCurveNumber].Evaluate(timer / time);
             Spin_Rect.eulerAngles = new Vector3(0, 0, angle + startAngle);
-            timer += Time.maximumDeltaTime / 1.5f;
+            timer += Time.maximumDeltaTime / 1.5f * 60f * Time.deltaTime;
             yield return 0;
         }
         Spin_Rect.eulerAngles = new Vector3(0, 0, maxAngle + startAngle);

@@ -119,7 +119,7 @@ public class LuckySpin12Card : MonoBehaviour
             //to calculate rotation
             float angle = maxAngle * animationCurves[animationCurveNumber].Evaluate(timer / time);
             Spin_Rect.eulerAngles = new Vector3(0.0f, 0.0f, angle + startAngle);
-            timer += Time.maximumDeltaTime / 1.5f;
+            timer += Time.maximumDeltaTime / 1.5f * 60f * Time.deltaTime;
             yield return 0;
         }
 

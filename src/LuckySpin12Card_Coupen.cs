@@ -128,7 +128,7 @@ public class LuckySpin12Card_Coupen : MonoBehaviour
             Spin_Rect.eulerAngles = new Vector3(0.0f, 0.0f, angle + startAngle);
             // The timer advances a fixed step per frame instead of real elapsed time, so the spin
             // length depends on frame count.
-            timer += Time.maximumDeltaTime / 1.5f;
+            timer += Time.maximumDeltaTime / 1.5f * 60f * Time.deltaTime;
             yield return 0;
         }
         // Snaps to the exact end angle, since the last loop step falls short of t = 1.

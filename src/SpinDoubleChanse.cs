@@ -103,7 +103,7 @@ public class SpinDoubleChanse : MonoBehaviour
         {
             float angle = maxAngle * animationCurves[animationCurveNumber].Evaluate(timer / time);
             Spin_Rect.eulerAngles = new Vector3(0.0f, 0.0f, angle + startAngle);
-            timer += Time.maximumDeltaTime / 1.5f;
+            timer += Time.maximumDeltaTime / 1.5f * 60f * Time.deltaTime;
             yield return 0;
         }
         Spin_Rect.eulerAngles = new Vector3(0.0f, 0.0f, maxAngle + startAngle);

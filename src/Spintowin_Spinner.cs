@@ -31,7 +31,7 @@ public class Spintowin_Spinner : MonoBehaviour
     /// <summary>
     /// Coroutine responsible for spinning the wheel until a certain time.
     /// </summary>
-    /// <param name="time">The total time in seconds that will take to end the wheel's spinning.</param>
+    /// <param name="time">The spin's length, run at 60 steps of maximumDeltaTime / 1.5 a second.</param>
     /// <param name="maxAngle">The final angle value of the wheel completing its spinning.</param>
     /// <returns></returns>
     IEnumerator SpinTheWheel(float time, float maxAngle)
@@ -50,7 +50,7 @@ public class Spintowin_Spinner : MonoBehaviour
             float angle = maxAngle * animationCurves[animationCurveNumber].Evaluate(timer / time);
 
             Spin_Rect.eulerAngles = new Vector3(0.0f, 0.0f, angle + startAngle);
-            timer += Time.maximumDeltaTime/ 1.5f;
+            timer += Time.maximumDeltaTime / 1.5f * 60f * Time.deltaTime;
             yield return 0;
         }
 

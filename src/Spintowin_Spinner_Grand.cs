@@ -52,7 +52,7 @@ public class Spintowin_Spinner_Grand : MonoBehaviour
             Spin_Rect.eulerAngles = new Vector3(0.0f, 0.0f, angle + startAngle);
             // The timer grows by a fixed step each frame instead of real elapsed time, so the 15 *
             // time duration is counted in frames, not seconds.
-            timer += Time.maximumDeltaTime / 1.5f;
+            timer += Time.maximumDeltaTime / 1.5f * 60f * Time.deltaTime;
             yield return 0;
         }
         // The loop exits just before progress reaches 1, so this sets the exact target.

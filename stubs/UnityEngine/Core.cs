@@ -320,7 +320,7 @@ namespace UnityEngine
         public static float deltaTime { get { return StandIn.FrameTime; } }
         public static float unscaledDeltaTime { get { return StandIn.FrameTime; } }
         public static float fixedDeltaTime { get { return StandIn.FrameTime; } set { } }
-        public static float maximumDeltaTime { get { return StandIn.FrameTime * 10; } set { } }
+        public static float maximumDeltaTime { get; set; } = 1f / 3f;   // Unity's default
         public static float timeScale { get; set; } = 1f;
     }
 

@@ -130,6 +130,11 @@ namespace Games.Tests
 
             // spin and result: the centre number is the newest of the strip
             string drawTime = M.Txt_DROW_TIME.text;
+            // the wheel turns as long as it did at 60 frames a second: 15 × the spin time in steps of 13.3 a second
+            Until(() => Get<bool>(Spintowin_Spinner.Inst, "spinning"), 25);
+            float started = Time.time;
+            Until(() => !Get<bool>(Spintowin_Spinner.Inst, "spinning"));
+            Assert.InRange(Time.time - started, 1.125f * Get<int>(M, "GameSpinTimer") - 0.1f, 1.125f * Get<int>(M, "GameSpinTimer") + 0.1f);
             Until(() => M.Txt_DROW_TIME.text != drawTime, 25);
             Until(() => Txt(M, "Txt_CenterSpin_Number") == newest.TxtCard_No.text);
             string result = newest.TxtCard_No.text;
@@ -345,6 +350,11 @@ namespace Games.Tests
 
             // the round's result: auto-claim pays the wins at once
             string drawTime = M.Txt_DROW_TIME.text;
+            // the wheel turns as long as it did at 60 frames a second: 15 × the spin time in steps of 13.3 a second
+            Until(() => Get<bool>(Spintowin_Spinner.Inst, "spinning"), 25);
+            float started = Time.time;
+            Until(() => !Get<bool>(Spintowin_Spinner.Inst, "spinning"));
+            Assert.InRange(Time.time - started, 1.125f * Get<int>(M, "GameSpinTimer") - 0.1f, 1.125f * Get<int>(M, "GameSpinTimer") + 0.1f);
             Until(() => M.Txt_DROW_TIME.text != drawTime, 25);
             var newest = Spintowin_History.Inst.WIn_History_List[9].GetComponent<Spintowin_histCard>();
             int w = 90 * System.Math.Max(1, int.Parse(M.X_Value));
