@@ -120,19 +120,16 @@ namespace Games.Tests
         {
             Boot();
             Login("lobby", "lobby123");
-            Commands.Click("HomeHendler.Open_ChangePass_SC", "");
-            Commands.Type("HomeHendler.Input_OldPass", "lobby123");
-            Commands.Type("HomeHendler.Input_NewPass", "lobby123");
-            Commands.Type("HomeHendler.Input_ConfPass", "lobby123");
-            Commands.Click("HomeHendler.Btn_ChangePassword", "");
-            Until(() => Message.Contains("Password changed successfully"));
-            // a wrong current password changes nothing
-            Commands.Click("HomeHendler.Open_ChangePass_SC", "");
-            Commands.Type("HomeHendler.Input_OldPass", "wrong123");
-            Commands.Type("HomeHendler.Input_NewPass", "lobby456");
-            Commands.Type("HomeHendler.Input_ConfPass", "lobby456");
-            Commands.Click("HomeHendler.Btn_ChangePassword", "");
-            Until(() => Message.Contains("Current password is incorrect"));
+            // the right current password changes it; a wrong one changes nothing
+            foreach (var pass in new[] { new[] { "lobby123", "lobby123", "Password changed successfully" }, new[] { "wrong123", "lobby456", "Current password is incorrect" } })
+            {
+                Commands.Click("HomeHendler.Open_ChangePass_SC", "");
+                Commands.Type("HomeHendler.Input_OldPass", pass[0]);
+                Commands.Type("HomeHendler.Input_NewPass", pass[1]);
+                Commands.Type("HomeHendler.Input_ConfPass", pass[1]);
+                Commands.Click("HomeHendler.Btn_ChangePassword", "");
+                Until(() => Message.Contains(pass[2]));
+            }
 
             Commands.Click("HomeHendler.Open_History", "");
             Until(() => Show("HomeHendler").Contains("Txt_TotalPlay = 0"));
