@@ -72,14 +72,14 @@ public class EU_Ball : MonoBehaviour
             Vector3 MyBallPath = Ball_Path_List[entryIndex].transform.localPosition;
             if (entryIndex == 0)
             {
-                // Vector3.Lerp clamps its fraction to 1. With Unity's default fixed step of 0.02,
+                // Vector3.Lerp clamps its fraction to 1. With a frame of 0.02 s,
                 // the factor of 100 gives 2, so the ball jumps straight onto the first point.
                 this.transform.localPosition = Vector3.Lerp(this.transform.localPosition, new Vector3(MyBallPath.x, MyBallPath.y, -4), Time.deltaTime * 100);
             }
             else
             {
                 // Later points are approached by a share of the remaining gap each frame. For
-                // example, speed 14 with a 0.02 step covers 0.28 of the gap per frame, so the ball
+                // example, speed 14 with a 0.02 s frame covers 0.28 of the gap per frame, so the ball
                 // eases in rather than jumping. Every target is given z = -4.
                 this.transform.localPosition = Vector3.Lerp(this.transform.localPosition, new Vector3(MyBallPath.x, MyBallPath.y, -4), Time.deltaTime * bollSpeed);
             }

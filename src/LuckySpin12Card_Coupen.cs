@@ -126,8 +126,6 @@ public class LuckySpin12Card_Coupen : MonoBehaviour
             //to calculate rotation
             float angle = maxAngle * animationCurves[animationCurveNumber].Evaluate(timer / time);
             Spin_Rect.eulerAngles = new Vector3(0.0f, 0.0f, angle + startAngle);
-            // The timer advances a fixed step per frame instead of real elapsed time, so the spin
-            // length depends on frame count.
             timer += Time.maximumDeltaTime / 1.5f * 60f * Time.deltaTime;
             yield return 0;
         }

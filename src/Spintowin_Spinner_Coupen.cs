@@ -54,8 +54,6 @@ public class Spintowin_Spinner_Coupen : MonoBehaviour
         {
             float angle = maxAngle * animationCurves[animationCurveNumber].Evaluate(timer / time);
             Spin_Rect.eulerAngles = new Vector3(0.0f, 0.0f, angle + startAngle);
-            // The clock advances by a fixed step each frame rather than by real elapsed time, so
-            // the spin's real length depends on frame rate.
             timer += Time.maximumDeltaTime / 1.5f * 60f * Time.deltaTime;
             yield return 0;
         }
