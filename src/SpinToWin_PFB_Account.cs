@@ -67,7 +67,8 @@ public class SpinToWin_PFB_Account : MonoBehaviour
             + data.GetField("deal_time").ToString().Trim(Casino_Config.Inst.trim_char_arry);
         Txt_Play.text = data.GetField("total_bet_amount").ToString().Trim(Casino_Config.Inst.trim_char_arry);
         Txt_Win.text = data.GetField("total_win_amount").ToString().Trim(Casino_Config.Inst.trim_char_arry);
-        if (Txt_Win.text != "" && int.Parse(Txt_Win.text) > 0)
+        bool won = Txt_Win.text != "" && int.Parse(Txt_Win.text) > 0;
+        if (won)
         {
             Txt_Point.text = (int.Parse(Txt_Play.text) - int.Parse(Txt_Win.text)).ToString();
         }
@@ -78,7 +79,7 @@ public class SpinToWin_PFB_Account : MonoBehaviour
         //calculation purpose
         SpinToWin_Account.Inst.TotalPoint = SpinToWin_Account.Inst.TotalPoint + int.Parse(Txt_Point.text);
         SpinToWin_Account.Inst.TotalPlay = SpinToWin_Account.Inst.TotalPlay + int.Parse(data.GetField("total_bet_amount").ToString().Trim(Casino_Config.Inst.trim_char_arry));
-        if (Txt_Win.text != "" && int.Parse(Txt_Win.text) > 0)
+        if (won)
         {
             SpinToWin_Account.Inst.TotalWin = SpinToWin_Account.Inst.TotalWin + int.Parse(Txt_Win.text);
         }
