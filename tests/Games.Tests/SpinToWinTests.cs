@@ -134,7 +134,8 @@ namespace Games.Tests
             Until(() => Get<bool>(Spintowin_Spinner.Inst, "spinning"), 25);
             float started = Time.time;
             Until(() => !Get<bool>(Spintowin_Spinner.Inst, "spinning"));
-            Assert.InRange(Time.time - started, 1.125f * Get<int>(M, "GameSpinTimer") - 0.1f, 1.125f * Get<int>(M, "GameSpinTimer") + 0.1f);
+            float spin = 1.125f * Get<int>(M, "GameSpinTimer");
+            Assert.InRange(Time.time - started, spin - 0.1f, spin + 0.1f);
             Until(() => M.Txt_DROW_TIME.text != drawTime, 25);
             Until(() => Txt(M, "Txt_CenterSpin_Number") == newest.TxtCard_No.text);
             string result = newest.TxtCard_No.text;
@@ -354,7 +355,8 @@ namespace Games.Tests
             Until(() => Get<bool>(Spintowin_Spinner.Inst, "spinning"), 25);
             float started = Time.time;
             Until(() => !Get<bool>(Spintowin_Spinner.Inst, "spinning"));
-            Assert.InRange(Time.time - started, 1.125f * Get<int>(M, "GameSpinTimer") - 0.1f, 1.125f * Get<int>(M, "GameSpinTimer") + 0.1f);
+            float spin = 1.125f * Get<int>(M, "GameSpinTimer");
+            Assert.InRange(Time.time - started, spin - 0.1f, spin + 0.1f);
             Until(() => M.Txt_DROW_TIME.text != drawTime, 25);
             var newest = Spintowin_History.Inst.WIn_History_List[9].GetComponent<Spintowin_histCard>();
             int w = 90 * System.Math.Max(1, int.Parse(M.X_Value));
